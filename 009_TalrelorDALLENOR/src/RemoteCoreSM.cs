@@ -97,6 +97,8 @@ namespace Talrelor.DALLENOR
             Null,
             Priming,        // System prime stage.
             Characterizing, // Calibrating stage.
+            Canceled,       // Interrupted; the startup procedure stops waiting.
+            Idle,           // The startup procedure has ended.
         };
 
         /// <summary>
@@ -246,11 +248,11 @@ namespace Talrelor.DALLENOR
             // is dropped without a call.
             switch (location)
             {
-                case MotorLocations.ML_WASH_SYRINGE:
-                    this.ShutterMotorMoveDiag(ServerLibEnum.MotorLocations.ML_WASH_SYRINGE);
+                case MotorLocations.MHome:
+                    this.ShutterMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_HOME);
                     break;
-                case MotorLocations.ML_SAMPLE_SYRINGE:
-                    this.ShutterMotorMoveDiag(ServerLibEnum.MotorLocations.ML_SAMPLE_SYRINGE);
+                case MotorLocations.MAway:
+                    this.ShutterMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_AWAY);
                     break;
             }
         }
@@ -306,14 +308,14 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case ZPrimeAxisLocations.ZPRIME_RINSE_START:
-                    this.ZPrimeMoveDiag(ServerLibEnum.ZPrimeAxisLocations.ZPRIME_RINSE_START);
+                case ZPrimeAxisLocations.ZPHome:
+                    this.ZPrimeMoveDiag(ServerLibEnum.ZPrimeAxisLocations.RMT_ZPHOME);
                     break;
-                case ZPrimeAxisLocations.ZPRIME_RINSE_TUBE:
-                    this.ZPrimeMoveDiag(ServerLibEnum.ZPrimeAxisLocations.ZPRIME_RINSE_TUBE);
+                case ZPrimeAxisLocations.ZPAway:
+                    this.ZPrimeMoveDiag(ServerLibEnum.ZPrimeAxisLocations.RMT_ZPAWAY);
                     break;
-                case ZPrimeAxisLocations.ZPRIME_SAFE:
-                    this.ZPrimeMoveDiag(ServerLibEnum.ZPrimeAxisLocations.ZPRIME_SAFE);
+                case ZPrimeAxisLocations.ZPTopOfPlate:
+                    this.ZPrimeMoveDiag(ServerLibEnum.ZPrimeAxisLocations.RMT_ZPPLATE);
                     break;
             }
         }
@@ -366,17 +368,17 @@ namespace Talrelor.DALLENOR
         {
             switch (position)
             {
-                case InjectValvePosition.IV_INJECT:
-                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.IV_INJECT);
+                case InjectValvePosition.Inject:
+                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.RMT_INJVLVPOS_INJECT);
                     break;
-                case InjectValvePosition.IV_LOAD:
-                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.IV_LOAD);
+                case InjectValvePosition.Load:
+                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.RMT_INJVLVPOS_LOAD);
                     break;
-                case InjectValvePosition.IV_PARK:
-                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.IV_PARK);
+                case InjectValvePosition.Blocked:
+                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.RMT_INJVLVPOS_BLOCKED);
                     break;
-                case InjectValvePosition.IV_UNKNOWN:
-                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.IV_UNKNOWN);
+                case InjectValvePosition.Error:
+                    this.SetInjectValvePosition(ServerLibEnum.InjectValvePosition.RMT_INJVLPOS_ERROR);
                     break;
             }
         }
@@ -782,11 +784,11 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case MotorLocations.ML_WASH_SYRINGE:
-                    this.SampSyrMotorMoveDiag(ServerLibEnum.MotorLocations.ML_WASH_SYRINGE);
+                case MotorLocations.MHome:
+                    this.SampSyrMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_HOME);
                     break;
-                case MotorLocations.ML_SAMPLE_SYRINGE:
-                    this.SampSyrMotorMoveDiag(ServerLibEnum.MotorLocations.ML_SAMPLE_SYRINGE);
+                case MotorLocations.MAway:
+                    this.SampSyrMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_AWAY);
                     break;
             }
         }
@@ -1179,11 +1181,11 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case MotorLocations.ML_WASH_SYRINGE:
-                    this.ShuttleMotorMoveDiag(ServerLibEnum.MotorLocations.ML_WASH_SYRINGE);
+                case MotorLocations.MHome:
+                    this.ShuttleMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_HOME);
                     break;
-                case MotorLocations.ML_SAMPLE_SYRINGE:
-                    this.ShuttleMotorMoveDiag(ServerLibEnum.MotorLocations.ML_SAMPLE_SYRINGE);
+                case MotorLocations.MAway:
+                    this.ShuttleMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_AWAY);
                     break;
             }
         }
@@ -1439,11 +1441,11 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case MotorLocations.ML_WASH_SYRINGE:
-                    this.WashSyrMotorMoveDiag(ServerLibEnum.MotorLocations.ML_WASH_SYRINGE);
+                case MotorLocations.MHome:
+                    this.WashSyrMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_HOME);
                     break;
-                case MotorLocations.ML_SAMPLE_SYRINGE:
-                    this.WashSyrMotorMoveDiag(ServerLibEnum.MotorLocations.ML_SAMPLE_SYRINGE);
+                case MotorLocations.MAway:
+                    this.WashSyrMotorMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_AWAY);
                     break;
             }
         }
@@ -1511,14 +1513,14 @@ namespace Talrelor.DALLENOR
         {
             switch (type)
             {
-                case NeedleType.NoNeedle:
-                    this.SetNeedleType(ServerLibEnum.NeedleType.NoNeedle);
+                case NeedleType.PEEKsil:
+                    this.SetNeedleType(ServerLibEnum.NeedleType.TYPE_PEEKSIL);
                     break;
-                case NeedleType.PeekNeedle:
-                    this.SetNeedleType(ServerLibEnum.NeedleType.PeekNeedle);
+                case NeedleType.PEEK:
+                    this.SetNeedleType(ServerLibEnum.NeedleType.TYPE_PEEK);
                     break;
-                case NeedleType.MetalNeedle:
-                    this.SetNeedleType(ServerLibEnum.NeedleType.MetalNeedle);
+                case NeedleType.StainlessSteel:
+                    this.SetNeedleType(ServerLibEnum.NeedleType.TYPE_STAINLESS_STEEL_1);
                     break;
             }
         }
@@ -1627,14 +1629,14 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case XAxisLocations.X_AXIS_FILTER:
-                    this.XMoveDiag(ServerLibEnum.XAxisLocations.X_AXIS_FILTER);
+                case XAxisLocations.XHome:
+                    this.XMoveDiag(ServerLibEnum.XAxisLocations.RMT_XHOME);
                     break;
-                case XAxisLocations.X_AXIS_SAMPLE_MGR:
-                    this.XMoveDiag(ServerLibEnum.XAxisLocations.X_AXIS_SAMPLE_MGR);
+                case XAxisLocations.XAway:
+                    this.XMoveDiag(ServerLibEnum.XAxisLocations.RMT_XAWAY);
                     break;
-                case XAxisLocations.X_AXIS_WASH:
-                    this.XMoveDiag(ServerLibEnum.XAxisLocations.X_AXIS_WASH);
+                case XAxisLocations.XReference:
+                    this.XMoveDiag(ServerLibEnum.XAxisLocations.RMT_XREF);
                     break;
             }
         }
@@ -1742,17 +1744,17 @@ namespace Talrelor.DALLENOR
         {
             switch (position)
             {
-                case SampleSyringeValvePosition.SSV_INJECT:
-                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.SSV_INJECT);
+                case SampleSyringeValvePosition.Needle:
+                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.RMT_SAMPSYRVLVPOS_NEEDLE);
                     break;
-                case SampleSyringeValvePosition.SSV_LOAD:
-                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.SSV_LOAD);
+                case SampleSyringeValvePosition.Fill:
+                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.RMT_SAMPSYRVLVPOS_FILL);
                     break;
-                case SampleSyringeValvePosition.SSV_PARK:
-                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.SSV_PARK);
+                case SampleSyringeValvePosition.Bypass:
+                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.RMT_SAMPSYRVLVPOS_BYPASS);
                     break;
-                case SampleSyringeValvePosition.SSV_UNKNOWN:
-                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.SSV_UNKNOWN);
+                case SampleSyringeValvePosition.Error:
+                    this.SetSampleSyringeValvePosition(ServerLibEnum.SampleSyringeValvePosition.RMT_SAMPSYRVLVPOS_ERROR);
                     break;
             }
         }
@@ -1783,11 +1785,11 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case MotorLocations.ML_WASH_SYRINGE:
-                    this.YMoveDiag(ServerLibEnum.MotorLocations.ML_WASH_SYRINGE);
+                case MotorLocations.MHome:
+                    this.YMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_HOME);
                     break;
-                case MotorLocations.ML_SAMPLE_SYRINGE:
-                    this.YMoveDiag(ServerLibEnum.MotorLocations.ML_SAMPLE_SYRINGE);
+                case MotorLocations.MAway:
+                    this.YMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_AWAY);
                     break;
             }
         }
@@ -1820,11 +1822,11 @@ namespace Talrelor.DALLENOR
         {
             switch (location)
             {
-                case MotorLocations.ML_WASH_SYRINGE:
-                    this.ZMoveDiag(ServerLibEnum.MotorLocations.ML_WASH_SYRINGE);
+                case MotorLocations.MHome:
+                    this.ZMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_HOME);
                     break;
-                case MotorLocations.ML_SAMPLE_SYRINGE:
-                    this.ZMoveDiag(ServerLibEnum.MotorLocations.ML_SAMPLE_SYRINGE);
+                case MotorLocations.MAway:
+                    this.ZMoveDiag(ServerLibEnum.MotorLocations.RMT_OTHERMOTORS_AWAY);
                     break;
             }
         }
@@ -1851,32 +1853,32 @@ namespace Talrelor.DALLENOR
         {
             switch (size)
             {
-                case SampleSyringeSizes.Sample_Syringe_100_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_100_uL);
+                case SampleSyringeSizes.SS250uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm250uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_250_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_250_uL);
+                case SampleSyringeSizes.SS1000uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm1000uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_1000_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_1000_uL);
+                case SampleSyringeSizes.SS5000uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm5000uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_25_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_25_uL);
+                case SampleSyringeSizes.SS50uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm50uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_50_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_50_uL);
+                case SampleSyringeSizes.SS100uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm100uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_500_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_500_uL);
+                case SampleSyringeSizes.SS2500uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm2500uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_10_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_10_uL);
+                case SampleSyringeSizes.SS25uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm25uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_125_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_125_uL);
+                case SampleSyringeSizes.SS500uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm500uL);
                     break;
-                case SampleSyringeSizes.Sample_Syringe_5_uL:
-                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sample_Syringe_5_uL);
+                case SampleSyringeSizes.SS12_5uL:
+                    this.SetSampSyrSize(ServerLibEnum.SampleSyringeSizes.Sm12_5uL);
                     break;
             }
         }
@@ -3139,23 +3141,23 @@ namespace Talrelor.DALLENOR
                             // Any unrecognized id falls back to SMXYPID and is still cached as
                             // determined.
                             if(prodID.CompareTo("SMXYPID_2") == 0)
-                                productid = ServerLibEnum.ProductId.SMXYPID;        
+                                productid = ServerLibEnum.ProductId.RMT_SM_XY_PID;        
                             else if(prodID.CompareTo("SMXYNano_3") == 0)
-                                productid = ServerLibEnum.ProductId.SMXYNano;
+                                productid = ServerLibEnum.ProductId.RMT_SM_XY_NANO_PID;
                             else if(prodID.CompareTo("CPSMFL_4") == 0)
-                                productid = ServerLibEnum.ProductId.CPSMFL;
+                                productid = ServerLibEnum.ProductId.RMT_CPSM_FL_PID;
                             else if(prodID.CompareTo("CPSMDI_5") == 0)
-                                productid = ServerLibEnum.ProductId.CPSMDI;                            
+                                productid = ServerLibEnum.ProductId.RMT_CPSM_DI_PID;                            
                             else if(prodID.CompareTo("CPSMBioFL_6") == 0)
-                                productid = ServerLibEnum.ProductId.CPSMBioFL;
+                                productid = ServerLibEnum.ProductId.RMT_CPSM_BIO_FL_PID;
                             else if(prodID.CompareTo("CPSMBioDI_7") == 0)
-                                productid = ServerLibEnum.ProductId.CPSMBioDI;
+                                productid = ServerLibEnum.ProductId.RMT_CPSM_BIO_DI_PID;
                             else if(prodID.CompareTo("CPSMNanoFL_8") == 0)
-                                productid = ServerLibEnum.ProductId.CPSMNanoFL;
+                                productid = ServerLibEnum.ProductId.RMT_CPSM_NANO_FL_PID;
                             else if(prodID.CompareTo("SMHDX_9") == 0)
-                                productid = ServerLibEnum.ProductId.SMHDX;
+                                productid = ServerLibEnum.ProductId.RMT_SM_HXD_PID;
                             else
-                                productid = ServerLibEnum.ProductId.SMXYPID;
+                                productid = ServerLibEnum.ProductId.RMT_SM_XY_PID;
                             hasProductIdBeenDetermined = true;
                         }
                         else
@@ -3627,9 +3629,9 @@ namespace Talrelor.DALLENOR
             string currentPlateSetup = string.Empty;
             using (XmlSettings settings = new XmlSettings(AcquitySettings.SettingsFilePath))
             {
-                currentPlateSetup = settings.GetSetting("/Settings/Plates/CurrentPlateSetup", AcquitySettings.InstrumentsDirectory + @"\Plates\Current Plate Setup.xml");
+                currentPlateSetup = settings.GetSetting("/Settings/Plates/CurrentPlateSetup", Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", "Current Plate Setup.xml"));
             }
-            string plateSetupPath = AcquitySettings.InstrumentsDirectory + string.Format(@"\Plates\{0} Plate Setup.xml",smID); // d1422
+            string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID)); // d1422
 
             // nothing found, leave
             if (!File.Exists(currentPlateSetup))
@@ -3671,7 +3673,7 @@ namespace Talrelor.DALLENOR
                 // "(No Plate)" entries are skipped. Two plates at the same position make
                 // Dictionary.Add throw, which aborts the method.
                 if (curNode.Attributes["Name"].InnerText != "(No Plate)")
-                  posToName.Add(Convert.ToInt32(curNode.Attributes["Position"].InnerText), AcquitySettings.InstrumentsDirectory + string.Format(@"\Plates\{0}.Plate", curNode.Attributes["Name"].InnerText));  // d2417
+                  posToName.Add(Convert.ToInt32(curNode.Attributes["Position"].InnerText), Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0}.Plate", curNode.Attributes["Name"].InnerText)));  // d2417
             }
 
             // construct a new BedLayout string to give to non talrelor info system; this method gets called anytime a plate setup is changed.
@@ -3721,19 +3723,19 @@ namespace Talrelor.DALLENOR
             string[] retVal = new string[0];
             try
             {
-                string platePath = AcquitySettings.InstrumentsDirectory + @"\Plates";
+                string platePath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates");
                 if (Directory.Exists(platePath))
                 {
-                    string[] results = Directory.GetFiles(platePath, "*.plate");
+                    string[] results = Directory.GetFiles(platePath, "*.Plate");
                     // Index 0 is an empty entry, so callers can offer a "no plate" choice. Three
                     // files give four names.
                     retVal = new string[results.Length + 1];
                     retVal[0] = string.Empty;
                     for (int i = 0, j=1; i < results.Length; ++i, ++j)
                     {
-                        int startIndex = results[i].LastIndexOf(@"\") + 1;
+                        int startIndex = results[i].LastIndexOf(Path.DirectorySeparatorChar) + 1;
                         int endIndex = results[i].LastIndexOf(".");
-                        // Strips the folder and extension: "C:\x\Plates\My.plate" gives "My". A
+                        // Strips the folder and extension: ".../Plates/My.Plate" gives "My". A
                         // name containing a dot keeps everything before the last dot.
                         retVal[j] = results[i].Substring(startIndex, endIndex - startIndex);
                     }
@@ -3751,7 +3753,7 @@ namespace Talrelor.DALLENOR
             try
             {
                 // write names out to toolkit interface files, load doc and remove all the plates in it
-                string plateSetupPath = AcquitySettings.InstrumentsDirectory + string.Format(@"\Plates\{0} Plate Setup.xml", smID);
+                string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml", smID));
                 XmlDocument doc = new XmlDocument();
                 doc.Load(plateSetupPath);
                 XmlNode n = doc.DocumentElement;
@@ -3797,9 +3799,9 @@ namespace Talrelor.DALLENOR
                 string currentPlateSetup = string.Empty;
                 using (XmlSettings settings = new XmlSettings(AcquitySettings.SettingsFilePath))
                 {
-                    currentPlateSetup = settings.GetSetting("/Settings/Plates/CurrentPlateSetup", AcquitySettings.InstrumentsDirectory + @"\Plates\Current Plate Setup.xml");
+                    currentPlateSetup = settings.GetSetting("/Settings/Plates/CurrentPlateSetup", Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", "Current Plate Setup.xml"));
                 }
-                string plateSetupPath = AcquitySettings.InstrumentsDirectory + string.Format(@"\Plates\{0} Plate Setup.xml",smID); // d1422
+                string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID)); // d1422
 
                 // Load the appropriate plate setup file
                 if (!File.Exists(plateSetupPath))
@@ -3833,7 +3835,7 @@ namespace Talrelor.DALLENOR
                 // dumb way to do this: we know this method only gets called if we want to change the plate traversal, and this object 
                 // is always created/destroyed for each interaction, so just up the file and save it again.
                 XmlDocument xml = new XmlDocument();
-                string plateSetupPath = AcquitySettings.InstrumentsDirectory + string.Format(@"\Plates\{0} Plate Setup.xml",smID); 
+                string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID)); 
                 // Throws if the per-instrument file does not exist yet. Only the getter and
                 // ReadPlateSetup create it.
                 xml.Load(plateSetupPath);
@@ -4082,11 +4084,11 @@ namespace Talrelor.DALLENOR
         /// </summary>
         public void InterruptStartup()
         {
-            // Resets the hardware before the state goes back to Init and the stage to Null, so a
-            // restarted startup begins from a clean instrument.
+            // Resets the hardware before the state goes back to Init and the stage to Canceled, so
+            // the startup procedure stops and a restarted startup begins from a clean instrument.
             ResetAutosampler();
             SetState(StState.StateInit);
-            StartupStage = (int) Stage.Null;
+            StartupStage = (int) Stage.Canceled;
         }
 
         protected virtual void AppendStartupInfo(XmlNode startupNode, System.Collections.ArrayList stringList)

@@ -1,11 +1,8 @@
 using System;
 using System.Threading;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Diagnostics;
-using Talrelor.DALLENOR.iPS.SampleManager.Service.Diagnostics.Settings;
 using INSTRUMENTIFCLib;
 using AcquitySMServerLib;
-using InstrumentComparisonDiagnostics;
 using System.Diagnostics;
 
 namespace Talrelor.DALLENOR
@@ -26,7 +23,7 @@ namespace Talrelor.DALLENOR
 			bool isAMT = (bool)_isAMT;
 			SMRemoteStartupSettings elevSettings = new SMRemoteStartupSettings(Name, isAMT);
 			string xmlSettings = elevSettings.Restore();
-			StartupStage = RemoteCoreSM.Stage.Priming;
+			StartupStage = (int)RemoteCoreSM.Stage.Priming;
 
 			SetState(StState.Busy);
 			try
@@ -117,7 +114,7 @@ namespace Talrelor.DALLENOR
 			}
 
 			// Always reset, even after an exception or cancel, so a later startup can begin.
-			StartupStage = RemoteCoreSM.Stage.Idle;
+			StartupStage = (int)RemoteCoreSM.Stage.Idle;
 		}
 	}
 }

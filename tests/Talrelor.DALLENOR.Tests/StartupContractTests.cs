@@ -5,10 +5,10 @@ using Xunit;
 namespace Talrelor.DALLENOR.Tests
 {
     // Part 002: startup parameters, startup settings in the settings file, identity (J1-J3).
-    [Collection("Settings")]
     public class StartupContractTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "talrelor-settings-" + Guid.NewGuid().ToString("N"));
+        private readonly string previous = Environment.GetEnvironmentVariable("TALRELOR_SETTINGS");
 
         public StartupContractTests()
         {
@@ -19,7 +19,7 @@ namespace Talrelor.DALLENOR.Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("TALRELOR_SETTINGS", null);
+            Environment.SetEnvironmentVariable("TALRELOR_SETTINGS", previous);
             Directory.Delete(dir, true);
         }
 

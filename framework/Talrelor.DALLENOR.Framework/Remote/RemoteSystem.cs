@@ -15,7 +15,6 @@ namespace Talrelor.DALLENOR.Remote
     {
         NS_ROLE_SL,
         ColumnHeater,
-        Pump,
     }
 
     /// <summary>
