@@ -54,8 +54,16 @@ namespace Talrelor.DALLENOR.InstrumentServer
             Type smCom = Type.GetType("Talrelor.DALLENOR.SMCom, Talrelor.DALLENOR.SMWebControl");
             if (smCom != null)
             {
-                Listen(WebControlPort, "webcontrol");
-                RemotingConfiguration.RegisterWellKnownServiceType(smCom, "SMCom", WellKnownObjectMode.Singleton);
+                try
+                {
+                    Listen(WebControlPort, "webcontrol");
+                    RemotingConfiguration.RegisterWellKnownServiceType(smCom, "SMCom", WellKnownObjectMode.Singleton);
+                }
+                catch (Exception e)
+                {
+                    // Another server of this machine serves the web control.
+                    TraceLog.WriteException(e, "InstrumentServer");
+                }
             }
             Console.WriteLine("Instrument server ready at {0}", address);
             // Runs until the process is ended.
