@@ -566,7 +566,7 @@ namespace Talrelor.DALLENOR
                 {
                     // The X jog delta combines direction and size. For example, posDirection false
                     // with smallIncrement true gives -0.1.
-                    instr.JogForCalibrateXY(Axes.X, (((posDirection) ? 1 : -1) * ((smallIncrement) ? SMALLSTEP : BIGSTEP)));
+                    instr.JogForCalibrateXY(Axes.XAxis, (((posDirection) ? 1 : -1) * ((smallIncrement) ? SMALLSTEP : BIGSTEP)));
                 }
                 else
                     LCC.LogMessage("Failed to XYMoveX because IsExclusive=true", "CoreSMCom");
@@ -591,7 +591,7 @@ namespace Talrelor.DALLENOR
                 if (!instr.IsExclusive)
                 {
                     // The Y jog uses the same rule as X. A positive big jog sends +1.0.
-                    instr.JogForCalibrateXY(Axes.Y, (((posDirection) ? 1 : -1) * ((smallIncrement) ? SMALLSTEP : BIGSTEP)));
+                    instr.JogForCalibrateXY(Axes.YAxis, (((posDirection) ? 1 : -1) * ((smallIncrement) ? SMALLSTEP : BIGSTEP)));
                 }
                 else
                     LCC.LogMessage("Failed to XYMoveY because IsExclusive=true", "CoreSMCom");
@@ -618,7 +618,7 @@ namespace Talrelor.DALLENOR
                 {
                     // The Z jog also goes through the XY calibration jog, with the same delta rule
                     // as X and Y.
-                    instr.JogForCalibrateXY(Axes.Z, (((posDirection) ? 1 : -1) * ((smallIncrement) ? SMALLSTEP : BIGSTEP)));
+                    instr.JogForCalibrateXY(Axes.ZAxis, (((posDirection) ? 1 : -1) * ((smallIncrement) ? SMALLSTEP : BIGSTEP)));
                 }
                 else
                     LCC.LogMessage("Failed to XYMoveZ because IsExclusive=true", "CoreSMCom");
@@ -668,7 +668,7 @@ namespace Talrelor.DALLENOR
                     string results = null;
                     // Results are logged and returned only when the instrument reports success.
                     // Otherwise, and when control is exclusive, an empty string is returned.
-                    if (instr.GetCalibrateXYZpResults(ref results) == true)
+                    if (instr.GetCalibrateXYZpResults(out results) == true)
                     {
                         LogWriter m_localWriter = new LogWriter(GetSystemInterface(systemname).RemoteSystem.GetContext());
                         string adminTitle = Resources.GetString("CalibrateXYAndZPAxes");
@@ -701,7 +701,7 @@ namespace Talrelor.DALLENOR
                 {
                     // Sends one fixed negative Z jog of 101 to bring the axis down to the foot
                     // position.
-                    instr.JogForCalibrateXY(Axes.Z, (float)(-101.0));
+                    instr.JogForCalibrateXY(Axes.ZAxis, (float)(-101.0));
                 }
                 else
                     LCC.LogMessage("Failed to CalibrateXYZFoot because IsExclusive=true", "CoreSMCom");
@@ -802,7 +802,7 @@ namespace Talrelor.DALLENOR
                     string results = null;
                     // A false result yields an empty string, and nothing is written to the
                     // diagnostic log.
-                    if (instr.GetCalibrateZResults(ref results) == true)
+                    if (instr.GetCalibrateZResults(out results) == true)
                     {
                         // Successful Z results are written as a diagnostic entry in the system's
                         // context log before being returned.

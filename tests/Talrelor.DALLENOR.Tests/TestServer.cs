@@ -69,11 +69,16 @@ namespace Talrelor.DALLENOR.Tests
             psi.RedirectStandardOutput = true;
             psi.EnvironmentVariables["TALRELOR_SETTINGS"] = dir;
             server = Process.Start(psi);
-            AppDomain.CurrentDomain.ProcessExit += delegate { try { server.Kill(); } catch (Exception) { } };
+            EventHandler stop = delegate { try { server.Kill(); } catch (Exception) { } };
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            AppDomain.CurrentDomain.DomainUnload += stop;
             string line;
             while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("ready")) { }
             if (line == null)
                 throw new InvalidOperationException("the instrument server did not start");
+            // Keeps reading what the server writes, so that it never blocks on a full pipe.
+            server.OutputDataReceived += delegate { };
+            server.BeginOutputReadLine();
             Environment.SetEnvironmentVariable("TALRELOR_SETTINGS", dir);
             return dir;
         }

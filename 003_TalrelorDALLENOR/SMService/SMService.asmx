@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Talrelor.DALLENOR.SMService, Talrelor.DALLENOR.SMService" %>
