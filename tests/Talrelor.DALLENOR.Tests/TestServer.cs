@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Xml;
 using Talrelor.DALLENOR.Remote;
 using Xunit;
@@ -77,8 +78,9 @@ namespace Talrelor.DALLENOR.Tests
             if (line == null)
                 throw new InvalidOperationException("the instrument server did not start");
             // Keeps reading what the server writes, so that it never blocks on a full pipe.
-            server.OutputDataReceived += delegate { };
-            server.BeginOutputReadLine();
+            Thread reader = new Thread(delegate() { while (server.StandardOutput.ReadLine() != null) { } });
+            reader.IsBackground = true;
+            reader.Start();
             Environment.SetEnvironmentVariable("TALRELOR_SETTINGS", dir);
             return dir;
         }
