@@ -76,6 +76,16 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
+        public void ClientEnumOverloadsSendTheSameValues()
+        {
+            RemoteCoreSM sm = (RemoteCoreSM)remote.GetRemoteInterface("ACQ-SM#1");
+            sm.SetInjectValvePosition(InjectValvePosition.Inject);
+            WaitFor(() => Status(sm, "InjectionValveState") == "Inject");
+            sm.SetInjectValvePosition(InjectValvePosition.Load);
+            WaitFor(() => Status(sm, "InjectionValveState") == "Load");
+        }
+
+        [Fact]
         public void DiagnosticRunsFromBusyToIdleWithResults()
         {
             IRemoteSM sm = SM("ACQ-SM#2");
