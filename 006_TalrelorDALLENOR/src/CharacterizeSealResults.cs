@@ -105,7 +105,7 @@ namespace Talrelor.DALLENOR
                 }
                 else
                 {
-                    passedString = StandardResources.GetString("No");
+                    passedString = StandardResources.GetString("MsgBox_No");
                 }
 
                 // Each Control element names one label and holds a Text property, e.g. <Control

@@ -20,6 +20,8 @@ namespace Talrelor.DALLENOR.Tests
         private readonly string site = Path.Combine(Path.GetTempPath(), "talrelor-web-" + Guid.NewGuid().ToString("N"));
         private readonly string url;
 
+        public string Url { get { return url; } }
+
         public WebServiceFixture()
         {
             TestServer.Connect();
