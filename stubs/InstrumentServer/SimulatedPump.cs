@@ -6,7 +6,7 @@ using Talrelor.DALLENOR.Remote;
 
 namespace Talrelor.DALLENOR.InstrumentServer
 {
-    public class SimulatedPump : MarshalByRefObject, IInstrumentBase2
+    public class SimulatedPump : MarshalByRefObject, IPumpBase2
     {
         private readonly string name;
         private float flowRate = 0.5f;
@@ -40,6 +40,11 @@ namespace Talrelor.DALLENOR.InstrumentServer
             flowRate = 0;
         }
 
+        public void StopFlow()
+        {
+            flowRate = 0;
+        }
+
         /// <summary>
         /// StopPump stops the flow; IsNanoPump answers false. Other commands are not known.
         /// </summary>
@@ -54,7 +59,7 @@ namespace Talrelor.DALLENOR.InstrumentServer
             reply = string.Empty;
             if (xml.StartsWith("<StopPump"))
             {
-                flowRate = 0;
+                StopFlow();
                 return true;
             }
             return false;

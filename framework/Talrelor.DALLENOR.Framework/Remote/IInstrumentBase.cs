@@ -25,4 +25,12 @@ namespace Talrelor.DALLENOR.Remote
         string ConfigurationXml { get; }
         void ResetInstrument();
     }
+
+    /// <summary>
+    /// A remote pump.
+    /// </summary>
+    public interface IPumpBase2 : IInstrumentBase2
+    {
+        void StopFlow();
+    }
 }
