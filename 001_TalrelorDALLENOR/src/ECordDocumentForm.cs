@@ -84,6 +84,7 @@ namespace Talrelor.DALLENOR
             // 
             resources.ApplyResources(this.documentBrowser, "documentBrowser");
             this.documentBrowser.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("documentBrowser.OcxState")));
+            this.documentBrowser.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.documentBrowser_DocumentComplete);
             // 
             // panel1
             // 

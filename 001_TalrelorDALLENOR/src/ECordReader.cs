@@ -16,7 +16,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.ConsoleSM;
 
 namespace Talrelor.DALLENOR
 {

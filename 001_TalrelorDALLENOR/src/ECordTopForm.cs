@@ -125,7 +125,7 @@ namespace Talrelor.DALLENOR
 		private string sxml = null;
 		private string ssxml = null;
 
-		protected IRemoteSM iRemoteSM;
+		protected object iRemoteSM;
 
 		/// <summary>
 		/// Background reader started by RefreshColumnInfo. A live thread blocks a new refresh and
@@ -217,15 +217,16 @@ namespace Talrelor.DALLENOR
 		}
 
 		/// <summary>
-		/// Virtual so a subclass can supply another instrument object. The "as" cast leaves
-		/// iRemoteSM null if the object does not implement IRemoteSM, and ReadDataProc and
-		/// DisplayData check for that case.
+		/// Virtual so a subclass can supply another instrument object. A remote link that reads the
+		/// chip itself (RemoteECord of the stand-alone reader) is used as it is; otherwise the "as"
+		/// cast leaves iRemoteSM null if the object does not implement IRemoteSM, and ReadDataProc
+		/// and DisplayData check for that case.
 		/// </summary>
 		protected virtual void CreateRemoteInstrument()
 		{
 			string instrumentType = Identity.Info().InstrumentType;
 			// this is done to ensure synchronous modules
-			iRemoteSM = Globals.GetRemoteInstrument<CachedRemoteSMAdapter>(instrumentType) as IRemoteSM;
+			iRemoteSM = (object)(Globals.Remote as IRemoteSmartColumn) ?? Globals.GetRemoteInstrument<CachedRemoteSMAdapter>(instrumentType) as IRemoteSM;
 		}
 
 		/// <summary>
@@ -1259,16 +1260,16 @@ namespace Talrelor.DALLENOR
 
 						// add in the logo to the qc html
 						string columnHtml = System.IO.Path.Combine(tempDir, "column.html");
-						string columnQCHtml = System.IO.Path.Combine(tempDir, "ColumnQC.html");
-						// The output names differ from the input names only in letter case
-						// (ColumnQC.html versus column.html). The logo lands at 50 px left and 50
+						string columnQCHtml = System.IO.Path.Combine(tempDir, "columnQC.html");
+						// The output names add QC to the input names (columnQC.html from
+						// column.html). The logo lands at 50 px left and 50
 						// px top for the column page, and 50 px left and 80 px top for the batch
 						// page.
 						AddLogo(columnHtml, columnQCHtml, "Column QC", maxSampleSetRows, maxSampleSetRows);
 
 						// add in the logo to the qc batch html
 						string batchHtml = System.IO.Path.Combine(tempDir, "batch.html");
-						string batchQCHtml = System.IO.Path.Combine(tempDir, "BatchQC.html");
+						string batchQCHtml = System.IO.Path.Combine(tempDir, "batchQC.html");
 						AddLogo(batchHtml, batchQCHtml, "Batch QC", maxSampleSetRows, 80 );
 
 						refreshCalled = true;
@@ -1661,7 +1662,7 @@ namespace Talrelor.DALLENOR
 				{
 					IRemoteSMStatus remoteStatus = (IRemoteSMStatus)iRemoteSM;
 
-					IcsStatus fStatus = remoteStatus.AutosamplerIcsStatus;
+					string fStatus = remoteStatus.AutosamplerIcsStatus;
 					//Pass the FLI data back as a string
 					Hashtable h = new Hashtable(1);
 					h["Autosampler"] = remoteStatus.AutosamplerStatusXml;
@@ -1696,21 +1697,21 @@ namespace Talrelor.DALLENOR
 						switch (Convert.ToInt32(
 							dataXml.DocumentElement["HasSmartColumn"].InnerText) )
 						{
-						case (int)ServerLibEnum.ECordStates.SC_STATE_PROGRAM_SLAVE :
+						case (int)ServerLibEnum.ECordStates.ECORD_READING :
 							eCordStateText.TruncatedText = "Reading data";
 							ECord = true;
 							busy = true;
 							eCordLED.Image = yellowLED;
 							break;
 
-						case (int)ServerLibEnum.ECordStates.SC_STATE_MASTER :
+						case (int)ServerLibEnum.ECordStates.ECORD_WRITING :
 							eCordStateText.TruncatedText = "Writing data";
 							ECord = true;
 							busy = false;
 							eCordLED.Image = greenLED;
 							break;
 
-						case (int)ServerLibEnum.ECordStates.SC_STATE_READY :
+						case (int)ServerLibEnum.ECordStates.ECORD_IDLE :
 							eCordStateText.TruncatedText = "";
 							ECord = true;
 							busy = false;
@@ -1723,7 +1724,7 @@ namespace Talrelor.DALLENOR
 							eCordLED.Image = greenLED;
 							break;
 
-						case (int)ServerLibEnum.ECordStates.SC_STATE_DNE :				
+						case (int)ServerLibEnum.ECordStates.ECORD_NOT_PRESENT :				
 						default :
 							eCordStateText.TruncatedText = "eCord removed";
 							ECord = false;

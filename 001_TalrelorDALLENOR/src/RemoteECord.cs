@@ -1,7 +1,6 @@
 /*--Used only by the solvent manager back panel. It calls ECordSerialReader.dll to read the smart column data for display on the back panel---*/
 using System.Text;
 using System.IO;
-using Talrelor.DALLENOR.Utilities;
 using Talrelor.DALLENOR.Remote;
 using System.Runtime.InteropServices;
 
@@ -9,8 +8,7 @@ namespace Talrelor.DALLENOR
 {
     /// <summary>
     /// Serves smart column data to the solvent manager back panel through the native reader
-    /// library. The IRemote members return null, and the user-comment and threshold members do
-    /// nothing.
+    /// library. The IRemote members return null, and the user-comment members do nothing.
     /// </summary>
     public class RemoteECord : IRemote, IRemoteSMStatus, IRemoteSmartColumn
     {
@@ -42,6 +40,9 @@ namespace Talrelor.DALLENOR
         /// </summary>
         [DllImport("ECordSerialReader.dll", EntryPoint = "SaveColumnManufacturingData")]
         public static extern bool SaveColumnManufacturingData(string pathName);
+
+        [DllImport("ECordSerialReader.dll", EntryPoint = "SetInjectionCountThreshold")]
+        public static extern bool SetInjectionCountThreshold(int injections);
 
         /// <summary>
         /// Only stores the port name here. Nothing talks to the reader until a smart column
@@ -179,10 +180,10 @@ namespace Talrelor.DALLENOR
             // Every call writes to and reads from the same fixed file name in the user's temp
             // folder.
             string tmpPath = Path.Combine(Path.GetTempPath(), "columnServer.zip");
-            SaveColumnManufacturingData(tmpPath);
+            // A failed save (no chip) gives no data, as the server's version does.
+            if (!SaveColumnManufacturingData(tmpPath))
+                return new byte[0];
             byte[] data = null;
-            // FileMode.Open throws FileNotFoundException if the native save did not create the
-            // file.
             using (FileStream fs = new FileStream(tmpPath, FileMode.Open, FileAccess.Read))
             {
                 data = new byte[fs.Length];
@@ -205,10 +206,11 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// Does nothing, so the injection count threshold is not passed to the column.
+        /// Writes the injection count threshold to the column.
         /// </summary>
         public void SetSmartColumnInjectionCountThreshold(int injections)
         {
+            SetInjectionCountThreshold(injections);
         }
 
         public void SetSmartColumnUserComment(string comment)

@@ -114,6 +114,7 @@ namespace Talrelor.DALLENOR
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			resources.ApplyResources(this.cancelButton, "cancelButton");
             this.cancelButton.Name = "cancelButton";
+            this.cancelButton.Click += new System.EventHandler(this.cancel_Click);
             // 
             // label1
             // 

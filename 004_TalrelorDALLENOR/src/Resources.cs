@@ -8,9 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Text;
 using System.Resources;
-using Talrelor.DALLENOR.Diagnostics;
-using Talrelor.DALLENOR.Handler;
-using Talrelor.DALLENOR.Remote.SharedTypes;
 
 namespace Talrelor.DALLENOR
 {
@@ -30,7 +27,7 @@ namespace Talrelor.DALLENOR
 				assy = assembly;
 				rm = DallenorResources.Initialize(name, assy);
 				fileNameRoot = idInfo.FilenameRoot;
-				DallenorResources.AddICSResources(idInfo.InstrumentType, fileNameRoot, idInfo.Resources);
+				DallenorResources.AddICSResources(idInfo.InstrumentType, fileNameRoot, idInfo.CoreResources, idInfo.Resources);
 			}
 		}
 

@@ -2244,10 +2244,10 @@ namespace Talrelor.DALLENOR
             {
                 Talrelor.DALLENOR.Remote.SampleOrganizerSensor sensor;
                 if (rpf.Setting == 1)
-                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.SampleManager;
+                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Away;
                 else
-                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.SampleOrganizer;
-                iRemoteSM.MoveSampleOrganizerAxis(Talrelor.DALLENOR.Remote.SampleOrganizerAxis.X, sensor);
+                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Home;
+                iRemoteSM.MoveSampleOrganizerAxis(Talrelor.DALLENOR.Remote.SampleOrganizerAxis.LO_ATS, sensor);
             }
         }
 
@@ -2269,10 +2269,10 @@ namespace Talrelor.DALLENOR
             {
                 Talrelor.DALLENOR.Remote.SampleOrganizerSensor sensor;
                 if (rpf.Setting == 0)
-                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Front;
+                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Home;
                 else
-                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Rear;
-                iRemoteSM.MoveSampleOrganizerAxis(Talrelor.DALLENOR.Remote.SampleOrganizerAxis.Y, sensor);
+                    sensor = Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Away;
+                iRemoteSM.MoveSampleOrganizerAxis(Talrelor.DALLENOR.Remote.SampleOrganizerAxis.ETS, sensor);
             }
         }
 
@@ -2323,17 +2323,17 @@ namespace Talrelor.DALLENOR
                 switch (rpf.Setting)
                 {
                     case SOZForm.Destination.Top:
-                        // Top and Bottom drive to the Front and Rear sensors with distance 0;
+                        // Top and Bottom drive to the Home and Away sensors with distance 0;
                         // OffSensor moves 10.0 with no sensor.
-                        iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Front, 0.0f);
+                        iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Home, 0.0f);
                         break;
 
                     case SOZForm.Destination.Bottom:
-                        iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Rear, 0.0f);
+                        iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Away, 0.0f);
                         break;
 
                     case SOZForm.Destination.OffSensor:
-                        iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.None, 10.0f);
+                        iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Off, 10.0f);
                         break;
 
                     case SOZForm.Destination.Shelf:
@@ -2348,7 +2348,7 @@ namespace Talrelor.DALLENOR
                             if (index >= 0)
                             {
                                 shelfLocation = shelfData[index].m_location;
-                                iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.None,
+                                iRemoteSM.MoveSampleOrganizerZAxis(Talrelor.DALLENOR.Remote.SampleOrganizerSensor.Off,
                                     shelfLocation);
                             }
                         }

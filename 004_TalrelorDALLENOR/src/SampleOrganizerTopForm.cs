@@ -18,7 +18,7 @@ using System.Threading;
 using System.Xml;
 using Talrelor.DALLENOR;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Remote.ServerLibEnum;
+using static Talrelor.DALLENOR.Remote.ServerLibEnum;
 using Microsoft.Samples;
 
 namespace Talrelor.DALLENOR
@@ -193,13 +193,13 @@ namespace Talrelor.DALLENOR
 		/// </summary>
 		public SampleOrganizerTopForm(IRemoteSM iRemote) {
 			iRemoteSM = iRemote;
-			ProductId mgr = ProductId.MassLynx;
+			ProductId mgr = ProductId.RMT_SM_XY_PID;
 			try {
 				mgr = SMGlobals.Compat(iRemoteSM.Name).ProductID;
 			} catch {}
 			// For these two product IDs, status enumerations are decoded with the alternate token
 			// instead of the default.
-			if (mgr == ProductId.ACQ_SM_SQ014 || mgr == ProductId.ACQ_SM_SQ111)
+			if (mgr == ProductId.RMT_CPSM_DI_PID || mgr == ProductId.RMT_CPSM_BIO_DI_PID)
 				icsTokenName = "AcquitySMDI";
 			try {
 				isCPSO = SMGlobals.Compat(iRemoteSM.Name).IsCPSO();

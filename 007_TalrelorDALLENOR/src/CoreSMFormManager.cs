@@ -11,10 +11,10 @@ using Crownwood.DotNetMagic.Menus;
 using Crownwood.DotNetMagic.Common;
 using Talrelor.DALLENOR.CommonForms;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Remote.ServerLibEnum;
 
 namespace Talrelor.DALLENOR
 {
+using static Talrelor.DALLENOR.Remote.ServerLibEnum;
 public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManager2, IFormManager2, IFormManager, ILeakDetectors, IConsoleArguments, ISMFormManagerCompatibility
 {
     protected ICounterControl[] counterControls = null;
@@ -80,7 +80,7 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
     /// </summary>
     protected internal virtual IInstrumentBase CreateRemoteInterface(string consoleArgs, string instrumentId)
     {
-        return Globals.GetRemoteInstrument<Talrelor.DALLENOR.Remote.CachedRemoteSMAdapter>(consoleArgs, instrumentId);
+        return Globals.GetRemoteInstrument<CachedRemoteSMAdapter>(consoleArgs, instrumentId);
     }
 
     public void Initialize(string instId, Form mdiParentForm, EventHandler showSystemHandler, EventHandler showPageHandler)
@@ -125,9 +125,9 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
             {
                 try
                 {
-                    // From 1.50 on, the page name depends on the product: NanoACQUITY gets XY and
+                    // From 1.50 on, the page name depends on the product: RMT_SM_XY_PID gets XY and
                     // any other product gets RTheta. If the product query throws, XY is used.
-                    if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.NanoACQUITY) SchematicName2 = Resources.GetString("Schematic_XY");
+                    if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID) SchematicName2 = Resources.GetString("Schematic_XY");
                     else SchematicName2 = Resources.GetString("Schematic_RTheta");
                 }
                 catch
@@ -161,7 +161,7 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
         {
             try
             {
-                if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.NanoACQUITY) SchematicName = Resources.GetString("Schematic_XY");
+                if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID) SchematicName = Resources.GetString("Schematic_XY");
                 else SchematicName = Resources.GetString("Schematic_RTheta");
             }
             catch
@@ -193,7 +193,7 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
             {
                 try
                 {
-                    if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.NanoACQUITY) smTreeFourthNode.Name = Resources.GetString("Schematic_XY");
+                    if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID) smTreeFourthNode.Name = Resources.GetString("Schematic_XY");
                     else smTreeFourthNode.Name = Resources.GetString("Schematic_RTheta");
                 }
                 catch
@@ -241,7 +241,7 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
         {
             try
             {
-                if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.NanoACQUITY) schematicFormName = TopFormNodeName + " " + Resources.GetString("Schematic_XY");
+                if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID) schematicFormName = TopFormNodeName + " " + Resources.GetString("Schematic_XY");
                 else schematicFormName = TopFormNodeName + " " + Resources.GetString("Schematic_RTheta");
             }
             catch
@@ -349,8 +349,8 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
             // assembly. That class must have a static XmlToText(string) method.
             if (!string.IsNullOrEmpty(transClass))
             {
-                // append the namespace 'Talrelor.ACQUITY.'
-                string proName = "Talrelor.ACQUITY.";
+                // append the namespace 'Talrelor.DALLENOR.'
+                string proName = "Talrelor.DALLENOR.";
                 transClass = proName+transClass;
 
                 Assembly assembly = Assembly.GetExecutingAssembly();
@@ -755,7 +755,7 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
             string SchematicName2 = string.Empty;
             try
             {
-                if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.NanoACQUITY) SchematicName2 = Resources.GetString("Schematic_XY");
+                if (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID) SchematicName2 = Resources.GetString("Schematic_XY");
                 else SchematicName2 = Resources.GetString("Schematic_RTheta");
             }
             catch
@@ -1190,9 +1190,9 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
     {
         get
         {
-            // NanoACQUITY is returned when the remote call throws, and this is the same product
+            // RMT_SM_XY_PID is returned when the remote call throws, and this is the same product
             // for which the schematic code chooses the XY page.
-            ProductId id = ProductId.NanoACQUITY;
+            ProductId id = ProductId.RMT_SM_XY_PID;
             try { id = iRemoteSM.ProductID; } catch (Exception) { }
             return id;
         }

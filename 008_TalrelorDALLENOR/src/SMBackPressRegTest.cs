@@ -826,7 +826,7 @@ namespace Talrelor.DALLENOR
         /// </summary>
         private void SMBackPressRegTest_Activated(object sender, System.EventArgs e)
         {
-            F1HelpFilter.GetHelpID(out filename, out keyword);
+            F1HelpFilter.GetHelpID(ref filename, ref keyword);
             F1HelpFilter.SetHelpID(this, SMGlobals.HelpFile, @"/Maintaining_the_Sample_Manager_and_Organizer/Testing_the_back_pressure_regulator.htm");
         }
 

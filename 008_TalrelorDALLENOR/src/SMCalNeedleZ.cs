@@ -694,7 +694,7 @@ namespace Talrelor.DALLENOR
 				// empty fetch cannot leave an earlier result available to print.
 				zPrint.Enabled = false;
 				zCalXml = "";
-				iRemoteSM.GetCalibrateZResults(ref zCalXml);
+				iRemoteSM.GetCalibrateZResults(out zCalXml);
 
 				if (zCalXml != null && zCalXml != "") 
 				{

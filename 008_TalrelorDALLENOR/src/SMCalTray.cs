@@ -11,10 +11,8 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Linq;
 using Talrelor.DALLENOR.PlotControl;
-using Talrelor.DALLENOR.Utilities;
 using Talrelor.ACQUITYPlot;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.CounterControl;
 
 namespace Talrelor.DALLENOR
 {

@@ -267,7 +267,7 @@ namespace Talrelor.DALLENOR
         string XmlData = String.Empty;
         // The data is parsed only when the call succeeds and returns a non-empty string; otherwise
         // null is returned.
-        if (iRemoteSM.GetDiagnosticData(ref XmlData) && !String.IsNullOrEmpty(XmlData))
+        if (iRemoteSM.GetDiagnosticData(out XmlData) && !String.IsNullOrEmpty(XmlData))
         {
           dx = new SMDiagnosticData(iRemoteSM);
           dx.Parse(XmlData);

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.LogWriter;
 using Talrelor.DALLENOR.CommonForms;
 using System.Reflection;
 using System.Linq;

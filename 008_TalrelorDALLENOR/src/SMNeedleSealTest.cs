@@ -167,8 +167,8 @@ namespace Talrelor.DALLENOR
 			this.runtimeCounter.AboveWarningPointFillColor = System.Drawing.Color.Green;
 			this.runtimeCounter.BackFillColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
 			this.runtimeCounter.BelowSetFillColor = System.Drawing.Color.Green;
-			this.runtimeCounter.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.runtimeCounter.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalBoldNavyTahomaText;
+			this.runtimeCounter.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.runtimeCounter.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NormalBoldNavyTahomaText;
 			this.runtimeCounter.CounterHeight = 19;
 			this.runtimeCounter.CounterY = 1;
 			this.runtimeCounter.DecimalPlaces = 1;
@@ -198,8 +198,8 @@ namespace Talrelor.DALLENOR
 			// label15
 			// 
 			this.label15.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-			this.label15.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.FlatThin;
-			this.label15.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalBoldSlateGrayTahomaText;
+			this.label15.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.FlatThin;
+			this.label15.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NormalBoldSlateGrayTahomaText;
 			this.label15.DecimalPlaces = -1;
 			this.label15.Exclusive = false;
 			this.label15.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -215,8 +215,8 @@ namespace Talrelor.DALLENOR
 			// resultsPanel
 			// 
 			this.resultsPanel.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.resultsPanel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.resultsPanel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.resultsPanel.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.resultsPanel.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.resultsPanel.Controls.Add(this.consoleLabel101);
 			this.resultsPanel.Controls.Add(this.consoleLabel100);
 			this.resultsPanel.Controls.Add(this.consoleLabel4);
@@ -243,8 +243,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel8
 			// 
 			this.consoleLabel8.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel8.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel8.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.consoleLabel8.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel8.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.consoleLabel8.DecimalPlaces = -1;
 			this.consoleLabel8.Exclusive = false;
 			this.consoleLabel8.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -261,8 +261,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel99
 			// 
 			this.consoleLabel99.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel99.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel99.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargerBoldNavyTrebuchetMSText;
+			this.consoleLabel99.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel99.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.LargerBoldNavyTrebuchetMSText;
 			this.consoleLabel99.DecimalPlaces = -1;
 			this.consoleLabel99.Exclusive = false;
 			this.consoleLabel99.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -279,8 +279,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel102
 			// 
 			this.consoleLabel102.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel102.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel102.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargerBoldNavyTrebuchetMSText;
+			this.consoleLabel102.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel102.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.LargerBoldNavyTrebuchetMSText;
 			this.consoleLabel102.DecimalPlaces = -1;
 			this.consoleLabel102.Exclusive = false;
 			this.consoleLabel102.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -297,8 +297,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel101
 			// 
 			this.consoleLabel101.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel101.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel101.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargerBoldNavyTrebuchetMSText;
+			this.consoleLabel101.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel101.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.LargerBoldNavyTrebuchetMSText;
 			this.consoleLabel101.DecimalPlaces = -1;
 			this.consoleLabel101.Exclusive = false;
 			this.consoleLabel101.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -315,8 +315,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel100
 			// 
 			this.consoleLabel100.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel100.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel100.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargerBoldNavyTrebuchetMSText;
+			this.consoleLabel100.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel100.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.LargerBoldNavyTrebuchetMSText;
 			this.consoleLabel100.DecimalPlaces = -1;
 			this.consoleLabel100.Exclusive = false;
 			this.consoleLabel100.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -333,8 +333,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel4
 			// 
 			this.consoleLabel4.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel4.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel4.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.consoleLabel4.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel4.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.consoleLabel4.DecimalPlaces = -1;
 			this.consoleLabel4.Exclusive = false;
 			this.consoleLabel4.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -351,8 +351,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel3
 			// 
 			this.consoleLabel3.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel3.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel3.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.consoleLabel3.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel3.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.consoleLabel3.DecimalPlaces = -1;
 			this.consoleLabel3.Exclusive = false;
 			this.consoleLabel3.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -369,8 +369,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel13
 			// 
 			this.consoleLabel13.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel13.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel13.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.consoleLabel13.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel13.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.consoleLabel13.DecimalPlaces = -1;
 			this.consoleLabel13.Exclusive = false;
 			this.consoleLabel13.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -387,8 +387,8 @@ namespace Talrelor.DALLENOR
 			// pressureUnits
 			// 
 			this.pressureUnits.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.pressureUnits.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.pressureUnits.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.pressureUnits.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.pressureUnits.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.pressureUnits.DecimalPlaces = -1;
 			this.pressureUnits.Exclusive = false;
 			this.pressureUnits.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -405,8 +405,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel1
 			// 
 			this.consoleLabel1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel1.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel1.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.consoleLabel1.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel1.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.consoleLabel1.DecimalPlaces = -1;
 			this.consoleLabel1.Exclusive = false;
 			this.consoleLabel1.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -423,8 +423,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel9
 			// 
 			this.consoleLabel9.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel9.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel9.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NavyTahomaText;
+			this.consoleLabel9.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel9.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.NavyTahomaText;
 			this.consoleLabel9.DecimalPlaces = -1;
 			this.consoleLabel9.Exclusive = false;
 			this.consoleLabel9.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -452,8 +452,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel2
 			// 
 			this.consoleLabel2.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(226)), ((System.Byte)(234)), ((System.Byte)(243)));
-			this.consoleLabel2.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Etched;
-			this.consoleLabel2.ConsoleFontStyle = Talrelor.Controls.FontStyleType.SmallBoldSlateGrayTahomaText;
+			this.consoleLabel2.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Etched;
+			this.consoleLabel2.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SmallBoldSlateGrayTahomaText;
 			this.consoleLabel2.DecimalPlaces = -1;
 			this.consoleLabel2.Exclusive = false;
 			this.consoleLabel2.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
@@ -469,8 +469,8 @@ namespace Talrelor.DALLENOR
 			// functionState
 			// 
 			this.functionState.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-			this.functionState.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.FlatThin;
-			this.functionState.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargerBoldNavyTahomaText;
+			this.functionState.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.FlatThin;
+			this.functionState.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.LargerBoldNavyTahomaText;
 			this.functionState.DecimalPlaces = -1;
 			this.functionState.Exclusive = false;
 			this.functionState.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);

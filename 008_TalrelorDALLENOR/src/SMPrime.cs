@@ -18,7 +18,6 @@ namespace Talrelor.DALLENOR
 
     using DotNetMagicLocal;
 	
-	using Talrelor.DALLENOR.Utilities;
 	using Talrelor.DALLENOR.Remote;
 	using Talrelor.DALLENOR.RemotingSupport;	
 	using Talrelor.DALLENOR.Security;

@@ -8,7 +8,6 @@ using System.Xml;
 using System.Resources;
 
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Utilities;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;

@@ -15,9 +15,8 @@ namespace Talrelor.DALLENOR
     using Talrelor.DALLENOR.CommonForms;
     using Talrelor.DALLENOR.Instrument;
     using Talrelor.DALLENOR.Remote;
-    using Talrelor.DALLENOR.Utilities;
-    using Talrelor.ACQUITYSM;
 
+    using Talrelor.ACQUITYSM;
     /// <summary>
     /// Rotary needle schematic screen. It shows home and foot sensor lights from the autosampler
     /// status XML and lets the operator move axes, needle and tray, and take or release interactive
@@ -46,7 +45,7 @@ namespace Talrelor.DALLENOR
         private ConsoleStatusLED statusLed;
         private Bitmap sensorOffBm;
         private bool initialized = false;
-        private ConsoleForm sampleManagerTopForm;
+        private SampleManagerTopForm sampleManagerTopForm;
         private LocalizationFilter localizationFilter1;
         private ConsoleStatusLED ZHomeLED;
         private ConsoleLabel consoleLabel3;
@@ -90,7 +89,7 @@ namespace Talrelor.DALLENOR
             {
                 this.iRemoteSM = iRemote;
                 this.InitializeComponent();
-                this.sampleManagerTopForm = smTopForm;
+                this.sampleManagerTopForm = (SampleManagerTopForm)smTopForm;
                 this.topMenu = this.sampleManagerTopForm.AddMenu(this);
                 this.toolbar = this.AddToolbar(this);
 

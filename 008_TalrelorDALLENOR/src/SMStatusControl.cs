@@ -6,7 +6,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Globalization;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Utilities;
 using Talrelor.DALLENOR.CommonForms;
 
 namespace Talrelor.DALLENOR

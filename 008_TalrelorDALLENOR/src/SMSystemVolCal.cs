@@ -289,7 +289,7 @@ namespace Talrelor.DALLENOR
             this.label15.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.label15, "label15");
             this.label15.Name = "label15";
-            this.label15.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.label15.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.label15.Offline = false;
             this.label15.TabIndex = 6;
             this.label15.WordWrap = false;
@@ -337,7 +337,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel13.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel13, "consoleLabel13");
             this.consoleLabel13.Name = "consoleLabel13";
-            this.consoleLabel13.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel13.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel13.Offline = false;
             this.consoleLabel13.TabIndex = 16;
             this.consoleLabel13.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -355,7 +355,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel11, "consoleLabel11");
             this.consoleLabel11.Name = "consoleLabel11";
-            this.consoleLabel11.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel11.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel11.Offline = false;
             this.consoleLabel11.TabIndex = 15;
             this.consoleLabel11.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -373,7 +373,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel1, "consoleLabel1");
             this.consoleLabel1.Name = "consoleLabel1";
-            this.consoleLabel1.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel1.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel1.Offline = false;
             this.consoleLabel1.TabIndex = 14;
             this.consoleLabel1.TextAlign = System.Drawing.ContentAlignment.BottomRight;
@@ -391,7 +391,7 @@ namespace Talrelor.DALLENOR
             this.sysVolWithoutLoop.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.sysVolWithoutLoop, "sysVolWithoutLoop");
             this.sysVolWithoutLoop.Name = "sysVolWithoutLoop";
-            this.sysVolWithoutLoop.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.sysVolWithoutLoop.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.sysVolWithoutLoop.Offline = false;
             this.sysVolWithoutLoop.TabIndex = 13;
             this.sysVolWithoutLoop.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -409,7 +409,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel9.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel9, "consoleLabel9");
             this.consoleLabel9.Name = "consoleLabel9";
-            this.consoleLabel9.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel9.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel9.Offline = false;
             this.consoleLabel9.TabIndex = 11;
             this.consoleLabel9.TextAlign = System.Drawing.ContentAlignment.BottomRight;
@@ -427,7 +427,7 @@ namespace Talrelor.DALLENOR
             this.sysVolWithLoop.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.sysVolWithLoop, "sysVolWithLoop");
             this.sysVolWithLoop.Name = "sysVolWithLoop";
-            this.sysVolWithLoop.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.sysVolWithLoop.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.sysVolWithLoop.Offline = false;
             this.sysVolWithLoop.TabIndex = 10;
             this.sysVolWithLoop.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -445,7 +445,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel2, "consoleLabel2");
             this.consoleLabel2.Name = "consoleLabel2";
-            this.consoleLabel2.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel2.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel2.Offline = false;
             this.consoleLabel2.TabIndex = 0;
             this.consoleLabel2.WordWrap = false;
@@ -482,7 +482,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel8, "consoleLabel8");
             this.consoleLabel8.Name = "consoleLabel8";
-            this.consoleLabel8.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel8.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel8.Offline = false;
             this.consoleLabel8.TabIndex = 8;
             this.consoleLabel8.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -500,7 +500,7 @@ namespace Talrelor.DALLENOR
             this.needleMeasVol.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.needleMeasVol, "needleMeasVol");
             this.needleMeasVol.Name = "needleMeasVol";
-            this.needleMeasVol.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.needleMeasVol.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.needleMeasVol.Offline = false;
             this.needleMeasVol.TabIndex = 8;
             this.needleMeasVol.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -518,7 +518,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel15.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel15, "consoleLabel15");
             this.consoleLabel15.Name = "consoleLabel15";
-            this.consoleLabel15.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel15.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel15.Offline = false;
             this.consoleLabel15.TabIndex = 27;
             this.consoleLabel15.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -536,7 +536,7 @@ namespace Talrelor.DALLENOR
             this.needlePassed.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.needlePassed, "needlePassed");
             this.needlePassed.Name = "needlePassed";
-            this.needlePassed.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.needlePassed.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.needlePassed.Offline = false;
             this.needlePassed.TabIndex = 25;
             this.needlePassed.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -554,7 +554,7 @@ namespace Talrelor.DALLENOR
             this.loopPassed.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.loopPassed, "loopPassed");
             this.loopPassed.Name = "loopPassed";
-            this.loopPassed.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.loopPassed.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.loopPassed.Offline = false;
             this.loopPassed.TabIndex = 23;
             this.loopPassed.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -572,7 +572,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel17.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel17, "consoleLabel17");
             this.consoleLabel17.Name = "consoleLabel17";
-            this.consoleLabel17.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel17.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel17.Offline = false;
             this.consoleLabel17.TabIndex = 21;
             this.consoleLabel17.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -590,7 +590,7 @@ namespace Talrelor.DALLENOR
             this.loopMeasVol.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.loopMeasVol, "loopMeasVol");
             this.loopMeasVol.Name = "loopMeasVol";
-            this.loopMeasVol.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.loopMeasVol.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.loopMeasVol.Offline = false;
             this.loopMeasVol.TabIndex = 20;
             this.loopMeasVol.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -608,7 +608,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel19.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel19, "consoleLabel19");
             this.consoleLabel19.Name = "consoleLabel19";
-            this.consoleLabel19.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel19.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel19.Offline = false;
             this.consoleLabel19.TabIndex = 11;
             this.consoleLabel19.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -626,7 +626,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel12.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel12, "consoleLabel12");
             this.consoleLabel12.Name = "consoleLabel12";
-            this.consoleLabel12.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel12.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel12.Offline = false;
             this.consoleLabel12.TabIndex = 26;
             this.consoleLabel12.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -668,7 +668,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel4.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel4, "consoleLabel4");
             this.consoleLabel4.Name = "consoleLabel4";
-            this.consoleLabel4.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel4.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel4.Offline = false;
             this.consoleLabel4.TabIndex = 8;
             this.consoleLabel4.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -686,7 +686,7 @@ namespace Talrelor.DALLENOR
             this.needleConfigVol.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.needleConfigVol, "needleConfigVol");
             this.needleConfigVol.Name = "needleConfigVol";
-            this.needleConfigVol.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.needleConfigVol.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.needleConfigVol.Offline = false;
             this.needleConfigVol.TabIndex = 8;
             this.needleConfigVol.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -704,7 +704,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel5.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel5, "consoleLabel5");
             this.consoleLabel5.Name = "consoleLabel5";
-            this.consoleLabel5.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel5.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel5.Offline = false;
             this.consoleLabel5.TabIndex = 8;
             this.consoleLabel5.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -722,7 +722,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel14.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel14, "consoleLabel14");
             this.consoleLabel14.Name = "consoleLabel14";
-            this.consoleLabel14.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel14.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel14.Offline = false;
             this.consoleLabel14.TabIndex = 16;
             this.consoleLabel14.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -740,7 +740,7 @@ namespace Talrelor.DALLENOR
             this.loopConfigVol.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.loopConfigVol, "loopConfigVol");
             this.loopConfigVol.Name = "loopConfigVol";
-            this.loopConfigVol.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.loopConfigVol.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.loopConfigVol.Offline = false;
             this.loopConfigVol.TabIndex = 19;
             this.loopConfigVol.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -758,7 +758,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel16.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel16, "consoleLabel16");
             this.consoleLabel16.Name = "consoleLabel16";
-            this.consoleLabel16.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel16.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel16.Offline = false;
             this.consoleLabel16.TabIndex = 22;
             this.consoleLabel16.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -776,7 +776,7 @@ namespace Talrelor.DALLENOR
             this.functionState.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.functionState, "functionState");
             this.functionState.Name = "functionState";
-            this.functionState.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.functionState.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.functionState.Offline = false;
             this.functionState.TabIndex = 23;
             this.functionState.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -794,7 +794,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel3.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel3, "consoleLabel3");
             this.consoleLabel3.Name = "consoleLabel3";
-            this.consoleLabel3.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel3.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel3.Offline = false;
             this.consoleLabel3.TabIndex = 27;
             this.consoleLabel3.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -812,7 +812,7 @@ namespace Talrelor.DALLENOR
             this.syringeConfigVol.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.syringeConfigVol, "syringeConfigVol");
             this.syringeConfigVol.Name = "syringeConfigVol";
-            this.syringeConfigVol.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.syringeConfigVol.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.syringeConfigVol.Offline = false;
             this.syringeConfigVol.TabIndex = 26;
             this.syringeConfigVol.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -830,7 +830,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel7.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel7, "consoleLabel7");
             this.consoleLabel7.Name = "consoleLabel7";
-            this.consoleLabel7.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel7.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel7.Offline = false;
             this.consoleLabel7.TabIndex = 28;
             this.consoleLabel7.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -848,7 +848,7 @@ namespace Talrelor.DALLENOR
             this.consoleLabel10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel10, "consoleLabel10");
             this.consoleLabel10.Name = "consoleLabel10";
-            this.consoleLabel10.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
+            this.consoleLabel10.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.e32BitDecimal;
             this.consoleLabel10.Offline = false;
             this.consoleLabel10.TabIndex = 25;
             this.consoleLabel10.TextAlign = System.Drawing.ContentAlignment.BottomLeft;

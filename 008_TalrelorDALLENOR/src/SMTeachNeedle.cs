@@ -5,7 +5,6 @@ namespace Talrelor.DALLENOR
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Data;
-	using Talrelor.DALLENOR.Utilities;
 	using Talrelor.DALLENOR.CommonForms;
 	using DotNetSkin;
 	using System.Threading;
@@ -982,9 +981,9 @@ namespace Talrelor.DALLENOR
 			if (!disableXYMove)
 			{
 				if (xyCalibSmallIncr.Checked)
-					iRemoteSM.JogForCalibrateXY(Axes.PLATE_DIRECTION, UnitMultiplier(posDirection) * POINT_ONE_MM);
+					iRemoteSM.JogForCalibrateXY(Axes.XAxis, UnitMultiplier(posDirection) * POINT_ONE_MM);
 				else
-					iRemoteSM.JogForCalibrateXY(Axes.PLATE_DIRECTION, UnitMultiplier(posDirection) * ONE_POINT_ZERO_MM);
+					iRemoteSM.JogForCalibrateXY(Axes.XAxis, UnitMultiplier(posDirection) * ONE_POINT_ZERO_MM);
 			}
 		}
 
@@ -999,9 +998,9 @@ namespace Talrelor.DALLENOR
 			if (!disableXYMove)
 			{
 				if (xyCalibSmallIncr.Checked)
-					iRemoteSM.JogForCalibrateXY(Axes.TRAY_DIRECTION, UnitMultiplier(posDirection) * POINT_ONE_MM);
+					iRemoteSM.JogForCalibrateXY(Axes.YAxis, UnitMultiplier(posDirection) * POINT_ONE_MM);
 				else
-					iRemoteSM.JogForCalibrateXY(Axes.TRAY_DIRECTION, UnitMultiplier(posDirection) * ONE_POINT_ZERO_MM);
+					iRemoteSM.JogForCalibrateXY(Axes.YAxis, UnitMultiplier(posDirection) * ONE_POINT_ZERO_MM);
 			}
 		}
 
@@ -1016,9 +1015,9 @@ namespace Talrelor.DALLENOR
 			if (!disableXYMove)
 			{
 				if (xyCalibSmallIncr.Checked)
-					iRemoteSM.JogForCalibrateXY(Axes.NEEDLE_DIRECTION, UnitMultiplier(posDirection) * POINT_ONE_MM);
+					iRemoteSM.JogForCalibrateXY(Axes.ZAxis, UnitMultiplier(posDirection) * POINT_ONE_MM);
 				else
-					iRemoteSM.JogForCalibrateXY(Axes.NEEDLE_DIRECTION, UnitMultiplier(posDirection) * ONE_POINT_ZERO_MM);
+					iRemoteSM.JogForCalibrateXY(Axes.ZAxis, UnitMultiplier(posDirection) * ONE_POINT_ZERO_MM);
 			}
 		}
 
@@ -1032,7 +1031,7 @@ namespace Talrelor.DALLENOR
 			// A downward move of 101 units is sent as a single jog, and the server is expected to
 			// stop the needle at the surface; the measured height comes back through
 			// GetCalibrateXYZpResults.
-			iRemoteSM.JogForCalibrateXY(Axes.NEEDLE_DIRECTION, UnitMultiplier(false) * 101.0f);
+			iRemoteSM.JogForCalibrateXY(Axes.ZAxis, UnitMultiplier(false) * 101.0f);
 		}
 
 		/// <summary>
@@ -1279,7 +1278,7 @@ namespace Talrelor.DALLENOR
 				// shown or saved if the server returns nothing.
 				xyCalXml = "";
 				//get results
-				iRemoteSM.GetCalibrateXYZpResults(ref xyCalXml);
+				iRemoteSM.GetCalibrateXYZpResults(out xyCalXml);
 
 				if (xyCalXml != null && xyCalXml != "")
 				{
@@ -1429,7 +1428,7 @@ namespace Talrelor.DALLENOR
 		private void SMTeachNeedle_Activated(object sender, System.EventArgs e)
 		{
 			// The current help topic is saved on activation so that Deactivate can restore it.
-			F1HelpFilter.GetHelpID(out filename, out keyword);
+			F1HelpFilter.GetHelpID(ref filename, ref keyword);
 			F1HelpFilter.SetHelpID(this, SMGlobals.HelpFile, "/maintaining_the_sample_manager_and_organizer/calibrating_the_sm_needle_axes.htm");
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -29,6 +30,7 @@ namespace Talrelor.DALLENOR.Remote
         private const int UpdateIntervalMs = 1000;
         private const int ReadyTimeoutMs = 15000;
 
+        private static readonly Dictionary<MethodInfo, Func<object, object[], object>> callers = new Dictionary<MethodInfo, Func<object, object[], object>>();
         private readonly Dictionary<string, object> cache = new Dictionary<string, object>();
         private readonly Queue<KeyValuePair<MemberInfo, object[]>> calls = new Queue<KeyValuePair<MemberInfo, object[]>>();
         private readonly ManualResetEvent ready = new ManualResetEvent(false);
@@ -126,12 +128,37 @@ namespace Talrelor.DALLENOR.Remote
             return null;
         }
 
+        /// <summary>
+        /// Calls the interface method on the remote instrument as compiled code does. (Calling a
+        /// one-way method of a remoting proxy through MethodInfo.Invoke leaves its connection out
+        /// of step under Mono.)
+        /// </summary>
+        private object Call(MethodInfo method, params object[] args)
+        {
+            Func<object, object[], object> caller;
+            lock (callers)
+            {
+                if (!callers.TryGetValue(method, out caller))
+                {
+                    ParameterExpression target = Expression.Parameter(typeof(object)), values = Expression.Parameter(typeof(object[]));
+                    ParameterInfo[] parameters = method.GetParameters();
+                    Expression[] arguments = new Expression[parameters.Length];
+                    for (int i = 0; i < parameters.Length; i++)
+                        arguments[i] = Expression.Convert(Expression.ArrayIndex(values, Expression.Constant(i)), parameters[i].ParameterType);
+                    Expression call = Expression.Call(Expression.Convert(target, method.DeclaringType), method, arguments);
+                    Expression body = method.ReturnType == typeof(void) ? Expression.Block(call, Expression.Constant(null)) : (Expression)Expression.Convert(call, typeof(object));
+                    callers[method] = caller = Expression.Lambda<Func<object, object[], object>>(body, target, values).Compile();
+                }
+            }
+            return caller(remote, args);
+        }
+
         private void Update()
         {
             foreach (PropertyInfo p in regular)
             {
                 object value = null;
-                try { value = ((PropertyInfo)RemoteMember(p.Name, -1)).GetValue(remote, null); }
+                try { value = Call(((PropertyInfo)RemoteMember(p.Name, -1)).GetGetMethod()); }
                 catch (Exception) { }
                 lock (cache)
                     cache[p.Name] = value;
@@ -151,10 +178,7 @@ namespace Talrelor.DALLENOR.Remote
                 }
                 try
                 {
-                    if (call.Key is PropertyInfo)
-                        ((PropertyInfo)call.Key).SetValue(remote, call.Value[0], null);
-                    else
-                        ((MethodInfo)call.Key).Invoke(remote, call.Value);
+                    Call(call.Key is PropertyInfo ? ((PropertyInfo)call.Key).GetSetMethod() : (MethodInfo)call.Key, call.Value);
                 }
                 catch (Exception e)
                 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Forms;
+using System.Xml;
 using Crownwood.DotNetMagic.Menus;
 using Talrelor.DALLENOR.Remote;
 
@@ -107,7 +108,8 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// Pressure units of the console: the setting /Settings/PressureUnits (psi, bar or kPa).
+        /// Pressure units of the console: the setting /Settings/PressureUnits (psi, bar or kPa),
+        /// stored there when set.
         /// </summary>
         public static string PressureUnits
         {
@@ -115,6 +117,19 @@ namespace Talrelor.DALLENOR
             {
                 using (XmlSettings settings = new XmlSettings(AcquitySettings.SettingsFilePath))
                     return settings.GetSetting("/Settings/PressureUnits", "psi");
+            }
+            set
+            {
+                using (new AcquitySettingsLock())
+                {
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(AcquitySettings.SettingsFilePath);
+                    XmlElement units = doc.DocumentElement["PressureUnits"];
+                    if (units == null)
+                        units = (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement("PressureUnits"));
+                    units.InnerText = value;
+                    doc.Save(AcquitySettings.SettingsFilePath);
+                }
             }
         }
 
@@ -189,11 +204,18 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// Adds the service mode switch to a Troubleshoot menu.
+        /// Adds the service mode switch to a Troubleshoot menu; service mode is entered with the
+        /// service password.
         /// </summary>
         public static void AddServiceMenuItems(MenuCommand menu)
         {
-            MenuCommand service = new MenuCommand("Service mode", delegate { isServiceMode = !isServiceMode; });
+            MenuCommand service = new MenuCommand("Service mode", delegate
+            {
+                if (isServiceMode)
+                    isServiceMode = false;
+                else
+                    new ServicePassword().ShowDialog();
+            });
             service.Update += delegate { service.Checked = isServiceMode; };
             menu.MenuCommands.Add(service);
         }
