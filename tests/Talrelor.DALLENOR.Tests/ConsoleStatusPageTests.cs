@@ -159,9 +159,12 @@ namespace Talrelor.DALLENOR.Tests
 		public void ControlMenuSwitchesLightsResetsAndPrimes()
 		{
 			Form page = Ui(c => Show(c, "Sample Manager 1"));
+			ToolStripMenuItem item = null;
+			Until(() => (item = Ui(c => MenuItem(page, "Control", "Turn lights off") ?? MenuItem(page, "Control", "Turn lights on"))) != null);
+			// The item turns the lights to the other state than the page's last poll showed.
+			Thread.Sleep(3000);
 			bool lights = Status("IsChamberLightOn") == "true";
-			Until(() => Ui(c => MenuItem(page, "Control", lights ? "Turn lights off" : "Turn lights on")) != null);
-			Ui(delegate(ConsoleParentForm c) { MenuItem(page, "Control", lights ? "Turn lights off" : "Turn lights on").PerformClick(); return 0; });
+			Ui(delegate(ConsoleParentForm c) { item.PerformClick(); return 0; });
 			Until(() => Status("IsChamberLightOn") == (lights ? "false" : "true"));
 
 			Ui(delegate(ConsoleParentForm c) { MenuItem(page, "Control", "Reset sample manager").PerformClick(); return 0; });
