@@ -143,10 +143,10 @@ namespace Talrelor.DALLENOR
       {
         // Each read of this property builds, connects and configures a new panel instance.
         SM140ControlPanel cp = new SM140ControlPanel(InstrumentId);
-        cp.UseLongName = useLongName;
         // SM drawing does not have square corners
         cp.RoundedCorners = true;
         cp.ConnectToServer(ConsoleArguments);
+        cp.UseLongName = useLongName;
         cp.SetConfig(InstrumentId);
         return cp;
       }
