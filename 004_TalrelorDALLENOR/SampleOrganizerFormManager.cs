@@ -92,6 +92,10 @@ namespace Talrelor.DALLENOR
 			get { return Resources.GetString("SOName"); }
 		}
 
+		/// <summary>
+		/// The organizer's node keeps its one name, the one SampleManagerTopForm.ExposeSampleOrganizer
+		/// looks for.
+		/// </summary>
 		public bool UseLongName
 		{
 			set { }

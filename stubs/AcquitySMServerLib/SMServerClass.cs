@@ -205,6 +205,8 @@ namespace AcquitySMServerLib
                 {
                     d.sampOn = on != 0;
                     d.sampSet = d.sampOn ? Math.Max(4f, Math.Min(40f, degC)) : d.sampSet;
+                    // The sample organizer is cooled to the compartment's set point.
+                    if (d.soSerial.Length > 0) d.elevSet = d.sampOn ? d.sampSet : 0;
                     d.chamberChanges++;
                 }
         }

@@ -1,0 +1,271 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Talrelor.DALLENOR.ConsoleStart;
+using Talrelor.DALLENOR.Remote;
+using Xunit;
+
+namespace Talrelor.DALLENOR.Tests
+{
+	// Part 004: the sample organizer plug-in (J47-J52), loaded by the console start (its parent
+	// form, built from the components file against the instrument server stand-in) and driven
+	// through its screens as a user would.
+	public class SampleOrganizerTests
+	{
+		const string Sm = "ACQ-SM#1";
+		static ConsoleParentForm console;
+
+		/// <summary>The console start's main window, shown once on this thread.</summary>
+		static ConsoleParentForm Console()
+		{
+			if (console == null)
+			{
+				TestServer.Connect();
+				console = new ConsoleParentForm(null);
+				console.Show();
+			}
+			return console;
+		}
+
+		static IRemoteSM Remote()
+		{
+			return (IRemoteSM)Globals.Remote.GetRemoteInterface(Sm);
+		}
+
+		static string Status(string element)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(Remote().AutosamplerStatusXml);
+			return doc.DocumentElement[element].InnerText;
+		}
+
+		static T Get<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+		}
+
+		static void Until(Func<bool> done, [CallerLineNumber] int line = 0)
+		{
+			DateTime end = DateTime.Now.AddSeconds(40);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Assert.True(done(), "line " + line);
+		}
+
+		/// <summary>Shows the page of a navigator node under the organizer's node, as a click does.</summary>
+		static T Open<T>(string path) where T : Form
+		{
+			ConsoleParentForm p = Console();
+			TreeNodeCollection level;
+			p.NavigatorTree.SelectedNode = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|" + path, out level);
+			T form = null;
+			Until(() => (form = Array.Find(console.MdiChildren, f => f is T && f.Visible) as T) != null);
+			return form;
+		}
+
+		static void Click(Control c)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>Opens a menu of the window's menu bar, as the user does, and clicks one of its items.</summary>
+		static void Menu(Form f, string menu, string item)
+		{
+			foreach (Control c in f.Controls)
+				if (c is MenuStrip)
+					foreach (ToolStripItem m in ((MenuStrip)c).Items)
+						if (m.Text == menu)
+						{
+							ToolStripMenuItem top = (ToolStripMenuItem)m;
+							top.ShowDropDown();
+							foreach (ToolStripItem i in top.DropDownItems)
+								if (i.Text == item)
+								{
+									Assert.True(i.Enabled && i.Available, item);
+									i.PerformClick();
+								}
+							top.HideDropDown();
+						}
+		}
+
+		static void ToolButton(Form f, ConsoleToolBar.ToolButton button)
+		{
+			foreach (Control c in Get<ConsoleToolBar>(f, "toolbar").Controls)
+				if (c.Tag is ConsoleToolBar.ToolButton && (ConsoleToolBar.ToolButton)c.Tag == button)
+				{
+					Until(() => c.Enabled);
+					((Button)c).PerformClick();
+				}
+		}
+
+		/// <summary>Acts on the modal windows the code opens, in turn, as the user would.</summary>
+		static IDisposable Answer(params Action<Form>[] answers)
+		{
+			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+			int next = 0;
+			Form last = null;
+			t.Interval = 300;
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.Modal && f != last && next < answers.Length)
+					{
+						answers[next++](last = f);
+						return;
+					}
+			};
+			t.Start();
+			return t;
+		}
+
+		static Action<Form> Reply(DialogResult r)
+		{
+			return f => f.DialogResult = r;
+		}
+
+		static Action<Form> Choose(int option)
+		{
+			return f => { ((RadioParameterForm)f).Setting = option; f.DialogResult = DialogResult.OK; };
+		}
+
+		/// <summary>True when a detail popup shows the text.</summary>
+		static bool Popup(string text)
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f is ComponentInfo)
+					foreach (Control c in f.Controls)
+						if (c.Text == text)
+							return true;
+			return false;
+		}
+
+		[Fact]
+		public void J47_ConsoleLoadsTheOrganizerFormManagerUnderItsSampleManager()
+		{
+			ConsoleParentForm p = Console();
+			Assert.Equal(Sm, ((IFormManager)Globals.GetFormManager("ACQ-SAMPLEORGANIZER@" + Sm)).InstrumentId);
+			Assert.Null(Globals.GetFormManager("ACQ-SAMPLEORGANIZER@ACQ-SM#2"));
+			Assert.IsType<SampleOrganizerFormManager>(Globals.GetFormManager("ACQ-SAMPLEORGANIZER"));
+			TreeNodeCollection level;
+			TreeNode node = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|Sample Organizer|Interactive Display", out level);
+			Assert.NotNull(node);
+			Assert.IsType<SampleOrganizerTopForm>(Open<SampleOrganizerTopForm>("Sample Organizer"));
+		}
+
+		[Fact]
+		public void J48_StatusScreenShowsShelvesPlatesAndTemperaturesLive()
+		{
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			ConsoleLabel[] shelves = Get<ConsoleLabel[]>(top, "shelves");
+			Until(() => shelves[2].Text == "ANSI-96well 2mL" && shelves[4].Text == "ANSI-48vial 2mL holder");
+			Assert.Equal("3", Get<ConsoleLabel[]>(top, "positions")[2].Text);
+			Assert.Equal(LED.Mode.Solid, Get<ConsoleStatusLED>(top, "powerLed").Mode);
+			Remote().SetSampleOrganizerTemperature(15f);
+			Until(() => Get<ConsoleLabel>(top, "elevTempSetBox").Text == "15.0");
+			Remote().SetSampleOrganizerTemperature(0f);
+			Until(() => Get<ConsoleLabel>(top, "elevTempSetBox").Text == "Off");
+		}
+
+		[Fact]
+		public void J49_TemperatureSetPointIsSentFromTheStatusScreen()
+		{
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			using (Answer(f => { ((ParameterForm)f).Setting = "20"; f.DialogResult = DialogResult.OK; }))
+				Click(Get<ConsoleLabel>(top, "elevTempSetBox"));
+			Until(() => Status("SampleTempSetPointDegC") == "20.0");
+		}
+
+		[Fact]
+		public void J50_ScanAndScanAndStoreLayoutAreWatchedToTheEnd()
+		{
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			bool seen = false;
+			Until(() => !Get<bool>(top, "isBusy"));
+			ToolButton(top, ConsoleToolBar.ToolButton.Scan);
+			Until(() => (seen |= Get<bool>(top, "isScanning")) && !Get<bool>(top, "scanThread"));
+			Assert.True(seen);
+			seen = false;
+			Menu(top, "Configure", "Scan and Store Shelf Layout");
+			Until(() => (seen |= Get<bool>(top, "isConfiguring")) && !Get<bool>(top, "scanThread"));
+			Assert.Equal("ANSI-96well 350uL", Get<ConsoleLabel[]>(top, "shelves")[7].Text);
+		}
+
+		[Fact]
+		public void J51_MaintenanceAndTroubleshootingMenus()
+		{
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			Until(() => !Get<bool>(top, "isBusy"));
+			using (Answer(f => { Get<TextBox>(f, "serial").Text = "F09SOR999Z"; f.DialogResult = DialogResult.OK; }))
+				Menu(top, "Configure", "View Module Information...");
+			Until(() => Remote().AutosamplerConfig.Contains("<ElevatorSerialNumber>F09SOR999Z<"));
+			using (Answer(Reply(DialogResult.Yes)))
+				Menu(top, "Maintain", "Disable Motors");
+			Until(() => Status("MotorsDisabled") == "true");
+			Menu(top, "Control", "Reset Sample Organizer");
+			Until(() => Status("MotorsDisabled") == "false" && !Get<bool>(top, "isSMMotorCurrentDisabled") && Status("State") == "Idle");
+			using (Answer(f => { Get<TextBox>(f, "entry").Text = "Organizer checked"; f.DialogResult = DialogResult.OK; }))
+				Menu(top, "Maintain", "Create Log Entry...");
+			Assert.Contains("Organizer checked", File.ReadAllText(LogWriter.LogFile(Globals.Remote.RemoteSystem.GetContext())));
+			using (Answer(Reply(DialogResult.OK)))
+				Menu(top, "Troubleshoot", "Plate Sensor");
+			Until(() => Status("PlateSensorOn") == "true");
+			using (Answer(Reply(DialogResult.OK)))
+				Menu(top, "Troubleshoot", "Plate Transfer Test");
+			Until(() => Status("FunctionTextID") == "Transferring plate");
+			Until(() => Status("FunctionTextID") == "");
+			Globals.isServiceMode = true;
+			using (Answer(Reply(DialogResult.Yes), Reply(DialogResult.OK)))
+				Menu(top, "Troubleshoot", "Reset NVRAM...");
+			Globals.isServiceMode = false;
+			Until(() => Remote().PlateConfig.Contains("<ShelfCount>0<"));
+			Remote().ConfigureSampleOrganizer();
+			Until(() => Remote().PlateConfig.Contains("<ShelfCount>21<"));
+		}
+
+		[Fact]
+		public void J52_InteractiveDisplayMovesPlatesAxesLatchAndValve()
+		{
+			SOSchematicForm s = Open<SOSchematicForm>("Sample Organizer|Interactive Display");
+			Until(() => !Get<bool>(s, "isInitializing") && Status("ElevPlateNumInAS1") == "0");
+			ToolButton(s, ConsoleToolBar.ToolButton.Exclusive);
+			Until(() => !s.Exclusive && Get<bool[]>(s, "shelfClickEnable")[1]);
+			ConsoleLabel shelf3 = Get<ConsoleLabel[]>(s, "labels")[1];
+			using (Answer(Reply(DialogResult.Yes)))
+				Click(shelf3);
+			Until(() => Status("ElevPlateNumInAS1") == "3");
+			using (Answer(Reply(DialogResult.Yes)))
+				Click(shelf3);
+			Until(() => Status("ElevPlateNumInAS1") == "0");
+			using (Answer(Choose(1)))
+				Click(Get<ConsoleLabel>(s, "ShuttleX"));
+			Until(() => Status("LoATSAwaySensor") == "true");
+			using (Answer(Choose(1)))
+				Click(Get<ConsoleLabel>(s, "ShuttleY"));
+			Until(() => Status("ETSAwaySensor") == "true");
+			using (Answer(Choose(0)))
+				Click(Get<ConsoleLabel>(s, "ShuttleY"));
+			Until(() => Status("ETSHomeSensor") == "true");
+			using (Answer(f => { ((SOZForm)f).Setting = SOZForm.Destination.Bottom; f.DialogResult = DialogResult.OK; }))
+				Click(Get<ConsoleLabel>(s, "Z"));
+			Until(() => Status("ElevAwaySensor") == "true");
+			using (Answer(Choose(1)))
+				Click(Get<ConsoleLabel>(s, "PlateLatch"));
+			Until(() => Status("UpATSAwaySensor") == "true");
+			using (Answer(Choose(0)))
+				Click(Get<ConsoleLabel>(s, "dumpValve"));
+			Until(() => Status("DumpValveActivated") == "true");
+			Click(Get<PictureBox>(s, "ledPanelDetail"));
+			Until(() => Popup("+24V: 24.1 V"));
+			using (Answer(Reply(DialogResult.OK)))
+				ToolButton(s, ConsoleToolBar.ToolButton.Exclusive);
+			Until(() => !Globals.Remote.RemoteSystem.IsExclusive);
+		}
+	}
+}
