@@ -133,6 +133,11 @@ namespace Talrelor.DALLENOR
 		/// </summary>
 		private Thread refreshThread;
 
+		/// <summary>
+		/// Status poll of the chip reader; the constructor attaches both handlers and starts it.
+		/// </summary>
+		private RealtimeThread realtimeThread;
+
 		private delegate void SetStateDelegate(string state);
 		/// <summary>
 		/// Created at the end of the port constructor. The State setter needs it when called from
@@ -210,6 +215,11 @@ namespace Talrelor.DALLENOR
 
 				// Init delegate for setting work in progress state.
 				setStateDelegate = new SetStateDelegate(SetState);
+
+				realtimeThread = new RealtimeThread(this);
+				realtimeThread.DisplayStatusDataEvent += new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
+				realtimeThread.RealTimeThreadEvent += new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+				realtimeThread.EnableUpdates = true;
 			}
 			catch (Exception)
 			{
@@ -933,7 +943,7 @@ namespace Talrelor.DALLENOR
 		/// Builds a nine-column table and a matching grid style named "ColumnHistory". Each
 		/// DataColumn caption becomes the header of the DataGridTextBoxColumn with the same mapping
 		/// name. The pressure header reads Globals.PressureUnits at build time, which is why
-		/// ColumnForm_Activated rebuilds the table when units change. Only the temperature column
+		/// ColumnForm_Activated and tool_Click rebuild the table when units change. Only the temperature column
 		/// has a "N1" format (one decimal place).
 		/// </summary>
 		private void CreateHistoryTable()
@@ -1519,8 +1529,8 @@ namespace Talrelor.DALLENOR
 		}
 
 		/// <summary>
-		/// A chosen port 3 becomes the string "COM3:", which is written to the remote eCord before
-		/// a fresh read.
+		/// A chosen port 3 becomes the string "COM3:", which is written to the remote eCord and the
+		/// window title before a fresh read; a changed unit rebuilds the history table.
 		/// </summary>
 		private void tool_Click(object sender, System.EventArgs e)
 		{
@@ -1530,7 +1540,14 @@ namespace Talrelor.DALLENOR
 			{
 				comPort = selectPort.comPort;
 				string s = String.Format("COM{0}:", comPort);
+				Globals.theParentForm.Text = Globals.theParentForm.Text.Replace((Globals.Remote as RemoteECord).ComPort, s);
 				(Globals.Remote as RemoteECord).ComPort = s;
+				if (pressureUnits != Globals.PressureUnits)
+				{
+					DestroyHistoryTable();
+					CreateHistoryTable();
+					pressureUnits = Globals.PressureUnits;
+				}
 				RefreshColumnInfo();
 			}
 		}
@@ -1583,7 +1600,7 @@ namespace Talrelor.DALLENOR
 						s.AppendFormat("  Started: {0} Sample: {1}\r\n", dr["DateStarted"], dr["SampleSetName"]);
 						s.AppendFormat("       User: {0}  System: {1}\r\n", dr["UserName"], dr["SystemName"]);
 						s.AppendFormat("       Injections: {0} Samples: {1}\r\n", dr["Injections"], dr["Samples"]);
-						s.AppendFormat("       Max Pressure: {0} {1} Max Temperature: {2}° C \r\n",Globals.LocalizePressure(dr["MaxPressure"].ToString()), pressureUnits, dr["MaxTemperature"]);
+						s.AppendFormat("       Max Pressure: {0} {1} Max Temperature: {2}° C \r\n",dr["MaxPressure"], pressureUnits, dr["MaxTemperature"]);
 						s.Append("\r\n");
 						string data = s.ToString();
 						

@@ -49,6 +49,7 @@ namespace Talrelor.DALLENOR.Tests
             Assert.Equal("bar", Globals.PressureUnits);
             TreeView tree = Find<TreeView>(reader, "navigatorTree");
             Assert.Equal(new[] { "Column QC", "Batch QC", "Care and Use" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Control", "Configure", "Maintain", "Troubleshoot", "Help" }, reader.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
         }
 
         [Fact]
@@ -71,6 +72,8 @@ namespace Talrelor.DALLENOR.Tests
             Call(top, "tool_Click");
             WaitUntil(() => top.ColumnName.Length > 0);
             Assert.Equal("COM2:", ((RemoteECord)Globals.Remote).ComPort);
+            Assert.Equal("ACQUITY ECord Reader Port COM2: - [Column]", reader.Text);
+            Assert.Equal("Max kPa", Find<DataGrid>(top, "history").TableStyles[0].GridColumnStyles["MaxPressure"].HeaderText);
             Assert.Equal("kPa", Find<Control>(top, "maxPressureUnits").Text);
             Assert.Equal(Globals.LocalizePressure("10150"), Find<Control>(top, "maxPressure").Text);
         }
