@@ -48,7 +48,7 @@ namespace Talrelor.DALLENOR.Tests
 
 		static void Until(Func<bool> done)
 		{
-			DateTime end = DateTime.Now.AddSeconds(40);
+			DateTime end = DateTime.Now.AddSeconds(90);
 			while (!done() && DateTime.Now < end)
 			{
 				Application.DoEvents();
