@@ -146,8 +146,8 @@ namespace Talrelor.DALLENOR
         // SM drawing does not have square corners
         cp.RoundedCorners = true;
         cp.ConnectToServer(ConsoleArguments);
-        cp.UseLongName = useLongName;
         cp.SetConfig(InstrumentId);
+        cp.UseLongName = useLongName;
         return cp;
       }
     }

@@ -84,7 +84,7 @@ namespace Talrelor.DALLENOR
             ConstructSMControlPanel();
         }
 
-        public SM140ControlPanel(string id): this()
+        public SM140ControlPanel(string id)
         {
             configID = id;
             ConstructSMControlPanel();
