@@ -2540,14 +2540,14 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// Also a toggle. If either parked flag is set, a click resets the module; otherwise the
-        /// valve is parked after confirmation.
+        /// Also a toggle. If the check mark shows the valve parked (the product's parked flag), a
+        /// click resets the module; otherwise the valve is parked after confirmation.
         /// </summary>
         private void maintainParkInjectValve_Click(object sender, System.EventArgs e)
         {
             if (iRemoteSM != null)
             {
-                if (isSMInjectValveParkedXY || isSMInjectValveParkedFL)
+                if (((Crownwood.DotNetMagic.Menus.MenuCommand)sender).Checked)
                 {
                     iRemoteSM.ResetAutosampler();
                 }
