@@ -134,8 +134,21 @@ namespace Talrelor.DALLENOR.InstrumentServer
         }
 
         public bool IsInteractive { get { return isInteractive; } }
-        public void RequestInteractive() { isInteractive = true; }
-        public void ReleaseInteractive() { isInteractive = false; }
+
+        /// <summary>
+        /// Interactive control is exclusive control taken by the console's operator.
+        /// </summary>
+        public void RequestInteractive()
+        {
+            RequestExclusive();
+            isInteractive = true;
+        }
+
+        public void ReleaseInteractive()
+        {
+            ReleaseExclusive();
+            isInteractive = false;
+        }
         #endregion
     }
 }
