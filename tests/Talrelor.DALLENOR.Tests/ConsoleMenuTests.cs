@@ -8,52 +8,21 @@ using System.Xml;
 using Talrelor.DALLENOR.ConsoleStart;
 using Talrelor.DALLENOR.Remote;
 using Xunit;
+using static Talrelor.DALLENOR.Tests.TestConsole;
 
 namespace Talrelor.DALLENOR.Tests
 {
 	// Parts 007+008: the sample manager page's menus, schematics and compatibility layer (J23-J34),
 	// driven from the console start against the instrument server stand-in. The console runs on a
 	// thread of its own; the tests act on it through that thread.
+	[Collection("Console")]
 	public class ConsoleMenuTests
 	{
 		const string Rotary = "ACQ-SM#1", XY = "ACQ-SM#2";
-		static readonly Lazy<ConsoleParentForm> console = new Lazy<ConsoleParentForm>(StartConsole);
-
-		static ConsoleParentForm StartConsole()
-		{
-			TestServer.Connect();
-			ConsoleParentForm form = null;
-			ManualResetEvent shown = new ManualResetEvent(false);
-			Thread ui = new Thread(delegate()
-			{
-				form = new ConsoleParentForm(null);
-				form.Shown += delegate { shown.Set(); };
-				Application.Run(form);
-			});
-			ui.IsBackground = true;
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
-			Assert.True(shown.WaitOne(60000));
-			return form;
-		}
-
-		static T Ui<T>(Func<ConsoleParentForm, T> f)
-		{
-			ConsoleParentForm c = console.Value;
-			return (T)c.Invoke(new Func<T>(delegate { return f(c); }));
-		}
-
-		static void Until(Func<bool> done, [CallerLineNumber] int line = 0)
-		{
-			DateTime end = DateTime.Now.AddSeconds(40);
-			while (!done() && DateTime.Now < end)
-				Thread.Sleep(200);
-			Assert.True(done(), "line " + line);
-		}
 
 		static IRemoteSM Remote(string sm)
 		{
-			console.Value.ToString();
+			TestConsole.Form.ToString();
 			return (IRemoteSM)Globals.Remote.GetRemoteInterface(sm);
 		}
 
@@ -69,89 +38,37 @@ namespace Talrelor.DALLENOR.Tests
 			return AcquityResources.GetICSEnumeration("SampleManager", type, id);
 		}
 
-		static T Get<T>(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				if (fi != null)
-					return (T)fi.GetValue(o);
-			}
-			throw new MissingFieldException(name);
-		}
-
-		/// <summary>Selects the navigator node below the system node; the visible window of type T.</summary>
-		static T Show<T>(string path, string sm = null) where T : Form
-		{
-			Ui(delegate(ConsoleParentForm c)
-			{
-				TreeNodeCollection level;
-				c.NavigatorTree.SelectedNode = null;
-				c.NavigatorTree.SelectedNode = Globals.FindNode(c.NavigatorTree.Nodes, c.SystemDesciption + "|" + path, out level);
-				return 0;
-			});
-			T form = null;
-			Until(() => (form = Ui(c => c.ActiveMdiChild as T)) != null && Ui(c => form.Visible && (sm == null || Get<IRemoteSM>(form, "iRemoteSM").Name == sm)));
-			return form;
-		}
-
-		/// <summary>The item at the path (menu|item|subitem) of the window's menu bar.</summary>
-		static ToolStripMenuItem Item(Form f, string path)
-		{
-			string[] names = path.Split('|');
-			foreach (Control c in f.Controls)
-				if (c is MenuStrip)
-				{
-					ToolStripItemCollection items = ((MenuStrip)c).Items;
-					ToolStripMenuItem found = null;
-					foreach (string n in names)
-					{
-						found = null;
-						foreach (ToolStripItem i in items)
-							if (i.Text == n)
-								found = (ToolStripMenuItem)i;
-						if (found == null)
-							break;
-						items = found.DropDownItems;
-					}
-					if (found != null)
-						return found;
-				}
-			return null;
-		}
-
-		/// <summary>Clicks the menu item later on the console's thread (it may open a modal window).</summary>
+		/// <summary>
+		/// Opens the menus along the path (menu|item|subitem) of the window's menu bar, as the user does,
+		/// and clicks the last item later on the console's thread (it may open a modal window).
+		/// </summary>
 		static void Menu(Form page, string path)
 		{
-			ToolStripMenuItem item = null;
-			Until(() => (item = Ui(c => Item(page, path))) != null);
-			Ui(delegate(ConsoleParentForm c) { c.BeginInvoke(new MethodInvoker(item.PerformClick)); return 0; });
-		}
-
-		/// <summary>The modal window open now, if any.</summary>
-		static Form Modal()
-		{
-			return Ui(delegate(ConsoleParentForm c)
+			Until(() => Ui(delegate(ConsoleParentForm c)
 			{
-				foreach (Form f in Application.OpenForms)
-					if (f.Modal)
-						return f;
-				return null;
-			});
-		}
-
-		/// <summary>Waits for the next modal window and acts on it on the console's thread, as the user would.</summary>
-		static void Answer(Action<Form> answer, [CallerLineNumber] int line = 0)
-		{
-			Form f = null;
-			Until(() => (f = Modal()) != null, line);
-			Ui(delegate(ConsoleParentForm c) { answer(f); return 0; });
-			Until(() => !Ui(c => f.Visible), line);
-		}
-
-		static Action<Form> Reply(DialogResult r)
-		{
-			return f => f.DialogResult = r;
+				MenuStrip bar = null;
+				foreach (Control m in page.Controls)
+					bar = m as MenuStrip ?? bar;
+				ToolStripItemCollection items = bar.Items;
+				ToolStripMenuItem found = null, top = null;
+				foreach (string n in path.Split('|'))
+				{
+					if (found != null)
+						found.ShowDropDown();
+					ToolStripMenuItem next = null;
+					foreach (ToolStripItem i in items)
+						if (i.Text == n && i.Enabled)
+							next = (ToolStripMenuItem)i;
+					if (next == null && top != null)
+						top.HideDropDown();
+					if ((found = next) == null)
+						return false;
+					top = top ?? found;
+					items = found.DropDownItems;
+				}
+				c.BeginInvoke(new MethodInvoker(delegate { top.HideDropDown(); found.PerformClick(); }));
+				return true;
+			}));
 		}
 
 		[Fact]
@@ -171,27 +88,33 @@ namespace Talrelor.DALLENOR.Tests
 			Until(() => Status(Rotary, "MotorsDisabled") == "false" && Status(Rotary, "Function") == Ics("tFunction", "Fid_Reset_1005"));
 			Until(() => Status(Rotary, "State") == "Idle");
 
-			// The page takes a valve in Load for parked (a click then resets); the valve goes to Inject first.
-			SMGlobals.Compat(Rotary).SetInjectValvePosition(ServerLibEnum.InjectValvePosition.RMT_INJVLVPOS_INJECT);
-			Until(() => Ui(c => !Get<bool>(page, "isSMInjectValveParkedXY") && !Get<bool>(page, "isSMInjectValveParkedFL")));
+			// On this rotary module the valve is parked when the function text says so, whatever its position.
 			Menu(page, "Maintain|Park injection valve");
 			Answer(Reply(DialogResult.Yes));
 			Until(() => Status(Rotary, "FunctionTextID") == Ics("tFunctionTextID", "FidState_InjValveParked_73"));
+			Until(() => Ui(c => Get<bool>(page, "isSMInjectValveParkedFL")));
+			Menu(page, "Maintain|Park injection valve");
+			Until(() => Status(Rotary, "State") == "Idle" && Status(Rotary, "FunctionTextID") != Ics("tFunctionTextID", "FidState_InjValveParked_73"));
 
+			int injections = int.Parse(Status(Rotary, "RunCounter"));
 			Remote(Rotary).SetInjCnt(5);
 			Until(() => Status(Rotary, "RunCounter") == "5");
 			Menu(page, "Maintain|Reset injection counter");
 			Answer(Reply(DialogResult.Yes));
 			Until(() => Status(Rotary, "RunCounter") == "0");
+			Remote(Rotary).SetInjCnt(injections);
 		}
 
 		[Fact]
 		public void J24_ConfigureVolumesSetsLoopAndNeedleSize()
 		{
+			float loop = float.Parse(Status(Rotary, "LoopSizeUl"), CultureInfo.InvariantCulture), needle = float.Parse(Status(Rotary, "NeedleSizeUl"), CultureInfo.InvariantCulture);
 			SampleManagerTopForm page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
 			Menu(page, "Configure|Volumes...");
 			Answer(f => { Get<NumericUpDown>(f, "loop").Value = 25; Get<NumericUpDown>(f, "needle").Value = 12; f.DialogResult = DialogResult.OK; });
 			Until(() => float.Parse(Status(Rotary, "LoopSizeUl"), CultureInfo.InvariantCulture) == 25f && float.Parse(Status(Rotary, "NeedleSizeUl"), CultureInfo.InvariantCulture) == 12f);
+			Remote(Rotary).SetLoopSize(loop);
+			Remote(Rotary).SetNeedleSize(needle);
 		}
 
 		[Fact]
@@ -210,12 +133,69 @@ namespace Talrelor.DALLENOR.Tests
 			});
 			Until(() => Status(XY, "Sw1") == "true");
 
+			int threshold = int.Parse(Status(XY, "RunCounterThreshold"));
 			Remote(XY).SetInjCntThreshold(7);
 			Until(() => Status(XY, "RunCounterThreshold") == "7");
 			Menu(page, "Troubleshoot|Reset NVRAM");
 			Answer(Reply(DialogResult.Yes));
 			Answer(Reply(DialogResult.OK));
 			Until(() => Status(XY, "RunCounterThreshold") == "0" && Status(XY, "Sw1") == "false");
+			Remote(XY).SetInjCntThreshold(threshold);
+		}
+
+		/// <summary>Clicks the window's toolbar button, or its control of that name, later on the console's thread.</summary>
+		static void Click(Form f, object what)
+		{
+			Ui(delegate(ConsoleParentForm c)
+			{
+				Control target = what is string ? f.Controls.Find((string)what, true)[0] : null;
+				foreach (Control b in Get<ConsoleToolBar>(f, f is SystemForm ? "toolBar" : "toolbar").Controls)
+					if (Equals(b.Tag, what))
+						target = b;
+				MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+				c.BeginInvoke(new MethodInvoker(delegate { click.Invoke(target, new object[] { EventArgs.Empty }); }));
+				return 0;
+			});
+		}
+
+		static Action<Form> Choose(int option)
+		{
+			return f => { ((RadioParameterForm)f).Setting = option; f.DialogResult = DialogResult.OK; };
+		}
+
+		[Fact]
+		public void J26_InteractiveDisplayTakesControlAndSwitchesAValve()
+		{
+			SMSchematicForm form = Show<SMSchematicForm>("Sample Manager 1|Interactive Display", Rotary);
+			Until(() => Ui(c => form.Exclusive));
+			Click(form, ConsoleToolBar.ToolButton.Bioactive);
+			Until(() => Ui(c => !form.Exclusive));
+			bool on = Status(Rotary, "SolValPressureAssist") == "true";
+			Click(form, "pressureAssistValveState");
+			Answer(Choose(on ? 0 : 1));
+			Until(() => Status(Rotary, "SolValPressureAssist") == (on ? "false" : "true"));
+			Click(form, "pressureAssistValveState");
+			Answer(Choose(on ? 1 : 0));
+			Until(() => Status(Rotary, "SolValPressureAssist") == (on ? "true" : "false"));
+			Click(form, ConsoleToolBar.ToolButton.Bioactive);
+			Answer(Reply(DialogResult.OK));
+			Until(() => Ui(c => form.Exclusive) && Status(Rotary, "State") == "Idle");
+		}
+
+		[Fact]
+		public void J27_XYSchematicWarnsThenMovesTheXAxis()
+		{
+			SMSchematicFormXY form = Show<SMSchematicFormXY>("Sample Manager 2|XYZ' Schematic", XY);
+			Until(() => Ui(c => form.Exclusive));
+			Click(form, ConsoleToolBar.ToolButton.ActivateSchematic);
+			Until(() => Ui(c => !form.Exclusive));
+			Click(form, "XMotor");
+			Answer(Choose(2));
+			Answer(f => { Assert.IsType<SMWarnAxisMove>(f); f.DialogResult = DialogResult.OK; });
+			Until(() => Status(XY, "XaxisRefSensor") == "true");
+			Click(form, ConsoleToolBar.ToolButton.ActivateSchematic);
+			Answer(Reply(DialogResult.OK));
+			Until(() => Ui(c => form.Exclusive) && Status(XY, "XaxisHomeSensor") == "true");
 		}
 
 		[Fact]
@@ -238,12 +218,14 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J29_ControlPanelTileShowsStatusAndSwitchesLights()
 		{
+			// The second sample manager's tile: it is of the same type as the first.
 			SM140ControlPanel tile = null;
-			Until(() => (tile = Ui(c => { foreach (Control t in Tab("System")) { SM140ControlPanel p = Find<SM140ControlPanel>(t); if (p != null && p.InstrumentID == Rotary) return p; } return null; })) != null);
-			Until(() => Ui(c => Get<Control>(tile, "sampleTempBox").Text) == Status(Rotary, "SampleTemperatureDegC"));
-			bool lights = Status(Rotary, "IsChamberLightOn") == "true";
+			Until(() => (tile = Ui(c => { foreach (Control t in Tab("System")) { SM140ControlPanel p = Find<SM140ControlPanel>(t); if (p != null && p.InstrumentID == XY) return p; } return null; })) != null);
+			Assert.Equal(XY, Ui(c => Get<Control>(tile, "consoleLabel1").Text));
+			Until(() => Ui(c => Get<Control>(tile, "sampleTempBox").Text) == Status(XY, "SampleTemperatureDegC"));
+			bool lights = Status(XY, "IsChamberLightOn") == "true";
 			Assert.True(Ui(c => tile.SetLights(!lights)));
-			Until(() => Status(Rotary, "IsChamberLightOn") == (lights ? "false" : "true"));
+			Until(() => Status(XY, "IsChamberLightOn") == (lights ? "false" : "true"));
 		}
 
 		static T Find<T>(Control p) where T : Control
@@ -262,12 +244,14 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J31_CountersTabShowsInjectionCounterAndLeakDetectors()
 		{
+			int injections = int.Parse(Status(Rotary, "RunCounter"));
 			Remote(Rotary).SetInjCnt(321);
 			SMInjectionsCounterControl counter = null;
 			Until(() => (counter = Ui(c => { foreach (Control t in Tab("Counters")) if (t is SMInjectionsCounterControl && ((SMInjectionsCounterControl)t).RemoteSM.Name == Rotary) return (SMInjectionsCounterControl)t; return null; })) != null);
 			Assert.True(Ui(c => { foreach (Control t in Tab("Counters")) if (t is LeakDetectorUserControl) return true; return false; }));
-			Until(() => Ui(c => { ((ICounterControl)counter).UpdateControl(); return counter.CounterValue == 321; }));
+			Until(() => Ui(c => counter.CounterValue == 321));
 			Assert.Equal(Status(Rotary, "RunCounterThreshold"), Ui(c => counter.Threshold.ToString()));
+			Remote(Rotary).SetInjCnt(injections);
 		}
 
 		[Fact]
@@ -298,9 +282,31 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
+		public void J33_NanoFlowButtonShowsTheTrapValvePath()
+		{
+			// The console start asks the pump whether the system is nano; the simulated pump is not,
+			// so the parameter is set here as the start sets it, and the system toolbar built again.
+			Remote(Rotary).SetTrappingValvePosition(1);
+			SystemParameters.SetValue("IsNano", true);
+			try
+			{
+				Until(() => Status(Rotary, "TrapValveState") == Ics("tTrapValveState", "TrapValveOn_1"));
+				SystemToolBar bar = Ui(c => Get<SystemToolBar>(Get<SystemForm>(c, "systemForm"), "toolBar"));
+				Ui(delegate(ConsoleParentForm c) { ((IFormManager2)Globals.GetFormManager(Rotary)).SetSystemToolBar(bar); return 0; });
+				Click(Ui(c => Get<SystemForm>(c, "systemForm")), ConsoleToolBar.ToolButton.Flow);
+				Answer(f => { Assert.True(Find<SMFlowControl>(f).trappingButton.Checked); f.DialogResult = DialogResult.Cancel; });
+			}
+			finally
+			{
+				SystemParameters.SetValue("IsNano", false);
+				Remote(Rotary).SetTrappingValvePosition(2);
+			}
+		}
+
+		[Fact]
 		public void J34_CompatAnswersVersionQueries()
 		{
-			console.Value.ToString();
+			TestConsole.Form.ToString();
 			ISMFormManagerCompatibility compat = SMGlobals.Compat(XY);
 			Assert.False(string.IsNullOrEmpty(compat.ServerVersion));
 			Assert.True(compat.IsServer145(true));

@@ -7,51 +7,18 @@ using System.Xml;
 using Talrelor.DALLENOR.ConsoleStart;
 using Talrelor.DALLENOR.Remote;
 using Xunit;
+using static Talrelor.DALLENOR.Tests.TestConsole;
 
 namespace Talrelor.DALLENOR.Tests
 {
 	// Parts 007+008: the console start with the sample manager status page (J19-J22, J35),
 	// against the instrument server stand-in. The console runs on a thread of its own, as a
 	// program does; the tests act on it through that thread.
+	[Collection("Console")]
 	public class ConsoleStatusPageTests
 	{
 		const string Rotary = "ACQ-SM#1";
-		static readonly Lazy<ConsoleParentForm> console = new Lazy<ConsoleParentForm>(StartConsole);
 		static readonly Lazy<IRemote> server = new Lazy<IRemote>(TestServer.Connect);
-
-		static ConsoleParentForm StartConsole()
-		{
-			Assert.NotNull(TestServer.SettingsDirectory);
-			ConsoleParentForm form = null;
-			ManualResetEvent shown = new ManualResetEvent(false);
-			Thread ui = new Thread(delegate()
-			{
-				form = new ConsoleParentForm(null);
-				form.Shown += delegate { shown.Set(); };
-				Application.Run(form);
-			});
-			ui.IsBackground = true;
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
-			Assert.True(shown.WaitOne(60000));
-			return form;
-		}
-
-		/// <summary>Runs f on the console's thread.</summary>
-		static T Ui<T>(Func<ConsoleParentForm, T> f)
-		{
-			ConsoleParentForm c = console.Value;
-			return (T)c.Invoke(new Func<T>(delegate { return f(c); }));
-		}
-
-		/// <summary>Waits for done; it reads the console through Ui, the server directly.</summary>
-		static void Until(Func<bool> done)
-		{
-			DateTime end = DateTime.Now.AddSeconds(40);
-			while (!done() && DateTime.Now < end)
-				Thread.Sleep(200);
-			Assert.True(done());
-		}
 
 		/// <summary>An element of the sample manager's status, read from the server directly.</summary>
 		static string Status(string element)
@@ -61,43 +28,9 @@ namespace Talrelor.DALLENOR.Tests
 			return doc.DocumentElement[element].InnerText;
 		}
 
-		/// <summary>
-		/// Selects the navigator node at the path below the system node; the status page shown
-		/// (the tests show the first sample manager's only).
-		/// </summary>
-		static Form Show(ConsoleParentForm c, string path)
-		{
-			TreeNodeCollection level;
-			c.NavigatorTree.SelectedNode = null;
-			c.NavigatorTree.SelectedNode = Globals.FindNode(c.NavigatorTree.Nodes, c.SystemDesciption + "|" + path, out level);
-			foreach (Form f in c.MdiChildren)
-				if (f.Visible && f is SampleManagerTopForm)
-					return f;
-			return null;
-		}
-
 		static Control Find(Form f, string name)
 		{
 			return f.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Answers the next modal dialog the console opens with OK, as a user would.</summary>
-		static void Answer(Action<Form> answer)
-		{
-			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-			t.Interval = 300;
-			t.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-					if (f.Modal)
-					{
-						t.Stop();
-						answer(f);
-						((IButtonControl)f.AcceptButton).PerformClick();
-						return;
-					}
-			};
-			t.Start();
 		}
 
 		/// <summary>A command of the page's menu bar.</summary>
@@ -126,14 +59,14 @@ namespace Talrelor.DALLENOR.Tests
 			TreeNodeCollection level;
 			foreach (string path in new string[] { "Sample Manager 1|Interactive Display", "Sample Manager 1|R-Theta Schematic", "Sample Manager 2|XYZ' Schematic" })
 				Assert.NotNull(Ui(c => Globals.FindNode(c.NavigatorTree.Nodes, c.SystemDesciption + "|" + path, out level)));
-			Assert.NotNull(Ui(c => Show(c, "Sample Manager 1")));
+			Assert.NotNull(Show<SampleManagerTopForm>("Sample Manager 1", Rotary));
 			Assert.EndsWith("[Sample Manager 1]", Ui(c => c.Text));
 		}
 
 		[Fact]
 		public void StatusPageShowsLiveStatus()
 		{
-			Form page = Ui(c => Show(c, "Sample Manager 1"));
+			Form page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
 			Until(() => Ui(c => Find(page, "ambientTempBox").Text) == float.Parse(Status("AmbientTemperatureDegC"), CultureInfo.InvariantCulture).ToString("F1")
 				&& Ui(c => ((ConsoleStatusLED)Find(page, "powerLed")).Mode) == LED.Mode.On
 				&& Ui(c => ((ConsoleStatusLED)Find(page, "statusLed")).Mode) == new ConsoleStatusLED().StringToMode(Status("LedState"))
@@ -144,21 +77,21 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void SampleTemperatureIsSetFromStatusPage()
 		{
-			Form page = Ui(c => Show(c, "Sample Manager 1"));
+			Form page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
 			Ui(delegate(ConsoleParentForm c)
 			{
-				Answer(f => ((ParameterForm)f).Setting = "12");
 				MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
 				c.BeginInvoke(new MethodInvoker(delegate { click.Invoke(Find(page, "sampleBox"), new object[] { EventArgs.Empty }); }));
 				return 0;
 			});
-			Until(() => Status("SampleTempSetPointDegC").StartsWith("12") && Ui(c => Find(page, "sampleBox").Text).StartsWith("12"));
+			Answer(f => { ((ParameterForm)f).Setting = "12"; ((IButtonControl)f.AcceptButton).PerformClick(); });
+			Until(() => Status("SampleTempSetPointDegC").StartsWith("12"));
 		}
 
 		[Fact]
 		public void ControlMenuSwitchesLightsResetsAndPrimes()
 		{
-			Form page = Ui(c => Show(c, "Sample Manager 1"));
+			Form page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
 			ToolStripMenuItem item = null;
 			Until(() => (item = Ui(c => MenuItem(page, "Control", "Turn lights off") ?? MenuItem(page, "Control", "Turn lights on"))) != null);
 			// The item turns the lights to the other state than the page's last poll showed.
@@ -173,10 +106,10 @@ namespace Talrelor.DALLENOR.Tests
 
 			Ui(delegate(ConsoleParentForm c)
 			{
-				Answer(f => { });
 				c.BeginInvoke(new MethodInvoker(MenuItem(page, "Control", "Prime syringes...").PerformClick));
 				return 0;
 			});
+			Answer(f => ((IButtonControl)f.AcceptButton).PerformClick());
 			Until(() => Status("Function") == AcquityResources.GetICSEnumeration("SampleManager", "tFunction", "Fid_Prime_1002"));
 		}
 

@@ -3,8 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
+using Talrelor.DALLENOR.ConsoleStart;
 using Talrelor.DALLENOR.Remote;
 using Xunit;
 
@@ -83,6 +87,128 @@ namespace Talrelor.DALLENOR.Tests
             reader.Start();
             Environment.SetEnvironmentVariable("TALRELOR_SETTINGS", dir);
             return dir;
+        }
+    }
+
+    /// <summary>
+    /// The console tests: they share one console, closed when they are done, so that no other test's
+    /// windows run beside its thread.
+    /// </summary>
+    [CollectionDefinition("Console")]
+    public class ConsoleCollection : ICollectionFixture<ConsoleCollection.Closer>
+    {
+        public class Closer : IDisposable
+        {
+            public void Dispose()
+            {
+                if (TestConsole.IsShown)
+                    TestConsole.Ui(delegate(ConsoleParentForm c) { c.Close(); return 0; });
+            }
+        }
+    }
+
+    /// <summary>
+    /// The console start's main window, shown once for the console tests on a thread of its own, as a
+    /// program runs it; the tests act on it through that thread.
+    /// </summary>
+    public static class TestConsole
+    {
+        private static readonly Lazy<ConsoleParentForm> console = new Lazy<ConsoleParentForm>(Start);
+
+        public static ConsoleParentForm Form { get { return console.Value; } }
+
+        public static bool IsShown { get { return console.IsValueCreated; } }
+
+        private static ConsoleParentForm Start()
+        {
+            Assert.NotNull(TestServer.SettingsDirectory);
+            ConsoleParentForm form = null;
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread ui = new Thread(delegate()
+            {
+                form = new ConsoleParentForm(null);
+                form.Shown += delegate { shown.Set(); };
+                Application.Run(form);
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(shown.WaitOne(60000));
+            return form;
+        }
+
+        /// <summary>Runs f on the console's thread.</summary>
+        public static T Ui<T>(Func<ConsoleParentForm, T> f)
+        {
+            ConsoleParentForm c = console.Value;
+            return (T)c.Invoke(new Func<T>(delegate { return f(c); }));
+        }
+
+        /// <summary>A field of the object, as the window's code reads it.</summary>
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (fi != null)
+                    return (T)fi.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>
+        /// Selects the navigator node below the system node, as a click does; the window of type T shown
+        /// (of the sample manager sm, when given).
+        /// </summary>
+        public static T Show<T>(string path, string sm = null) where T : Form
+        {
+            Ui(delegate(ConsoleParentForm c)
+            {
+                TreeNodeCollection level;
+                c.NavigatorTree.SelectedNode = null;
+                c.NavigatorTree.SelectedNode = Globals.FindNode(c.NavigatorTree.Nodes, c.SystemDesciption + "|" + path, out level);
+                return 0;
+            });
+            T form = null;
+            Until(() => (form = Ui(c => c.ActiveMdiChild as T)) != null && Ui(c => form.Visible && (sm == null || Get<IRemoteSM>(form, "iRemoteSM").Name == sm)));
+            return form;
+        }
+
+        /// <summary>The modal window open now, if any.</summary>
+        public static Form Modal()
+        {
+            return Ui(delegate(ConsoleParentForm c)
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f.Visible)
+                        return f;
+                return null;
+            });
+        }
+
+        /// <summary>Waits for the next modal window and acts on it on the console's thread, as the user would.</summary>
+        public static void Answer(Action<Form> answer, [CallerLineNumber] int line = 0)
+        {
+            Form f = null;
+            Until(() => (f = Modal()) != null, line);
+            Ui(delegate(ConsoleParentForm c) { answer(f); return 0; });
+            Until(() => !Ui(c => f.Visible), line);
+        }
+
+        /// <summary>The answer that closes the window with the result r.</summary>
+        public static Action<Form> Reply(DialogResult r)
+        {
+            return f => f.DialogResult = r;
+        }
+
+        /// <summary>Waits for done; it reads the console through Ui, the server directly.</summary>
+        public static void Until(Func<bool> done, [CallerLineNumber] int line = 0)
+        {
+            DateTime end = DateTime.Now.AddSeconds(40);
+            bool ok;
+            while (!(ok = done()) && DateTime.Now < end)
+                Thread.Sleep(200);
+            Assert.True(ok, "line " + line);
         }
     }
 }
