@@ -191,7 +191,9 @@ namespace Talrelor.DALLENOR.Tests
 			Until(() => Ui(c => !form.Exclusive));
 			Click(form, "XMotor");
 			Answer(Choose(2));
-			Answer(f => { Assert.IsType<SMWarnAxisMove>(f); f.DialogResult = DialogResult.OK; });
+			Form warning = null;
+			Answer(f => (warning = f).DialogResult = DialogResult.OK);
+			Assert.IsType<SMWarnAxisMove>(warning);
 			Until(() => Status(XY, "XaxisRefSensor") == "true");
 			Click(form, ConsoleToolBar.ToolButton.ActivateSchematic);
 			Answer(Reply(DialogResult.OK));
@@ -226,6 +228,24 @@ namespace Talrelor.DALLENOR.Tests
 			bool lights = Status(XY, "IsChamberLightOn") == "true";
 			Assert.True(Ui(c => tile.SetLights(!lights)));
 			Until(() => Status(XY, "IsChamberLightOn") == (lights ? "false" : "true"));
+		}
+
+		[Fact]
+		public void J30_StatusTileShowsTemperaturesAndEditsAMethodsSampleTemperature()
+		{
+			SMStatusControl tile = null;
+			Until(() => (tile = Ui(c => { foreach (Control t in Tab("Status")) if (t is SMStatusControl && ((IStatusControl)t).InstrumentID == Rotary) return (SMStatusControl)t; return null; })) != null);
+			Until(() => Ui(c => Get<Control>(tile, "sampleTempBox").Text) == Status(Rotary, "SampleTemperatureDegC"));
+			string xml = null;
+			Ui(delegate(ConsoleParentForm c)
+			{
+				c.BeginInvoke(new MethodInvoker(delegate { ((IStatusControl)tile).ShowInstDialog("SMSampleTemperature", "<Method><SampleTemperature>10</SampleTemperature></Method>", out xml); }));
+				return 0;
+			});
+			float shown = -1;
+			Answer(f => { shown = ((ParameterForm)f).SettingValue; ((ParameterForm)f).SettingValue = 0; f.DialogResult = DialogResult.OK; });
+			Assert.Equal(10f, shown);
+			Until(() => xml == "<Method><SampleTemperature>" + Ics("gBoolean", "BooleanOff_0B") + "</SampleTemperature></Method>");
 		}
 
 		static T Find<T>(Control p) where T : Control
@@ -290,11 +310,15 @@ namespace Talrelor.DALLENOR.Tests
 			SystemParameters.SetValue("IsNano", true);
 			try
 			{
-				Until(() => Status(Rotary, "TrapValveState") == Ics("tTrapValveState", "TrapValveOn_1"));
+				// The console reads the instrument through its cache, refreshed on a timer.
+				IRemoteSM cached = (IRemoteSM)((CoreSMFormManager)Globals.GetFormManager(Rotary)).Instrument;
+				Until(() => cached.AutosamplerStatusXml.Contains("<TrapValveState>" + Ics("tTrapValveState", "TrapValveOn_1") + "<"));
 				SystemToolBar bar = Ui(c => Get<SystemToolBar>(Get<SystemForm>(c, "systemForm"), "toolBar"));
 				Ui(delegate(ConsoleParentForm c) { ((IFormManager2)Globals.GetFormManager(Rotary)).SetSystemToolBar(bar); return 0; });
 				Click(Ui(c => Get<SystemForm>(c, "systemForm")), ConsoleToolBar.ToolButton.Flow);
-				Answer(f => { Assert.True(Find<SMFlowControl>(f).trappingButton.Checked); f.DialogResult = DialogResult.Cancel; });
+				bool trapping = false;
+				Answer(f => { trapping = Find<SMFlowControl>(f).trappingButton.Checked; f.DialogResult = DialogResult.Cancel; });
+				Assert.True(trapping);
 			}
 			finally
 			{
