@@ -268,7 +268,7 @@ namespace Talrelor.DALLENOR.Tests
 			Remote(Rotary).SetInjCnt(321);
 			SMInjectionsCounterControl counter = null;
 			Until(() => (counter = Ui(c => { foreach (Control t in Tab("Counters")) if (t is SMInjectionsCounterControl && ((SMInjectionsCounterControl)t).RemoteSM.Name == Rotary) return (SMInjectionsCounterControl)t; return null; })) != null);
-			Assert.True(Ui(c => { foreach (Control t in Tab("Counters")) if (t is LeakDetectorUserControl) return true; return false; }));
+			Until(() => Ui(c => { foreach (Control t in Tab("Counters")) if (t is LeakDetectorUserControl && Get<Label>(t, "state").Text == "No leak") return true; return false; }));
 			Until(() => Ui(c => counter.CounterValue == 321));
 			Assert.Equal(Status(Rotary, "RunCounterThreshold"), Ui(c => counter.Threshold.ToString()));
 			Remote(Rotary).SetInjCnt(injections);
