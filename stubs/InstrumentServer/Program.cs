@@ -41,9 +41,10 @@ namespace Talrelor.DALLENOR.InstrumentServer
 
             RemoteSystemHost system = new RemoteSystemHost("System");
             Globals.Remote = system;
-            system.AddPump(new SimulatedPump("ACQ-BSM#1"));
             XmlDocument instruments = new XmlDocument();
             instruments.Load(Path.Combine(AcquitySettings.SettingsDirectory, "SimulatedInstruments.xml"));
+            XmlElement pump = (XmlElement)instruments.SelectSingleNode("/SimulatedInstruments/Pump");
+            system.AddPump(new SimulatedPump("ACQ-BSM#1", pump != null && pump.GetAttribute("Nano") == "true"));
             foreach (XmlElement instrument in instruments.SelectNodes("//Instrument[@Id]"))
                 system.AddAutosampler(new RemoteSM(null, instrument.GetAttribute("Id")));
 

@@ -9,11 +9,13 @@ namespace Talrelor.DALLENOR.InstrumentServer
     public class SimulatedPump : MarshalByRefObject, IPumpBase2
     {
         private readonly string name;
+        private readonly bool nano;
         private float flowRate = 0.5f;
 
-        public SimulatedPump(string name)
+        public SimulatedPump(string name, bool nano)
         {
             this.name = name;
+            this.nano = nano;
         }
 
         public override object InitializeLifetimeService()
@@ -28,7 +30,7 @@ namespace Talrelor.DALLENOR.InstrumentServer
         public bool IsAvailable { get { return true; } }
         public bool IsExclusive { get { return false; } }
         public bool IsIdle { get { return flowRate == 0; } }
-        public string ConfigurationXml { get { return "<Configuration><IsNano>false</IsNano></Configuration>"; } }
+        public string ConfigurationXml { get { return "<Configuration><IsNano>" + (nano ? "true" : "false") + "</IsNano></Configuration>"; } }
 
         public string StatusXml
         {
@@ -46,7 +48,7 @@ namespace Talrelor.DALLENOR.InstrumentServer
         }
 
         /// <summary>
-        /// StopPump stops the flow; IsNanoPump answers false. Other commands are not known.
+        /// StopPump stops the flow; IsNanoPump answers whether the pump is a nano one. Other commands are not known.
         /// </summary>
         public bool DoCommand(string xml)
         {
@@ -62,7 +64,7 @@ namespace Talrelor.DALLENOR.InstrumentServer
                 StopFlow();
                 return true;
             }
-            return false;
+            return xml.StartsWith("<IsNanoPump") && nano;
         }
     }
 }

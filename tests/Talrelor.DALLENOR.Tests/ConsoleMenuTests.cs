@@ -304,7 +304,7 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J33_NanoFlowButtonShowsTheTrapValvePath()
 		{
-			// The console start asks the pump whether the system is nano; the simulated pump is not,
+			// The console start asks the pump whether the system is nano; the test server's pump is not,
 			// so the parameter is set here as the start sets it, and the system toolbar built again.
 			Remote(Rotary).SetTrappingValvePosition(1);
 			SystemParameters.SetValue("IsNano", true);
