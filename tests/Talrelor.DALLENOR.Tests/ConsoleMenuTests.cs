@@ -201,9 +201,18 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J28_RThetaSchematicShows()
+		public void J28_RThetaSchematicTurnsTheTray()
 		{
-			Assert.NotNull(Show<SMSchematicFormRTheta>("Sample Manager 1|R-Theta Schematic"));
+			SMSchematicFormRTheta form = Show<SMSchematicFormRTheta>("Sample Manager 1|R-Theta Schematic", Rotary);
+			Until(() => Ui(c => form.Exclusive));
+			Click(form, ConsoleToolBar.ToolButton.MakeSchematicActiveButton);
+			Until(() => Ui(c => !form.Exclusive));
+			Click(form, "tray");
+			Answer(f => { ((ParameterForm)f).Setting = "90"; f.DialogResult = DialogResult.OK; });
+			Until(() => Status(Rotary, "TrayPositionDeg") == "90");
+			Click(form, ConsoleToolBar.ToolButton.MakeSchematicActiveButton);
+			Answer(Reply(DialogResult.OK));
+			Until(() => Ui(c => form.Exclusive) && Status(Rotary, "State") == "Idle");
 		}
 
 		/// <summary>The system page's tab, selected, as the user does; its controls.</summary>
