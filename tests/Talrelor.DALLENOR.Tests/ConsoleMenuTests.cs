@@ -106,7 +106,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J24_ConfigureVolumesSetsLoopAndNeedleSize()
+		public void J24_ConfigureVolumesAndPreheater()
 		{
 			float loop = float.Parse(Status(Rotary, "LoopSizeUl"), CultureInfo.InvariantCulture), needle = float.Parse(Status(Rotary, "NeedleSizeUl"), CultureInfo.InvariantCulture);
 			SampleManagerTopForm page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
@@ -115,6 +115,11 @@ namespace Talrelor.DALLENOR.Tests
 			Until(() => float.Parse(Status(Rotary, "LoopSizeUl"), CultureInfo.InvariantCulture) == 25f && float.Parse(Status(Rotary, "NeedleSizeUl"), CultureInfo.InvariantCulture) == 12f);
 			Remote(Rotary).SetLoopSize(loop);
 			Remote(Rotary).SetNeedleSize(needle);
+
+			Menu(page, "Configure|Preheater...");
+			Answer(f => { Get<ComboBox>(f, "choice").SelectedIndex = 2; f.DialogResult = DialogResult.OK; });
+			Until(() => Status(Rotary, "PreheaterState") == "Passive");
+			Remote(Rotary).SetPreheater(ServerLibEnum.PreheaterSet.RMT_PREHEATER_ACTIVE);
 		}
 
 		[Fact]
