@@ -208,6 +208,7 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J28_RThetaSchematicTurnsTheTray()
 		{
+			int tray = int.Parse(Status(Rotary, "TrayPositionDeg"));
 			SMSchematicFormRTheta form = Show<SMSchematicFormRTheta>("Sample Manager 1|R-Theta Schematic", Rotary);
 			Until(() => Ui(c => form.Exclusive));
 			Click(form, ConsoleToolBar.ToolButton.MakeSchematicActiveButton);
@@ -215,6 +216,7 @@ namespace Talrelor.DALLENOR.Tests
 			Click(form, "tray");
 			Answer(f => { ((ParameterForm)f).Setting = "90"; f.DialogResult = DialogResult.OK; });
 			Until(() => Status(Rotary, "TrayPositionDeg") == "90");
+			SMGlobals.Compat(Rotary).SetTrayPosition(tray);
 			Click(form, ConsoleToolBar.ToolButton.MakeSchematicActiveButton);
 			Answer(Reply(DialogResult.OK));
 			Until(() => Ui(c => form.Exclusive) && Status(Rotary, "State") == "Idle");
