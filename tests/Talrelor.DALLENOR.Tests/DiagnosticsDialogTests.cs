@@ -158,8 +158,8 @@ namespace Talrelor.DALLENOR.Tests
 		{
 			IRemoteSM sm = Sm(Rotary);
 			// The tray steps go through the instrument's form manager (SMGlobals.Compat), which
-			// the console start creates.
-			if (Globals.theParentForm == null)
+			// the console start creates (again, when the console tests have closed theirs).
+			if (Globals.theParentForm == null || Globals.theParentForm.IsDisposed)
 				Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(TestServer.Bin, "ACQUITYConsole.exe")).GetType("Talrelor.DALLENOR.ConsoleStart.ConsoleParentForm"), new object[] { null });
 			using (SMCalTray d = new SMCalTray(sm))
 			{
