@@ -187,7 +187,8 @@ namespace Talrelor.DALLENOR.Tests
 		{
 			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
 			bool seen = false;
-			Until(() => !Get<bool>(top, "isBusy"));
+			// The module takes no scan while it is busy (e.g. still homing after a reset).
+			Until(() => !Get<bool>(top, "isBusy") && Status("State") == "Idle");
 			ToolButton(top, ConsoleToolBar.ToolButton.Scan);
 			Until(() => (seen |= Get<bool>(top, "isScanning")) && !Get<bool>(top, "scanThread"));
 			Assert.True(seen);
