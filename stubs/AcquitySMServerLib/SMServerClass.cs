@@ -38,6 +38,10 @@ namespace AcquitySMServerLib
         {
             Step s = Sim.NewStep(fn, text, secs, done);
             s.Elev = elev;
+            // The organizer's scans keep their length (longer than other steps, as on a real
+            // organizer), so the console's status poll sees one while it runs.
+            if (elev)
+                s.Secs = secs;
             lock (d)
                 d.Start(s);
         }
@@ -666,8 +670,8 @@ namespace AcquitySMServerLib
                 d.scanned[i] = i <= d.shelves ? d.phys[i] : null;
         }
 
-        public void ConfigureSampleOrganizer() { Job("Fid_SampleOrganizer_1300", "FidState_ElevConfigure_75", 4, delegate { d.soConfigured = true; Scan(); }, true); }
-        public void ScanSampleOrganizer(sbyte validate) { Job("Fid_SampleOrganizer_1300", "FidState_ElevScan_83", 3, Scan, true); }
+        public void ConfigureSampleOrganizer() { Job("Fid_SampleOrganizer_1300", "FidState_ElevConfigure_75", 10, delegate { d.soConfigured = true; Scan(); }, true); }
+        public void ScanSampleOrganizer(sbyte validate) { Job("Fid_SampleOrganizer_1300", "FidState_ElevScan_83", 8, Scan, true); }
 
         /// <summary>
         /// Moves the plate of a shelf (numbered 2..22) into the sample manager.
