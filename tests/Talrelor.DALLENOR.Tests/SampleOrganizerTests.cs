@@ -75,24 +75,32 @@ namespace Talrelor.DALLENOR.Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
 		}
 
-		/// <summary>Opens a menu of the window's menu bar, as the user does, and clicks one of its items.</summary>
+		/// <summary>
+		/// Opens a menu of the window's menu bar, as the user does, and clicks one of its items once
+		/// the menu shows it enabled (the organizer disables some while the module is busy).
+		/// </summary>
 		static void Menu(Form f, string menu, string item)
 		{
-			foreach (Control c in f.Controls)
-				if (c is MenuStrip)
-					foreach (ToolStripItem m in ((MenuStrip)c).Items)
-						if (m.Text == menu)
-						{
-							ToolStripMenuItem top = (ToolStripMenuItem)m;
-							top.ShowDropDown();
-							foreach (ToolStripItem i in top.DropDownItems)
-								if (i.Text == item)
-								{
-									Assert.True(i.Enabled && i.Available, item);
-									i.PerformClick();
-								}
-							top.HideDropDown();
-						}
+			bool clicked = false;
+			Until(delegate
+			{
+				foreach (Control c in f.Controls)
+					if (c is MenuStrip)
+						foreach (ToolStripItem m in ((MenuStrip)c).Items)
+							if (m.Text == menu && !clicked)
+							{
+								ToolStripMenuItem top = (ToolStripMenuItem)m;
+								top.ShowDropDown();
+								foreach (ToolStripItem i in top.DropDownItems)
+									if (i.Text == item && i.Enabled && i.Available)
+									{
+										clicked = true;
+										i.PerformClick();
+									}
+								top.HideDropDown();
+							}
+				return clicked;
+			});
 		}
 
 		static void ToolButton(Form f, ConsoleToolBar.ToolButton button)
