@@ -86,7 +86,8 @@ namespace Talrelor.DALLENOR.Remote
                 while (DateTime.Now < next)
                 {
                     SendQueued();
-                    wake.WaitOne(next - DateTime.Now < TimeSpan.Zero ? TimeSpan.Zero : next - DateTime.Now);
+                    TimeSpan left = next - DateTime.Now;
+                    wake.WaitOne(left < TimeSpan.Zero ? TimeSpan.Zero : left);
                 }
             }
         }
