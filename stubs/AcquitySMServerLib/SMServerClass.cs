@@ -38,10 +38,6 @@ namespace AcquitySMServerLib
         {
             Step s = Sim.NewStep(fn, text, secs, done);
             s.Elev = elev;
-            // The organizer's scans keep their length (longer than other steps, as on a real
-            // organizer), so the console's status poll sees one while it runs.
-            if (elev)
-                s.Secs = secs;
             lock (d)
                 d.Start(s);
         }
@@ -670,8 +666,21 @@ namespace AcquitySMServerLib
                 d.scanned[i] = i <= d.shelves ? d.phys[i] : null;
         }
 
-        public void ConfigureSampleOrganizer() { Job("Fid_SampleOrganizer_1300", "FidState_ElevConfigure_75", 10, delegate { d.soConfigured = true; Scan(); }, true); }
-        public void ScanSampleOrganizer(sbyte validate) { Job("Fid_SampleOrganizer_1300", "FidState_ElevScan_83", 8, Scan, true); }
+        public void ConfigureSampleOrganizer() { OrganizerScan("FidState_ElevConfigure_75", delegate { d.soConfigured = true; Scan(); }); }
+        public void ScanSampleOrganizer(sbyte validate) { OrganizerScan("FidState_ElevScan_83", Scan); }
+
+        /// <summary>
+        /// A scan of the shelves lasts 8 s, longer than other steps (as on a real organizer), so
+        /// the console's status poll sees it while it runs.
+        /// </summary>
+        private void OrganizerScan(string text, Action done)
+        {
+            Step s = Sim.NewStep("Fid_SampleOrganizer_1300", text, 8, done);
+            s.Elev = true;
+            s.Secs = 8;
+            lock (d)
+                d.Start(s);
+        }
 
         /// <summary>
         /// Moves the plate of a shelf (numbered 2..22) into the sample manager.

@@ -248,7 +248,8 @@ namespace Talrelor.DALLENOR.Tests
 			ConsoleLabel shelf3 = Get<ConsoleLabel[]>(s, "labels")[1];
 			using (Answer(Reply(DialogResult.Yes)))
 				Click(shelf3);
-			Until(() => Status("ElevPlateNumInAS1") == "3");
+			// The display takes the plate in the sample manager from its next poll.
+			Until(() => Get<int>(s, "shuttlePlate") == 3 && Get<bool[]>(s, "shelfClickEnable")[1]);
 			using (Answer(Reply(DialogResult.Yes)))
 				Click(shelf3);
 			Until(() => Status("ElevPlateNumInAS1") == "0");
