@@ -56,7 +56,7 @@ namespace Talrelor.DALLENOR.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
-			Assert.True(done(), "line " + line);
+			Assert.True(done(), "line " + line + ", module " + Status("State") + " " + Status("FunctionTextID"));
 		}
 
 		/// <summary>Shows the page of a navigator node under the organizer's node, as a click does.</summary>
@@ -201,6 +201,7 @@ namespace Talrelor.DALLENOR.Tests
 			Until(() => (seen |= Get<bool>(top, "isScanning")) && !Get<bool>(top, "scanThread"));
 			Assert.True(seen);
 			seen = false;
+			Until(() => Status("State") == "Idle");
 			Menu(top, "Configure", "Scan and Store Shelf Layout");
 			Until(() => (seen |= Get<bool>(top, "isConfiguring")) && !Get<bool>(top, "scanThread"));
 			Assert.Equal("ANSI-96well 350uL", Get<ConsoleLabel[]>(top, "shelves")[7].Text);
