@@ -63,6 +63,9 @@ namespace Talrelor.DALLENOR.Tests
 		static T Open<T>(string path) where T : Form
 		{
 			ConsoleParentForm p = Console();
+			// As on the program's window thread (other tests' message loops may have left another
+			// context): the scan watcher reports its end on this thread.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			TreeNodeCollection level;
 			p.NavigatorTree.SelectedNode = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|" + path, out level);
 			T form = null;
