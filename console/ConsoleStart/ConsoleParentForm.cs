@@ -27,6 +27,7 @@ namespace Talrelor.DALLENOR.ConsoleStart
         private readonly string systemName = "System";
         private readonly string systemConfigXml;
         private readonly SystemForm systemForm;
+        private Form shownPage;
 
         public ConsoleParentForm(string consoleArgs)
         {
@@ -82,6 +83,27 @@ namespace Talrelor.DALLENOR.ConsoleStart
             systemForm.MdiParent = this;
             Globals.theSystemForm = systemForm;
             Load += delegate { ShowSystem(this, EventArgs.Empty); };
+            // A page starts and stops its updates on its Activated and Deactivate; see ActivateShownPage.
+            navigator.AfterSelect += delegate { BeginInvoke(new MethodInvoker(ActivateShownPage)); };
+            navigator.NodeMouseClick += delegate { BeginInvoke(new MethodInvoker(ActivateShownPage)); };
+            Activated += delegate { ActivateShownPage(); };
+        }
+
+        /// <summary>
+        /// Under Mono a page that is shown again (Show and BringToFront of a page already created) gets
+        /// no Activated, and the page shown before it no Deactivate; a page shown the first time gets
+        /// its Activated before the other page's Deactivate. Activating the page shown before and then
+        /// the page shown now raises the one's Deactivate before the other's Activated, as Windows does.
+        /// </summary>
+        private void ActivateShownPage()
+        {
+            Form page = ActiveMdiChild;
+            if (page == null || page == shownPage)
+                return;
+            if (shownPage != null && !shownPage.IsDisposed && shownPage.Visible)
+                shownPage.Activate();
+            page.Activate();
+            shownPage = page;
         }
 
         /// <summary>
@@ -175,6 +197,7 @@ namespace Talrelor.DALLENOR.ConsoleStart
             systemForm.BringToFront();
             FreezePainting = false;
             SetFormCaption(systemName);
+            ActivateShownPage();
         }
 
         /// <summary>

@@ -86,6 +86,12 @@ namespace Talrelor.DALLENOR.Tests
 			});
 			Answer(f => { ((ParameterForm)f).Setting = "12"; ((IButtonControl)f.AcceptButton).PerformClick(); });
 			Until(() => Status("SampleTempSetPointDegC").StartsWith("12"));
+
+			// The page shown again after another one keeps showing the instrument's set point.
+			Show<SMSchematicFormRTheta>("Sample Manager 1|R-Theta Schematic", Rotary);
+			((IRemoteSM)server.Value.GetRemoteInterface(Rotary)).SetSampleTemp(true, 14);
+			Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
+			Until(() => Ui(c => Find(page, "sampleBox").Text).StartsWith("14"));
 		}
 
 		[Fact]

@@ -70,9 +70,6 @@ namespace Talrelor.DALLENOR.Tests
 			p.NavigatorTree.SelectedNode = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|" + path, out level);
 			T form = null;
 			Until(() => (form = Array.Find(console.MdiChildren, f => f is T && f.Visible) as T) != null);
-			// With no window manager the page is not always activated when shown; a user's click on
-			// it activates it, and the page starts polling its status then.
-			form.Activate();
 			return form;
 		}
 
