@@ -76,13 +76,13 @@ namespace Talrelor.DALLENOR
 
 		#region IStartup
 		/// <summary>
-		/// Starts the startup with the stored settings; false while one is running.
+		/// Starts the startup with the settings the pages stored last (a restore would clear the
+		/// characterize flags, which are never stored); false while one is running.
 		/// </summary>
 		public bool RunStartup()
 		{
 			if (startupThread != null && startupThread.IsAlive)
 				return false;
-			smStartupSettings.Restore();
 			startupThread = new Thread(StartupProc);
 			startupThread.IsBackground = true;
 			startupThread.Name = "Startup " + smStartupSettings.ConfigName;

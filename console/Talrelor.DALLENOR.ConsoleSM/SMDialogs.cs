@@ -262,8 +262,9 @@ namespace Talrelor.DALLENOR
 			results.ScrollBars = ScrollBars.Vertical;
 			results.Height = 160;
 			Row(null, results);
-			Button start = Buttons("Start", false);
+			Button start = Buttons("Start", true);
 			start.DialogResult = DialogResult.None;
+			((Button)CancelButton).Text = "Close";
 			start.Click += delegate
 			{
 				start.Enabled = false;

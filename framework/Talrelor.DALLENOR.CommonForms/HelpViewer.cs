@@ -23,6 +23,12 @@ namespace Talrelor.DALLENOR
                 label.Padding = new Padding(12);
                 label.Font = new Font("Tahoma", 9f);
                 window.Controls.Add(label);
+                Button close = new Button();
+                close.Text = "Close";
+                close.Dock = DockStyle.Bottom;
+                close.Click += delegate { window.Close(); };
+                window.Controls.Add(close);
+                window.CancelButton = close;
             }
             label.Text = "Help file: " + file + "\r\nTopic: " + (topic.Length > 0 ? topic : "(contents)");
             window.Show();

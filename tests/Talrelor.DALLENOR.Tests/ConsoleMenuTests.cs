@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -120,6 +121,10 @@ namespace Talrelor.DALLENOR.Tests
 			Answer(f => { Get<ComboBox>(f, "choice").SelectedIndex = 2; f.DialogResult = DialogResult.OK; });
 			Until(() => Status(Rotary, "PreheaterState") == "Passive");
 			Remote(Rotary).SetPreheater(ServerLibEnum.PreheaterSet.RMT_PREHEATER_ACTIVE);
+
+			// The console software's version is the instrument server program's file version.
+			Menu(page, "Configure|Module information...");
+			Answer(f => { Assert.NotNull(Find<Label>(f, "1.60.6.0")); f.DialogResult = DialogResult.Cancel; });
 		}
 
 		[Fact]
@@ -146,6 +151,15 @@ namespace Talrelor.DALLENOR.Tests
 			Answer(Reply(DialogResult.OK));
 			Until(() => Status(XY, "RunCounterThreshold") == "0" && Status(XY, "Sw1") == "false");
 			Remote(XY).SetInjCntThreshold(threshold);
+
+			// The heater/cooler check closes with its Close button (Escape); service mode takes the password.
+			page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
+			Menu(page, "Troubleshoot|Heater/cooler check...");
+			Answer(f => ((Button)f.CancelButton).PerformClick());
+			Menu(page, "Troubleshoot|Service mode");
+			Answer(f => { Get<TextBox>(f, "password").Text = "service"; f.DialogResult = DialogResult.OK; });
+			Assert.True(Globals.isServiceMode);
+			Globals.isServiceMode = false;
 		}
 
 		/// <summary>Clicks the window's toolbar button, or its control of that name, later on the console's thread.</summary>
@@ -217,9 +231,10 @@ namespace Talrelor.DALLENOR.Tests
 			Answer(f => { ((ParameterForm)f).Setting = "90"; f.DialogResult = DialogResult.OK; });
 			Until(() => Status(Rotary, "TrayPositionDeg") == "90");
 			SMGlobals.Compat(Rotary).SetTrayPosition(tray);
-			Click(form, ConsoleToolBar.ToolButton.MakeSchematicActiveButton);
+			// Leaving the page gives interactive control back.
+			Ui(delegate(ConsoleParentForm c) { c.BeginInvoke(new MethodInvoker(delegate { c.ShowSystem(c, EventArgs.Empty); })); return 0; });
 			Answer(Reply(DialogResult.OK));
-			Until(() => Ui(c => form.Exclusive) && Status(Rotary, "State") == "Idle");
+			Until(() => !Globals.Remote.RemoteSystem.IsInteractive && Status(Rotary, "State") == "Idle");
 		}
 
 		/// <summary>The system page's tab, selected, as the user does; its controls.</summary>
@@ -297,13 +312,25 @@ namespace Talrelor.DALLENOR.Tests
 			Until(() => (box = Ui(c => { foreach (Control t in Tab("Startup")) if (t.Text == "Sample Manager 1") return (GroupBox)t; return null; })) != null);
 			Func<string, Button> button = n => Ui(c => Find<Button>(box, n));
 			IStartup startup = Ui(c => ((IStartupFormManager2)Globals.GetFormManager(Rotary)).Startup);
-			Ui(delegate(ConsoleParentForm c) { button("Run").PerformClick(); return 0; });
-			Until(() => startup.StartupState == StState.PreRunStartup && Status(Rotary, "State") == "Running");
-			Until(() => Status(Rotary, "State") == "Idle");
-			Ui(delegate(ConsoleParentForm c) { button("Advance").PerformClick(); return 0; });
-			Until(() => startup.StartupState == StState.Conditioning);
-			Ui(delegate(ConsoleParentForm c) { button("Advance").PerformClick(); return 0; });
-			Until(() => startup.StartupState == StState.Idle);
+			string log = LogWriter.LogFile(Globals.Remote.RemoteSystem.GetContext());
+			Func<int> seals = () => File.Exists(log) ? File.ReadAllText(log).Split(new[] { "CALSEAL" }, StringSplitOptions.None).Length : 0;
+			int logged = seals();
+			CheckBox seal = Ui(c => Find<CheckBox>(box, "Characterize needle seal"));
+			Ui(delegate(ConsoleParentForm c) { seal.Checked = true; button("Run").PerformClick(); return 0; });
+			try
+			{
+				Until(() => startup.StartupState == StState.PreRunStartup && Status(Rotary, "State") == "Running");
+				Until(() => Status(Rotary, "State") == "Idle");
+				Ui(delegate(ConsoleParentForm c) { button("Advance").PerformClick(); return 0; });
+				Until(() => startup.StartupState == StState.Conditioning);
+				Ui(delegate(ConsoleParentForm c) { button("Advance").PerformClick(); return 0; });
+				Until(() => Status(Rotary, "Function") == Ics("tFunction", "Fid_CalibrateSeal_1038"));
+				Until(() => startup.StartupState == StState.Idle && seals() > logged);
+			}
+			finally
+			{
+				Ui(delegate(ConsoleParentForm c) { seal.Checked = false; return 0; });
+			}
 		}
 
 		static T Find<T>(Control p, string text) where T : Control

@@ -69,7 +69,7 @@ namespace Talrelor.DALLENOR.Tests
             doc.SelectSingleNode("/Settings/Server").InnerText = string.Format("tcp://127.0.0.1:{0}/RemoteSystem", FreePort());
             doc.Save(file);
 
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "InstrumentServer.exe") + "\"");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "SampleManagerServer.exe") + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.EnvironmentVariables["TALRELOR_SETTINGS"] = dir;
