@@ -150,8 +150,9 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// A pressure in psi as the instrument writes it, in the console's units; text that is no
-        /// number is given back as it is.
+        /// A pressure in psi as the instrument writes it, in the console's units, with the decimals
+        /// the instrument gives (at least two, more in a larger unit) and no trailing zeros; text
+        /// that is no number is given back as it is.
         /// </summary>
         public static string LocalizePressure(string psi)
         {
@@ -159,7 +160,9 @@ namespace Talrelor.DALLENOR
             if (!float.TryParse(psi, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 return psi;
             float factor = PressureConversionFactor;
-            return (value * factor).ToString(factor == 1f ? "F0" : "F2");
+            int point = psi.IndexOf('.');
+            int decimals = Math.Max(2, (point < 0 ? 0 : psi.Length - point - 1) - (int)Math.Floor(Math.Log10(factor)));
+            return (value * factor).ToString("0." + new string('#', decimals));
         }
 
         /// <summary>

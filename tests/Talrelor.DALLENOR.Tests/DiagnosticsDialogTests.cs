@@ -134,6 +134,11 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.Equal(r["MeasuredNeedleVolMicroL"].InnerText, Text(d, "needleMeasVol"));
 				Assert.True(Get<Control>(d, "resultsPanel").Visible);
 				Logged(S("SM_CharacterizeNeedleAndLoopVolumes"), sm.AutosamplerName);
+
+				// Run again, the dialog shows the new results.
+				RunStage(d);
+				sm.GetSampleManagerCharacterizationResults(out xml);
+				Assert.Equal(Results(xml)["MeasuredNeedleVolMicroL"].InnerText, Text(d, "needleMeasVol"));
 			}
 		}
 
@@ -236,7 +241,8 @@ namespace Talrelor.DALLENOR.Tests
 				sm.GetStaticTestSampleSyrResults(out xml);
 				ListView list = Get<ListView>(d, "resultList");
 				Assert.Equal(S("Yes"), list.Items[0].SubItems[1].Text);
-				Assert.Equal(Value(Results(xml), "EndPressurePsi"), list.Items[4].SubItems[1].Text);
+				// The pressures keep the instrument's decimals (psi here).
+				Assert.Equal(Number(Results(xml)["EndPressurePsi"].InnerText), Number(list.Items[4].SubItems[1].Text));
 			}
 			using (SMWashSyrStaticTest d = new SMWashSyrStaticTest(sm))
 			{
@@ -244,7 +250,7 @@ namespace Talrelor.DALLENOR.Tests
 				string xml;
 				sm.GetStaticTestWashSyrResults(out xml);
 				ListView list = Get<ListView>(d, "resultList");
-				Assert.Equal(Value(Results(xml), "StrongDeltaPressPsi"), list.Items[6].SubItems[2].Text);
+				Assert.Equal(Number(Results(xml)["StrongDeltaPressPsi"].InnerText), Number(list.Items[6].SubItems[2].Text));
 			}
 			using (SMNeedleSealStaticTest d = new SMNeedleSealStaticTest(sm))
 			{

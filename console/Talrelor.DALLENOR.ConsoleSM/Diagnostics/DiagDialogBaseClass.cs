@@ -335,6 +335,9 @@ namespace Talrelor.DALLENOR
 					resultsButton.Visible = false;
 				if (runtimeCounter != null)
 					runtimeCounter.Value = (double)0;
+				// After the last stage a new run begins with the first.
+				if (currentStage == totalStages)
+					currentStage = 0;
 				// A false return: nothing was started (the derived dialog may have said why).
 				if (!Start(currentStage))
 				{
