@@ -84,8 +84,8 @@ namespace Talrelor.DALLENOR.ConsoleStart
             Globals.theSystemForm = systemForm;
             Load += delegate { ShowSystem(this, EventArgs.Empty); };
             // A page starts and stops its updates on its Activated and Deactivate; see ActivateShownPage.
-            navigator.AfterSelect += delegate { BeginInvoke(new MethodInvoker(ActivateShownPage)); };
-            navigator.NodeMouseClick += delegate { BeginInvoke(new MethodInvoker(ActivateShownPage)); };
+            navigator.AfterSelect += delegate { ActivateShownPage(); };
+            navigator.NodeMouseClick += delegate { ActivateShownPage(); };
             Activated += delegate { ActivateShownPage(); };
         }
 

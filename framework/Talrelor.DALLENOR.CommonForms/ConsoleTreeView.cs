@@ -6,7 +6,7 @@ namespace Talrelor.DALLENOR
     /// <summary>
     /// The console's navigator. Pages register a callback under the path of their node, the node Names (the
     /// text when a node has no Name) joined by "|"; selecting or clicking a node runs the callback of its path,
-    /// or of the longest tail of its path that has one.
+    /// or of the longest tail of its path that has one, before the AfterSelect and NodeMouseClick handlers.
     /// </summary>
     public class ConsoleTreeView : TreeView
     {
@@ -48,9 +48,9 @@ namespace Talrelor.DALLENOR
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
-            base.OnAfterSelect(e);
             if (e.Node != null)
                 RunCallback(e.Node);
+            base.OnAfterSelect(e);
         }
 
         /// <summary>
@@ -58,9 +58,9 @@ namespace Talrelor.DALLENOR
         /// </summary>
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
-            base.OnNodeMouseClick(e);
             if (e.Button == MouseButtons.Left && e.Node == SelectedNode)
                 RunCallback(e.Node);
+            base.OnNodeMouseClick(e);
         }
     }
 }
