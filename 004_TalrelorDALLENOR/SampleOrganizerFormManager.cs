@@ -25,6 +25,7 @@ namespace Talrelor.DALLENOR
 		private EventHandler showSystem = null;
 		private SampleOrganizerTopForm topForm = null;
 		private SOSchematicForm schematicForm = null;
+		private bool useLongName = false;
 
 		public void Initialize(string instId, Form mdiParentForm, EventHandler showSystemHandler, EventHandler showPageHandler)
 		{
@@ -87,18 +88,19 @@ namespace Talrelor.DALLENOR
 				iParentForm.SetSchematicSize();
 		}
 
-		public string TopFormNodeName
-		{
-			get { return Resources.GetString("SOName"); }
-		}
-
 		/// <summary>
-		/// The organizer's node keeps its one name, the one SampleManagerTopForm.ExposeSampleOrganizer
+		/// Named as its sample manager's node: with several sample managers, with the part of the
+		/// sample manager's name after '#'; else the one name SampleManagerTopForm.ExposeSampleOrganizer
 		/// looks for.
 		/// </summary>
+		public string TopFormNodeName
+		{
+			get { return Resources.GetString("SOName") + (useLongName ? " " + instrumentId.Substring(instrumentId.IndexOf('#') + 1) : ""); }
+		}
+
 		public bool UseLongName
 		{
-			set { }
+			set { useLongName = value; }
 		}
 
 		public void ShowForm(string formName)

@@ -369,6 +369,7 @@ namespace Talrelor.DALLENOR
             toolbar.SetButtonDelegate(ConsoleToolBar.ToolButton.StopFlow, new ConsoleToolBar.ToolButtonDelegate(Globals.StopFlow_click));
             toolbar.SetButtonDelegate(ConsoleToolBar.ToolButton.ReturnHome, new ConsoleToolBar.ToolButtonDelegate(Globals.ReturnHome_Click));
 
+			toolbar.SetButtonDelegate(ConsoleToolBar.ToolButton.InitializeSampleOrganizer, new ConsoleToolBar.ToolButtonDelegate(controlReset_Click));
 			toolbar.SetButtonDelegate(ConsoleToolBar.ToolButton.ScanSampleOrganizer, new ConsoleToolBar.ToolButtonDelegate(ScanSampleOrganizer_Click));
 			toolbar.SetButtonDelegate(ConsoleToolBar.ToolButton.Exclusive, new ConsoleToolBar.ToolButtonDelegate(ActivateSchematic_ButtonClick));
 

@@ -100,6 +100,8 @@ namespace AcquitySMServerLib
         // sample organizer: rows 0 (plate in the sample manager) .. 21 (shelves 2..22)
         internal string soSerial = "", soAddress = "", soFirmware, soChecksum;
         internal int shelves, plateInSM, loAts = 1, upAts = 1, ets = 1, elevSensor = 1;
+        // dumpValve: the organizer's unload valve is open (SOSetDumpValve(true)); it vents the pressure and
+        // reads as not activated.
         internal bool soConfigured, houseAir, plateSensorOn, dumpValve, shelfCheckOff;
         internal float elevZ, loTime, latchTime, etsTime, pneuPsi = 60f;
         internal Plate[] phys = new Plate[22], scanned = new Plate[22];
@@ -494,7 +496,7 @@ namespace AcquitySMServerLib
                 "PneumaticPressurePsi", pneuPsi, "PneumaticLeakRatePSIperMin", dumpValve ? 0f : 0.12f, "PneumaticLeakRateThreshold", 10f,
                 "PneumaticUsingHouseAir", houseAir, "LeakRateValid", !dumpValve, "PneumaticLeakRateExceeded", false,
                 "PlateLatchHomeTimeSecs", latchTime, "PlateLatchAwayTimeSecs", latchTime, "UpATSHomeSensor", upAts == 1, "UpATSAwaySensor", upAts == 2,
-                "PlateSensor", plateSensorOn && phys[0] != null, "ShelfSensor", plateSensorOn && elevZ > 0f, "DumpValveActivated", dumpValve,
+                "PlateSensor", plateSensorOn && phys[0] != null, "ShelfSensor", plateSensorOn && elevZ > 0f, "DumpValveActivated", !dumpValve,
                 "ElevLoATSHomeTimeSecs", loTime, "ElevLoATSAwayTimeSecs", loTime, "ElevETSHomeTimeSecs", etsTime, "ElevETSAwayTimeSecs", etsTime,
                 "ElevHomeSensor", elevSensor == 1, "ElevAwaySensor", elevSensor == 2, "LoATSHomeSensor", loAts == 1, "LoATSAwaySensor", loAts == 2,
                 "ETSHomeSensor", ets == 1, "ETSAwaySensor", ets == 2, "ElevPlateOverTravelSensor", false, "PowerSupply24vValue", 24.1f,

@@ -165,15 +165,18 @@ namespace Talrelor.DALLENOR.Tests
 			Assert.Null(Globals.GetFormManager("ACQ-SAMPLEORGANIZER@ACQ-SM#2"));
 			Assert.IsType<SampleOrganizerFormManager>(Globals.GetFormManager("ACQ-SAMPLEORGANIZER"));
 			TreeNodeCollection level;
-			TreeNode node = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|Sample Organizer|Interactive Display", out level);
+			TreeNode node = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|Sample Organizer 1|Interactive Display", out level);
 			Assert.NotNull(node);
-			Assert.IsType<SampleOrganizerTopForm>(Open<SampleOrganizerTopForm>("Sample Organizer"));
+			Assert.IsType<SampleOrganizerTopForm>(Open<SampleOrganizerTopForm>("Sample Organizer 1"));
+			// The organizer hands out no picture or control panel: the System page has no box for it.
+			foreach (Control box in Get<TabControl>(Get<SystemForm>(p, "systemForm"), "tabs").TabPages["System"].Controls[0].Controls)
+				Assert.DoesNotContain("Sample Organizer", box.Text);
 		}
 
 		[Fact]
 		public void J48_StatusScreenShowsShelvesPlatesAndTemperaturesLive()
 		{
-			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			ConsoleLabel[] shelves = Get<ConsoleLabel[]>(top, "shelves");
 			Until(() => shelves[2].Text == "ANSI-96well 2mL" && shelves[4].Text == "ANSI-48vial 2mL holder");
 			Assert.Equal("3", Get<ConsoleLabel[]>(top, "positions")[2].Text);
@@ -187,7 +190,7 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J49_TemperatureSetPointIsSentFromTheStatusScreen()
 		{
-			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			using (Answer(f => { ((ParameterForm)f).Setting = "20"; f.DialogResult = DialogResult.OK; }))
 				Click(Get<ConsoleLabel>(top, "elevTempSetBox"));
 			Until(() => Status("SampleTempSetPointDegC") == "20.0");
@@ -196,7 +199,7 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J50_ScanAndScanAndStoreLayoutAreWatchedToTheEnd()
 		{
-			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			bool seen = false;
 			// The module takes no scan while it is busy (e.g. still homing after a reset).
 			Until(() => !Get<bool>(top, "isBusy") && Status("State") == "Idle");
@@ -213,7 +216,7 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J51_MaintenanceAndTroubleshootingMenus()
 		{
-			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer");
+			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			Until(() => !Get<bool>(top, "isBusy"));
 			using (Answer(f => { Get<TextBox>(f, "serial").Text = "F09SOR999Z"; f.DialogResult = DialogResult.OK; }))
 				Menu(top, "Configure", "View Module Information...");
@@ -245,7 +248,7 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void J52_InteractiveDisplayMovesPlatesAxesLatchAndValve()
 		{
-			SOSchematicForm s = Open<SOSchematicForm>("Sample Organizer|Interactive Display");
+			SOSchematicForm s = Open<SOSchematicForm>("Sample Organizer 1|Interactive Display");
 			Until(() => !Get<bool>(s, "isInitializing") && Status("ElevPlateNumInAS1") == "0");
 			ToolButton(s, ConsoleToolBar.ToolButton.Exclusive);
 			Until(() => !s.Exclusive && Get<bool[]>(s, "shelfClickEnable")[1]);
@@ -272,11 +275,19 @@ namespace Talrelor.DALLENOR.Tests
 			using (Answer(Choose(1)))
 				Click(Get<ConsoleLabel>(s, "PlateLatch"));
 			Until(() => Status("UpATSAwaySensor") == "true");
+			// Open: the valve vents the pressure and the display reads it open; then closed again.
+			ConsoleLabel valve = Get<ConsoleLabel>(s, "dumpValve");
 			using (Answer(Choose(0)))
-				Click(Get<ConsoleLabel>(s, "dumpValve"));
-			Until(() => Status("DumpValveActivated") == "true");
+				Click(valve);
+			Until(() => Status("DumpValveActivated") == "false" && Status("PneumaticPressurePsi").StartsWith("0") && valve.Text == "Open");
+			using (Answer(Choose(1)))
+				Click(valve);
+			Until(() => Status("DumpValveActivated") == "true" && valve.Text == "Closed");
 			Click(Get<PictureBox>(s, "ledPanelDetail"));
 			Until(() => Popup("+24V: 24.1 V"));
+			ToolButton(s, ConsoleToolBar.ToolButton.InitializeSampleOrganizer);
+			Until(() => Status("Function") == AcquityResources.GetICSEnumeration("SampleManager", "tFunction", "Fid_Reset_1005"));
+			Until(() => Status("State") == "Idle");
 			using (Answer(Reply(DialogResult.OK)))
 				ToolButton(s, ConsoleToolBar.ToolButton.Exclusive);
 			Until(() => !Globals.Remote.RemoteSystem.IsExclusive);
