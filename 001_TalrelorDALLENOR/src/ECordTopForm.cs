@@ -133,11 +133,6 @@ namespace Talrelor.DALLENOR
 		/// </summary>
 		private Thread refreshThread;
 
-		/// <summary>
-		/// Status poll of the chip reader; the constructor attaches both handlers and starts it.
-		/// </summary>
-		private RealtimeThread realtimeThread;
-
 		private delegate void SetStateDelegate(string state);
 		/// <summary>
 		/// Created at the end of the port constructor. The State setter needs it when called from
@@ -215,11 +210,6 @@ namespace Talrelor.DALLENOR
 
 				// Init delegate for setting work in progress state.
 				setStateDelegate = new SetStateDelegate(SetState);
-
-				realtimeThread = new RealtimeThread(this);
-				realtimeThread.DisplayStatusDataEvent += new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
-				realtimeThread.RealTimeThreadEvent += new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
-				realtimeThread.EnableUpdates = true;
 			}
 			catch (Exception)
 			{
