@@ -223,7 +223,6 @@ namespace Talrelor.DALLENOR
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.panel3);
             this.IsMdiContainer = true;
-            this.Menu = this.mainMenu1;
             this.Name = "ECordReader";
             this.panel3.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();

@@ -173,6 +173,8 @@ namespace Talrelor.DALLENOR
 				// Required for Windows Form Designer support
 				//
 				InitializeComponent();
+				// Configure > eCord preferences may change the pressure units; the page follows them.
+				AddMenu(this).MenuCommands[1].MenuCommands[0].Click += new EventHandler(preferences_Closed);
 				toolbar = AddToolbar();
 
 				yellowLED = this.LoadBitmap("Talrelor.ACQUITY.Images.YellowLED.gif");
@@ -933,7 +935,7 @@ namespace Talrelor.DALLENOR
 		/// Builds a nine-column table and a matching grid style named "ColumnHistory". Each
 		/// DataColumn caption becomes the header of the DataGridTextBoxColumn with the same mapping
 		/// name. The pressure header reads Globals.PressureUnits at build time, which is why
-		/// ColumnForm_Activated and tool_Click rebuild the table when units change. Only the temperature column
+		/// ColumnForm_Activated, tool_Click and preferences_Closed rebuild the table when units change. Only the temperature column
 		/// has a "N1" format (one decimal place).
 		/// </summary>
 		private void CreateHistoryTable()
@@ -1612,6 +1614,19 @@ namespace Talrelor.DALLENOR
 			ColumnPreferences cp = new ColumnPreferences();
 
 			cp.ShowDialog();
+		}
+
+		/// <summary>
+		/// Runs after preferences_Click from this page's menu. Changed units rebuild the history
+		/// table as on activation, and the chip is read again to show its values in them.
+		/// </summary>
+		private void preferences_Closed(object sender, System.EventArgs e)
+		{
+			if (pressureUnits != Globals.PressureUnits)
+			{
+				ColumnForm_Activated(sender, e);
+				RefreshColumnInfo();
+			}
 		}
 
 		private void label14_Click(object sender, System.EventArgs e)

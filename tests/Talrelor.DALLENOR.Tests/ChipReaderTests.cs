@@ -43,13 +43,25 @@ namespace Talrelor.DALLENOR.Tests
         [Fact]
         public void J62_StartShowsTreeAndTakesPortAndUnit()
         {
-            Start(3, "bar");
+            ECordTopForm top = Start(3, "bar");
             Assert.Equal("ACQUITY ECord Reader Port COM3: - [Column]", reader.Text);
             Assert.Equal("COM3:", ((RemoteECord)Globals.Remote).ComPort);
             Assert.Equal("bar", Globals.PressureUnits);
             TreeView tree = Find<TreeView>(reader, "navigatorTree");
             Assert.Equal(new[] { "Column QC", "Batch QC", "Care and Use" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.Equal(new[] { "Control", "Configure", "Maintain", "Troubleshoot", "Help" }, reader.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
+            Assert.Equal(new[] { "Control", "Configure", "Maintain", "Troubleshoot", "Help" }, Find<MenuStrip>(top, null).Items.Cast<ToolStripItem>().Select(m => m.Text));
+        }
+
+        [Fact]
+        public void J64_PreferencesChangeTheUnitsAndThePageFollows()
+        {
+            ECordTopForm top = Start(1, "psi");
+            Answer<ColumnPreferences>(d => { Find<ComboBox>(d, null).SelectedItem = "bar"; d.AcceptButton.PerformClick(); });
+            ClickMenu(top, 1, 0);
+            WaitUntil(() => top.ColumnName.Length > 0);
+            Assert.Equal("Max bar", Find<DataGrid>(top, "history").TableStyles[0].GridColumnStyles["MaxPressure"].HeaderText);
+            Assert.Equal("bar", Find<Control>(top, "maxPressureUnits").Text);
+            Assert.Equal(Globals.LocalizePressure("10150"), Find<Control>(top, "maxPressure").Text);
         }
 
         [Fact]
@@ -132,6 +144,14 @@ namespace Talrelor.DALLENOR.Tests
             dialog.comPort = port;
             Find<RadioButton>(dialog, units + "Button").PerformClick();
             dialog.AcceptButton.PerformClick();
+        }
+
+        /// <summary>
+        /// Chooses an item of a menu of the page's menu bar, as a user's click does.
+        /// </summary>
+        private static void ClickMenu(Form page, int menu, int item)
+        {
+            ((ToolStripMenuItem)Find<MenuStrip>(page, null).Items[menu]).DropDownItems[item].PerformClick();
         }
 
         /// <summary>
