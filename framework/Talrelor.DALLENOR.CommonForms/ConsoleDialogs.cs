@@ -102,7 +102,9 @@ namespace Talrelor.DALLENOR
     }
 
     /// <summary>
-    /// Adds an entry written by the user to the message log of the system, for an instrument.
+    /// Adds an entry written by the user to the message log of the system, for an instrument. The
+    /// column-chip reader's remote (RemoteECord) has no instruments and no system; its entries go
+    /// to the log in the settings folder's Logs, where the instrument server keeps the system's.
     /// </summary>
     public class AddLogEntry : ConsoleDialog
     {
@@ -111,7 +113,7 @@ namespace Talrelor.DALLENOR
 
         public AddLogEntry() : base("Create Log Entry")
         {
-            if (Globals.Remote != null)
+            if (Globals.Remote != null && Globals.Remote.RemoteInterfaces != null)
                 foreach (IInstrumentBase i in Globals.Remote.RemoteInterfaces)
                     instrument.Items.Add(i.Name);
             if (instrument.Items.Count > 0)
@@ -132,7 +134,7 @@ namespace Talrelor.DALLENOR
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             if (DialogResult == DialogResult.OK && entry.Text.Length > 0)
-                new LogWriter(Globals.Remote.RemoteSystem.GetContext()).Alarm("Log entry", SelectedInstrument, entry.Text);
+                new LogWriter(Globals.Remote.RemoteSystem != null ? Globals.Remote.RemoteSystem.GetContext() : Path.Combine(AcquitySettings.SettingsDirectory, "Logs")).Alarm("Log entry", SelectedInstrument, entry.Text);
             base.OnClosing(e);
         }
     }

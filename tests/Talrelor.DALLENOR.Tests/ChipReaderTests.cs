@@ -65,6 +65,15 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
+        public void J62_MenuWritesALogEntry()
+        {
+            ECordTopForm top = Start(1, "psi");
+            Answer<AddLogEntry>(d => { d.Controls.OfType<TextBox>().Single().Text = "Column flushed"; d.AcceptButton.PerformClick(); });
+            ClickMenu(top, 2, 0);
+            Assert.Contains("Column flushed", File.ReadAllText(Path.Combine(dir, "Logs", "MessageLog.xml")));
+        }
+
+        [Fact]
         public void J63_ReadsAndShowsTheChip()
         {
             ECordTopForm top = Start(1, "psi");
