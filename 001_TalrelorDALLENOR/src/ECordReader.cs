@@ -4,8 +4,8 @@
  * Globals, builds the tree and the two child forms, and shows the top form. Selecting a tree node,
  * or a pending request in Globals that ShowPage reads, leads to ShowForm. ShowForm turns the
  * "parent|child" path into a child form, fills the document form's header from the top form, and
- * loads a report from the temp folder, an embedded not-found page, or a web page. FreezePainting
- * keeps a nesting count so that redraw stays off while forms are swapped.
+ * loads a report from the temp folder, an embedded not-found page, or the page a setting names.
+ * FreezePainting keeps a nesting count so that redraw stays off while forms are swapped.
  */
 using System;
 using System.IO;
@@ -469,9 +469,11 @@ namespace Talrelor.DALLENOR
                     ecordDocumentForm.SetHeader(ecordTopForm.ColumnName, ecordTopForm.PartNumber, ecordTopForm.SerialNumber);
                     ecordDocumentForm.Show();
                     ecordDocumentForm.BringToFront();
-                    // This case loads a fixed web page instead of a local report, so it needs
-                    // network access.
-                    ecordDocumentForm.Document = "http://www.columnvendor.example/acquity";
+                    // This case loads the page of the setting /Settings/ColumnCareAndUse instead of a
+                    // local report: a web address, or a path from the program's folder. Without the
+                    // setting it is the column maker's web page, which needs network access.
+                    using (XmlSettings settings = new XmlSettings(AcquitySettings.SettingsFilePath))
+                        ecordDocumentForm.Document = new Uri(new Uri(AcquitySettings.BinDirectory + "/"), settings.GetSetting("/Settings/ColumnCareAndUse", "http://www.columnvendor.example/acquity")).ToString();
                     activeForm = ecordDocumentForm;
                     SetFormCaption("Column Care and Use");
                     break;

@@ -22,12 +22,13 @@ namespace Talrelor.DALLENOR.Tests
 
         public ChipReaderTests()
         {
-            // The chip image: a copy of the one shipped with the program, named by the setting.
+            // The chip image: a copy of the one shipped with the program, named by the setting in a
+            // copy of the shipped settings.
             string chip = Path.Combine(dir, "Chip");
             Directory.CreateDirectory(chip);
             foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings", "ECordChip")))
                 File.Copy(f, Path.Combine(chip, Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(dir, "AcquitySettings.xml"), "<Settings><ECordChip>Chip</ECordChip></Settings>");
+            File.WriteAllText(Path.Combine(dir, "AcquitySettings.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings", "AcquitySettings.xml")).Replace("</Settings>", "<ECordChip>Chip</ECordChip></Settings>"));
             Environment.SetEnvironmentVariable("TALRELOR_SETTINGS", dir);
         }
 
@@ -132,7 +133,7 @@ namespace Talrelor.DALLENOR.Tests
             Assert.Contains("Batch Quality Control Report", browser.DocumentText);
             tree.SelectedNode = tree.Nodes[0].Nodes[2];
             Assert.EndsWith("[Column Care and Use]", reader.Text);
-            Assert.Contains("columnvendor", browser.DocumentText);
+            Assert.Contains("stands in for the column maker's care-and-use page", browser.DocumentText);
         }
 
         /// <summary>
