@@ -89,21 +89,25 @@ namespace Talrelor.DALLENOR.ConsoleStart
             Activated += delegate { ActivateShownPage(); };
         }
 
+        private static readonly MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo onDeactivate = typeof(Form).GetMethod("OnDeactivate", BindingFlags.NonPublic | BindingFlags.Instance);
+
         /// <summary>
         /// Under Mono a page that is shown again (Show and BringToFront of a page already created) gets
         /// no Activated, and the page shown before it no Deactivate; a page shown the first time gets
-        /// its Activated before the other page's Deactivate. Activating the page shown before and then
-        /// the page shown now raises the one's Deactivate before the other's Activated, as Windows does.
+        /// its Activated before the other page's Deactivate. The pages start and stop their updates on
+        /// these: the page shown before gets its Deactivate, then the page shown now its Activated, as
+        /// under Windows.
         /// </summary>
         private void ActivateShownPage()
         {
             Form page = ActiveMdiChild;
             if (page == null || page == shownPage)
                 return;
-            if (shownPage != null && !shownPage.IsDisposed && shownPage.Visible)
-                shownPage.Activate();
-            page.Activate();
+            if (shownPage != null && !shownPage.IsDisposed)
+                onDeactivate.Invoke(shownPage, new object[] { EventArgs.Empty });
             shownPage = page;
+            onActivated.Invoke(page, new object[] { EventArgs.Empty });
         }
 
         /// <summary>
