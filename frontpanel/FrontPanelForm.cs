@@ -123,6 +123,7 @@ namespace PageSwapper
             control.Dock = DockStyle.Fill;
             pageArea.Controls.Add(control);
             page = control;
+            control.Focus();
         }
 
         private void ShowKeys(BaseMenuPanel panel)
@@ -183,6 +184,7 @@ namespace PageSwapper
             menuPath.Clear();
             ShowKeys(rootKeys);
             item.PerformSelect();
+            page.Focus();
             if (item.IsBaseMenu && item.MenuDisplay != null)
                 ShowKeys(item.MenuDisplay);
         }
