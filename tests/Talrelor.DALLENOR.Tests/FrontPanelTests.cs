@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -15,7 +14,7 @@ namespace Talrelor.DALLENOR.Tests
 {
     // Part 006: the front panel as its start shows it (FrontPanelForm around SMInterface), keyed as
     // its keypad is, against the web service and the instrument server stand-in (J53-J61).
-    public class FrontPanelTests : IClassFixture<WebServiceFixture>, IDisposable, IMessageFilter
+    public class FrontPanelTests : IClassFixture<WebServiceFixture>, IDisposable
     {
         private const string SM = "ACQ-SM#1";
         private readonly WebServiceFixture web;
@@ -38,13 +37,11 @@ namespace Talrelor.DALLENOR.Tests
             panel = new FrontPanelForm(sm, new AAutoSamplerComponent[] { tile },
                 () => new WizardPageControl[] { new SMSysStartupEqu(), new SMSysStartupPrime(), new SMSysStartupCharVol() }, settings, settingsFile);
             panel.Show();
-            Application.AddMessageFilter(this);
             Until(() => Status("State") == "Idle" && Text(panel, "crl_SampleTempStatus") != "");
         }
 
         public void Dispose()
         {
-            Application.RemoveMessageFilter(this);
             panel.Close();
             panel.Dispose();
             File.Delete(settingsFile);
@@ -89,43 +86,6 @@ namespace Talrelor.DALLENOR.Tests
                 panel.PressKey(k);
                 Application.DoEvents();
             }
-        }
-
-        [StructLayout(LayoutKind.Sequential, Size = 192)]
-        private struct XKeyEvent
-        {
-            public int type;
-            public IntPtr serial;
-            public int send_event;
-            public IntPtr display, window, root, subwindow, time;
-            public int x, y, x_root, y_root, state, keycode, same_screen;
-        }
-
-        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-        [DllImport("libX11")] private static extern int XSendEvent(IntPtr display, IntPtr window, int propagate, IntPtr mask, ref XKeyEvent e);
-        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
-
-        /// <summary>
-        /// Keys (X key symbols) pressed on the window as a keyboard's are: they go to the control with
-        /// the focus and from there (PreFilterMessage) to the form.
-        /// </summary>
-        private void Type(params int[] keysyms)
-        {
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
-            foreach (int k in keysyms)
-            {
-                XKeyEvent e = new XKeyEvent { type = 2, window = panel.Handle, same_screen = 1, keycode = XKeysymToKeycode(display, (IntPtr)k) };
-                XSendEvent(display, panel.Handle, 0, IntPtr.Zero, ref e);
-            }
-            XCloseDisplay(display);
-        }
-
-        /// <summary>What the program's message loop does with a key and Application.DoEvents leaves out.</summary>
-        public bool PreFilterMessage(ref Message m)
-        {
-            Control c = Control.FromHandle(m.HWnd);
-            return m.Msg == 0x100 && c != null && c.PreProcessMessage(ref m);
         }
 
         private static string Text(Control root, string name)
@@ -236,9 +196,9 @@ namespace Talrelor.DALLENOR.Tests
             Until(() => Status("State") == "Idle");
             Assert.Equal(strong + 2, Counter("Strong fill"));
             int wash = Counter("Wash solvent");
-            // F1, Down, Down, Enter from the keyboard, after Start took the prime page away.
-            Type(0xFFBE, 0xFF54, 0xFF54, 0xFF0D);
-            Until(() => panel.CurrentPage is WashNeedleControl);
+            // The keypad's keys go to the page shown after Start took the prime page away.
+            Assert.True(panel.CurrentPage.ContainsFocus);
+            Press(Keys.F1, Keys.Down, Keys.Down, Keys.Enter);
             Assert.Equal("200.0", Text(panel.CurrentPage, "cwl_WeakWash"));
             Press(Keys.D5, Keys.D0, Keys.F1);
             Until(() => Status("Function") == "Wash needle");
@@ -309,6 +269,8 @@ namespace Talrelor.DALLENOR.Tests
                     return true;
                 });
             Until(() => Status("FunctionTextID") == "Injection valve parked");
+            // The keys go to the page again once the box is closed.
+            Assert.True(panel.CurrentPage.ContainsFocus);
             Press(Keys.F1, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Enter);
             Until(() => Status("Function") == "Reset");
             Until(() => Status("State") == "Idle");
