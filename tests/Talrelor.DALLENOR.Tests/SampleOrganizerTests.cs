@@ -17,6 +17,9 @@ namespace Talrelor.DALLENOR.Tests
 	public class SampleOrganizerTests
 	{
 		const string Sm = "ACQ-SM#1";
+		// xunit may run the tests on different threads, and a window's status poll waits for the thread
+		// that made it: each thread has its own console.
+		[ThreadStatic]
 		static ConsoleParentForm console;
 
 		/// <summary>The console start's main window, shown once on this thread.</summary>
