@@ -17,9 +17,6 @@ namespace Talrelor.DALLENOR.Tests
 	public class SampleOrganizerTests
 	{
 		const string Sm = "ACQ-SM#1";
-		// xunit may run the tests on different threads, and a window's status poll waits for the thread
-		// that made it: each thread has its own console.
-		[ThreadStatic]
 		static ConsoleParentForm console;
 
 		/// <summary>The console start's main window, shown once on this thread.</summary>
@@ -32,6 +29,32 @@ namespace Talrelor.DALLENOR.Tests
 				console.Show();
 			}
 			return console;
+		}
+
+		/// <summary>
+		/// Runs what is posted on the window's thread, as the program's message loop does: clicks run with it,
+		/// so the scan watcher reports its end there. (Mono's WindowsFormsSynchronizationContext, which each
+		/// new control installs, posts to the thread that made the first one: maybe the console tests'
+		/// window thread, ended by now.)
+		/// </summary>
+		class WindowContext : SynchronizationContext
+		{
+			readonly Control window;
+
+			public WindowContext(Control window)
+			{
+				this.window = window;
+			}
+
+			public override void Post(SendOrPostCallback d, object state)
+			{
+				window.BeginInvoke(d, state);
+			}
+
+			public override void Send(SendOrPostCallback d, object state)
+			{
+				window.Invoke(d, state);
+			}
 		}
 
 		static IRemoteSM Remote()
@@ -66,9 +89,6 @@ namespace Talrelor.DALLENOR.Tests
 		static T Open<T>(string path) where T : Form
 		{
 			ConsoleParentForm p = Console();
-			// As on the program's window thread (other tests' message loops may have left another
-			// context): the scan watcher reports its end on this thread.
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			TreeNodeCollection level;
 			p.NavigatorTree.SelectedNode = Globals.FindNode(p.NavigatorTree.Nodes, p.SystemDesciption + "|" + path, out level);
 			T form = null;
@@ -101,6 +121,7 @@ namespace Talrelor.DALLENOR.Tests
 									if (i.Text == item && i.Enabled && i.Available)
 									{
 										clicked = true;
+										SynchronizationContext.SetSynchronizationContext(new WindowContext(f));
 										i.PerformClick();
 									}
 								top.HideDropDown();
@@ -115,6 +136,7 @@ namespace Talrelor.DALLENOR.Tests
 				if (c.Tag is ConsoleToolBar.ToolButton && (ConsoleToolBar.ToolButton)c.Tag == button)
 				{
 					Until(() => c.Enabled);
+					SynchronizationContext.SetSynchronizationContext(new WindowContext(f));
 					((Button)c).PerformClick();
 				}
 		}
