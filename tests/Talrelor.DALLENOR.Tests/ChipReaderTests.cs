@@ -60,9 +60,7 @@ namespace Talrelor.DALLENOR.Tests
             Answer<ColumnPreferences>(d => { Find<ComboBox>(d, null).SelectedItem = "bar"; d.AcceptButton.PerformClick(); });
             ClickMenu(top, 1, 0);
             WaitUntil(() => top.ColumnName.Length > 0);
-            Assert.Equal("Max bar", Find<DataGrid>(top, "history").TableStyles[0].GridColumnStyles["MaxPressure"].HeaderText);
-            Assert.Equal("bar", Find<Control>(top, "maxPressureUnits").Text);
-            Assert.Equal(Globals.LocalizePressure("10150"), Find<Control>(top, "maxPressure").Text);
+            ShowsPressuresIn(top, "bar");
         }
 
         [Fact]
@@ -95,8 +93,14 @@ namespace Talrelor.DALLENOR.Tests
             WaitUntil(() => top.ColumnName.Length > 0);
             Assert.Equal("COM2:", ((RemoteECord)Globals.Remote).ComPort);
             Assert.Equal("ACQUITY ECord Reader Port COM2: - [Column]", reader.Text);
-            Assert.Equal("Max kPa", Find<DataGrid>(top, "history").TableStyles[0].GridColumnStyles["MaxPressure"].HeaderText);
-            Assert.Equal("kPa", Find<Control>(top, "maxPressureUnits").Text);
+            ShowsPressuresIn(top, "kPa");
+        }
+
+        /// <summary>The page shows the chip's pressures, and the history's header, in the units.</summary>
+        private static void ShowsPressuresIn(ECordTopForm top, string units)
+        {
+            Assert.Equal("Max " + units, Find<DataGrid>(top, "history").TableStyles[0].GridColumnStyles["MaxPressure"].HeaderText);
+            Assert.Equal(units, Find<Control>(top, "maxPressureUnits").Text);
             Assert.Equal(Globals.LocalizePressure("10150"), Find<Control>(top, "maxPressure").Text);
         }
 
