@@ -335,6 +335,7 @@ namespace Talrelor.DALLENOR
                 // Example: choosing port 3 gives "COM3:".
                 _comPort = String.Format("COM{0}:", comPort);
             }
+            selectComPort.Dispose();
         }
 
         /// <summary>
@@ -478,6 +479,8 @@ namespace Talrelor.DALLENOR
                     SetFormCaption("Column Care and Use");
                     break;
             }
+            if (stream != null)
+                stream.Dispose();
         }
 
         /// <summary>
