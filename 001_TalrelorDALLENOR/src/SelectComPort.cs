@@ -35,14 +35,14 @@ namespace Talrelor.DALLENOR
             {
                 InitializeComponent();
                 units = Globals.PressureUnits;
-                // Unknown text checks the psi button, but units keeps that text. For example,
-                // "atm" shows psi, and OK with no click writes "atm" back.
+                // Unknown text checks the psi button and sets units to psi. For example,
+                // "atm" shows psi, and OK with no click writes "psi" back.
                 switch (units)
                 {
                     case "psi": psiButton.Checked = true; break;
                     case "bar": barButton.Checked = true; break;
                     case "kPa": kPaButton.Checked = true; break;
-                    default: psiButton.Checked = true; break;
+                    default: psiButton.Checked = true; units = "psi"; break;
                 }
             }
             catch (Exception)
