@@ -496,9 +496,12 @@ namespace Talrelor.DALLENOR
 		{
             try
             {
-                realtimeThread.EnableUpdates = false;
-                realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
-                realtimeThread.RealTimeThreadEvent    -= new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+                if (realtimeThread != null)
+                {
+                    realtimeThread.EnableUpdates = false;
+                    realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
+                    realtimeThread.RealTimeThreadEvent    -= new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+                }
 			
                 if( disposing )
                 {
@@ -2153,6 +2156,8 @@ namespace Talrelor.DALLENOR
         private bool IsPlateInAutosampler()
         {
             string smStatus = iRemoteSM.AutosamplerStatusXml;
+            if (smStatus == null)
+                return true;
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(smStatus);
             int plateNum = Convert.ToInt32(doc.DocumentElement["ElevPlateNumInAS1"].InnerText);//plate location
@@ -2186,6 +2191,8 @@ namespace Talrelor.DALLENOR
             if (shelfClickEnable[logicalIndex])
             {
                 string smStatus = iRemoteSM.AutosamplerStatusXml;
+                if (smStatus == null)
+                    return;
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(smStatus);
                 int plateNum = Convert.ToInt32(doc.DocumentElement["ElevPlateNumInAS1"].InnerText);//plate location
@@ -3207,6 +3214,8 @@ namespace Talrelor.DALLENOR
         {
             // Needs autoRoot from an earlier status update. Shows the PowerSupply24vValue reading,
             // with volt units, at the cursor.
+            if (autoRoot == null)
+                return;
             string units = Resources.GetString("Schematic_VoltUnits");
             ShowDetail(true, 0, Resources.GetString("Schematic_Plus24VPrefix") + autoRoot["PowerSupply24vValue"].InnerText + " " + units);
         }
