@@ -341,7 +341,8 @@ namespace Talrelor.DALLENOR
         realtimeThread.DisplayStatusDataEvent +=new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
         realtimeThread.RealTimeThreadEvent   +=new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
 			}
-			catch(Exception) {
+			catch(Exception ex) {
+				TraceLog.WriteException(ex);
 			}
 		}
 
@@ -351,11 +352,13 @@ namespace Talrelor.DALLENOR
         // Updates are stopped and both handlers are removed before the components are disposed, so
         // the realtime thread stops calling into this form. Removing through a new delegate works
         // because delegates compare equal by target and method.
-        realtimeThread.EnableUpdates = false;
-        realtimeThread.DisplayStatusDataEvent -= 
-          new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
-        realtimeThread.RealTimeThreadEvent -=
-          new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+        if (realtimeThread != null) {
+          realtimeThread.EnableUpdates = false;
+          realtimeThread.DisplayStatusDataEvent -= 
+            new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
+          realtimeThread.RealTimeThreadEvent -=
+            new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+        }
         
         if( disposing )
         {
@@ -1209,8 +1212,8 @@ namespace Talrelor.DALLENOR
 				XmlNodeList n = null;
 				if (read) {
 					// The plate configuration is fetched only when the autosampler configuration
-					// is non-empty; an empty plate configuration ends the call with nothing
-					// changed.
+					// is non-empty; an empty autosampler or plate configuration ends the call
+					// with nothing changed.
 					smConfigXML = iRemoteSM.AutosamplerConfig;
 					if (!string.IsNullOrEmpty(smConfigXML) ) {
 						configurationXML = iRemoteSM.PlateConfig;
@@ -1223,7 +1226,7 @@ namespace Talrelor.DALLENOR
               if ( el != null)
                 shelfCount = Convert.ToInt32(doc.DocumentElement["ShelfCount"].InnerText);
 						} else return;
-					}
+					} else return;
 				}
 				// Position numbers are cleared before the range check, so an out-of-range count
 				// leaves every shelf unnumbered.
@@ -1393,7 +1396,8 @@ namespace Talrelor.DALLENOR
 				RevealConfiguration(true);
 			}
 			// Updates are enabled here and turned off only in Dispose, not on Deactivate.
-			realtimeThread.EnableUpdates = true;
+			if (realtimeThread != null)
+				realtimeThread.EnableUpdates = true;
 			F1HelpFilter.SetHelpID(this, HelpFile,
 				"Preparing_the_Sample_Organizer/transferring_plates_to_the_sample_manager.htm");
 		}
