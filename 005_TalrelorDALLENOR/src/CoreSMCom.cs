@@ -460,7 +460,7 @@ namespace Talrelor.DALLENOR
                 writer.WriteElementString("StatusText", StatusText);
                 writer.WriteElementString("IsRunning", IsRunning.ToString());
                 writer.WriteElementString("IsError", IsError.ToString());
-                writer.WriteElementString("RuntimeValue", RuntimeValue.ToString());
+                writer.WriteElementString("RuntimeValue", RuntimeValue.ToString(System.Globalization.NumberFormatInfo.InvariantInfo));
                 writer.WriteElementString("Finished", Finished.ToString());
                 writer.WriteEndElement();
 
