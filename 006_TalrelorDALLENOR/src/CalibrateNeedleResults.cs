@@ -261,9 +261,9 @@ namespace Talrelor.DALLENOR
                 cl_XOffSetUnits.Visible = false;
 
 
-                cl_ZpOffSet.Top -= diff;
-                crl_ZpOffSet.Top -= diff;
-                cl_ZpOffSetUnits.Top -= diff;
+                cl_ZpOffSet.Top = controlLocations[cl_ZpOffSet.Name].Y - diff;
+                crl_ZpOffSet.Top = controlLocations[crl_ZpOffSet.Name].Y - diff;
+                cl_ZpOffSetUnits.Top = controlLocations[cl_ZpOffSetUnits.Name].Y - diff;
 
 
 
