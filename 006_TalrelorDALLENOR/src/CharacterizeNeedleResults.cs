@@ -3,8 +3,7 @@
  * activation it asks the instrument control for a results XML string for the system, parses it,
  * and copies the measured volumes into readback labels. It turns the PassLoop and PassNeedle flags
  * into localized "Passed" or "Failed" text. Going back from this page is disabled in the
- * constructor, and any error while reading the results is ignored without clearing labels already
- * filled.
+ * constructor, and any error while reading the results clears all the result labels.
  */
 using System;
 using System.ComponentModel;
@@ -65,7 +64,7 @@ namespace Talrelor.DALLENOR
             try                                      
             {
                 // If InstrumentControl is null, or the string cannot be loaded as XML, the
-                // exception is caught below and every label keeps its previous text.
+                // exception is caught below and every result label is cleared.
                 string res = CoreSMInterface.InstrumentControl.GetCharacterizationResults(CompactUtilities.UpdatingPageControl.SystemName);
                 
                 XmlDocument resDoc = new XmlDocument();
@@ -73,8 +72,7 @@ namespace Talrelor.DALLENOR
                 XmlNode root = resDoc.DocumentElement;
                 
                 // The element names are case-sensitive. A missing element throws here and stops
-                // the remaining assignments, so labels above the failing line are updated while
-                // those below are not.
+                // the remaining assignments, and the handler below then clears every result label.
                 crl_SysVolWithLoop.Text = root["MeasuredSystemVolWithLoop"].InnerText;
                 crl_SysVolWithoutLoop.Text = root["MeasuredSystemVolWithOutLoop"].InnerText;
 
@@ -99,7 +97,15 @@ namespace Talrelor.DALLENOR
                 // element was present and both flags parsed.
                 crl_NeedleVol.Text = root["MeasuredNeedleVolMicroL"].InnerText;
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                crl_SysVolWithLoop.Text = String.Empty;
+                crl_SysVolWithoutLoop.Text = String.Empty;
+                crl_LoopPassed.Text = String.Empty;
+                crl_LoopVol.Text = String.Empty;
+                crl_NeedlePassed.Text = String.Empty;
+                crl_NeedleVol.Text = String.Empty;
+            }
         }
 
         /// <summary> 
