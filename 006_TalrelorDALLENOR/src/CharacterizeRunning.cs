@@ -76,6 +76,14 @@ namespace Talrelor.DALLENOR
 
         protected override void OnPageActivated(EventArgs e)
         {
+            if (updateThread != null && updateThread.IsAlive)
+            {
+                updateThread.Join();
+            }
+            // Cleared before each run, once any earlier worker has ended, so a cancel from an
+            // earlier run does not stop this one.
+            threadAborting = false;
+            threadRunning = true;
             updateThread = new Thread(UpdateThreadMethod);
             updateThread.IsBackground = true;
             updateThread.Start();
@@ -128,8 +136,6 @@ namespace Talrelor.DALLENOR
         private void UpdateThreadMethod()
         {
             threadRunning = true;
-            // Cleared on start, so a cancel from an earlier run does not stop this one.
-            threadAborting = false;
 
             bool finished = false;
             bool error = false;
@@ -138,7 +144,7 @@ namespace Talrelor.DALLENOR
             // reports finished.
             DateTime timeoutTimestamp = DateTime.Now.AddSeconds(120);
 
-            while (!finished && !error && !threadAborting)
+            while (!finished && !threadAborting)
             {
                 try
                 {
@@ -160,8 +166,8 @@ namespace Talrelor.DALLENOR
                     controlsXml.SetProperty("crl_FunctionText", "Text", statustext);
                     UpdateTheControls(controlsXml.ToString());
 
-                    // On the first error the instrument is reset, and the loop then ends because
-                    // error stays true.
+                    // On the first error the instrument is reset and polling goes on; a second
+                    // error ends the loop.
                     if (error)
                     {
                         if (!resetInstrument)
