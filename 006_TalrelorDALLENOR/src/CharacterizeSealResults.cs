@@ -26,8 +26,7 @@ namespace Talrelor.DALLENOR
         private Thread updateThread = null;
 
         /// <summary>
-        /// Set by the worker itself, so it is true only from the start of UpdateThreadMethod to its
-        /// finally block.
+        /// Set when a worker is started, and cleared in the finally block of the latest worker only.
         /// </summary>
         private bool threadRunning = false;
 
@@ -52,6 +51,7 @@ namespace Talrelor.DALLENOR
         {
             updateThread = new Thread(UpdateThreadMethod);
             updateThread.IsBackground = true;
+            threadRunning = true;
             updateThread.Start();
 
             base.OnPageActivated(e);
@@ -81,7 +81,6 @@ namespace Talrelor.DALLENOR
         {
             try
             {
-                threadRunning = true;
                 string controlsXml = "";
                 // The document element must hold PassCalSeal, SealConstant_NperMM,
                 // DistanceToSeal_MM and FootOffset_MM children; if one is missing the indexer
@@ -156,7 +155,10 @@ namespace Talrelor.DALLENOR
             {
                 // Cleared even after a failure, so deactivation does not try to abort a worker
                 // that has ended.
-                threadRunning = false;
+                if (updateThread == Thread.CurrentThread)
+                {
+                    threadRunning = false;
+                }
             }
         }
 
