@@ -210,7 +210,10 @@ namespace Talrelor.DALLENOR
                                                ControlCalibrate.BORDERWIDTH, 
                                                this.Width - ControlCalibrate.BORDERWIDTH - 2,
                                                this.Height - ControlCalibrate.BORDERWIDTH - 2);
-                e.Graphics.DrawRectangle(new Pen(this.BorderColor, 2), rect);
+                using (Pen borderPen = new Pen(this.BorderColor, 2))
+                {
+                    e.Graphics.DrawRectangle(borderPen, rect);
+                }
             }
         }
 
