@@ -319,6 +319,7 @@ namespace Talrelor.DALLENOR
             // Builds a fresh wizard with three pages: the default message page, the running page
             // in Seal mode and the seal results page. Initialize must follow the page additions
             // and come before Reset and ShowDialog.
+            characterizeForm.Dispose();
             characterizeForm = new CharacterizeForm(); // prevents re-using the wizard
             characterizeForm.Text = Resources.GetString("CharacterizeSeal_Caption");
             WizardPageControl mainControl = new WizardPageControl();
@@ -338,6 +339,7 @@ namespace Talrelor.DALLENOR
         {
             // Uses the same construction, with CharacterizeMain as the first page and the running
             // page in Needle mode.
+            characterizeForm.Dispose();
             characterizeForm = new CharacterizeForm(); // prevents re-using the wizard
             characterizeForm.Text = Resources.GetString("CharacterizeNeedle_Caption");
             characterizeForm.Pages.Add(new CharacterizeMain());
@@ -371,6 +373,8 @@ namespace Talrelor.DALLENOR
             message.Append(Resources.GetString("ReplaceNeedle_Page1Warning"));
             message.Append(Resources.GetString("ReplaceNeedle_Page1Message"));
             replaceForm.Pages[0].DefaultMessage = message.ToString();
+            replaceForm.Pages[1].DefaultMessage = Resources.GetString("Replace_Page2Message1");
+            replaceForm.Pages[1].DefaultMessage += Resources.GetString("Replace_Page2Message2");
             // Page1Action and Page3Action are reassigned each time because the syringe handlers
             // set them differently; the needle wizard sets Page3Action to null.
             replaceForm.Page1Action = new ChangeNeedleForm.BasicInstrumentAction(ReplaceChangeNeedle);
