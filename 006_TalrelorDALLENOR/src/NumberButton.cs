@@ -50,13 +50,13 @@ namespace Talrelor.DALLENOR
         public Font NumberFont
         {
             get { return _NumberFont; }
-            set { _NumberFont = value; }
+            set { _NumberFont = value; theLabel.Font = value; }
         }
 
         public Color NumberColor
         {
             get { return _NumberColor; }
-            set { _NumberColor = value; }
+            set { _NumberColor = value; theLabel.ForeColor = value; }
         }
 
         public override void Refresh()
