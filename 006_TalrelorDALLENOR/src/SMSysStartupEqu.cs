@@ -11,6 +11,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
+using System.Globalization;
 using Talrelor.DALLENOR.CompactUtilities;
 
 namespace Talrelor.DALLENOR
@@ -133,10 +134,10 @@ namespace Talrelor.DALLENOR
                         // label keeps its designer range of 10 to 90.
                         if (columnTempIsVisible)
                         {
-                            // double.Parse uses the current culture, so "35.5" parses as 35.5 only
-                            // where the decimal separator is a period.
-                            cwl_ColumnTempSetPoint.Minimum = double.Parse(doc.DocumentElement["MinColumnHeaterTemp"].InnerText);
-                            cwl_ColumnTempSetPoint.Maximum = double.Parse(doc.DocumentElement["MaxColumnHeaterTemp"].InnerText);
+                            // double.Parse uses the invariant culture, so "35.5" parses as 35.5
+                            // whatever the system's decimal separator is.
+                            cwl_ColumnTempSetPoint.Minimum = double.Parse(doc.DocumentElement["MinColumnHeaterTemp"].InnerText, CultureInfo.InvariantCulture);
+                            cwl_ColumnTempSetPoint.Maximum = double.Parse(doc.DocumentElement["MaxColumnHeaterTemp"].InnerText, CultureInfo.InvariantCulture);
                         }
                         
                         formInitialized = true;
