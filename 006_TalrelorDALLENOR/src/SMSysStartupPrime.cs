@@ -88,9 +88,9 @@ namespace Talrelor.DALLENOR
         {
             try
             {
-                // Writes lowercase "true" or "false". A box that is checked but hidden is stored
-                // as "false", since both conditions must hold.
-                this.SettingXml.SelectSingleNode(this.startupNodePath)["WashSolvent"].InnerText = (this.ccb_WashSolvent.Checked && this.ccb_WashSolvent.Visible).ToString().ToLower();
+                // Writes lowercase "true" or "false". A box that is checked but hidden on a shown
+                // page is stored as "false", since both conditions must hold.
+                this.SettingXml.SelectSingleNode(this.startupNodePath)["WashSolvent"].InnerText = (this.ccb_WashSolvent.Checked && (this.ccb_WashSolvent.Visible || !this.Visible)).ToString().ToLower();
             }
             catch
             {
@@ -107,7 +107,7 @@ namespace Talrelor.DALLENOR
 
             try
             {
-                this.SettingXml.SelectSingleNode(this.startupNodePath)["PurgeSolvent"].InnerText = (this.ccb_PurgeSolvent.Checked && this.ccb_PurgeSolvent.Visible).ToString().ToLower();
+                this.SettingXml.SelectSingleNode(this.startupNodePath)["PurgeSolvent"].InnerText = (this.ccb_PurgeSolvent.Checked && (this.ccb_PurgeSolvent.Visible || !this.Visible)).ToString().ToLower();
             }
             catch
             {
