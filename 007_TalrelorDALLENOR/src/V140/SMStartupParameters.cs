@@ -116,17 +116,15 @@ namespace Talrelor.DALLENOR.V140
                 double dTemp;
 
                 string text = root[sampleTemperatureName].InnerText;
-                // Parsing uses the current culture while ToString writes invariant text; under a
-                // comma-decimal culture "35.0" can be misread, since the group separator is
-                // allowed in NumberStyles.Float only through culture rules, and an unparsable
-                // value becomes 0.
-                if (double.TryParse(text, NumberStyles.Float, NumberFormatInfo.CurrentInfo, out dTemp))
+                // Parsing uses the invariant culture to match the text ToString writes, and an
+                // unparsable value becomes 0.
+                if (double.TryParse(text, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out dTemp))
                     sampleTemperature = (float)dTemp;
                 else
                     sampleTemperature = 0;
 
                 text = root[columnTemperatureName].InnerText;
-                if (double.TryParse(text, NumberStyles.Float, NumberFormatInfo.CurrentInfo, out dTemp))
+                if (double.TryParse(text, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out dTemp))
                     columnTemperature = (float)dTemp;
                 else
                     columnTemperature = 0;
