@@ -154,11 +154,23 @@ namespace Talrelor.DALLENOR.V140
         {
 
 
-            // CreateSubKey opens the key or creates it empty, so a first Restore on a new
-            // configuration takes every value from the defaults.
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(smKeyName))
+            // OpenSubKey opens the key read-only and returns null when it does not exist yet, so a
+            // first Restore on a new configuration takes every value from the defaults.
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(smKeyName))
             {
-                if (key != null)
+                if (key == null)
+                {
+                    parameters.characterizeNeedleAndLoop = false;
+                    parameters.characterizeSeal = false;
+                    parameters.primeWeakWash = defaults.primeWeakWash;
+                    parameters.primeStrongWash = defaults.primeStrongWash;
+                    parameters.primeStrongWashCycles = defaults.primeStrongWashCycles;
+                    parameters.primeSampleSyringe = defaults.primeSampleSyringe;
+                    parameters.sampleTemperature = defaults.sampleTemperature;
+                    parameters.columnTemperature = defaults.columnTemperature;
+                    parameters.lampOn = defaults.lampOn;
+                }
+                else
                 {
                     // The characterize options are reset on every Restore and are never written by
                     // Store, so they last only for the current session.
