@@ -64,8 +64,8 @@ namespace Talrelor.DALLENOR
 
 		/// <summary>
 		/// Used when the dialog drives a real instrument. The order matters: iRemoteSM must be
-		/// assigned before AutosamplerName is read. Any exception here is swallowed, so the dialog
-		/// can open only partly set up.
+		/// assigned before AutosamplerName is read. Any exception here is logged and not rethrown,
+		/// so the dialog can open only partly set up.
 		/// </summary>
 		public SMBackPressRegTest(IRemoteSM iRemote)
 		{
@@ -102,8 +102,9 @@ namespace Talrelor.DALLENOR
                 FunctionNameToLog = Resources.GetString("BackPressRegTestLog");
                 FunctionName = Resources.GetICSEnumeration("tFunction", "Fid_BackPressRegulatorTest_1032");		// 1032
             }
-            catch (System.Exception)
+            catch (System.Exception exception)
 			{
+				TraceLog.WriteException(exception);
 			}
 		}
 
