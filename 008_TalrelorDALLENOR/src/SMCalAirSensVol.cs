@@ -61,8 +61,8 @@ namespace Talrelor.DALLENOR
         {
             try
             {
-                // Any failure below is swallowed, so a dialog can come up without its base-class
-                // bindings or YES/NO text.
+                // Any failure below is logged and not rethrown, so a dialog can come up without its
+                // base-class bindings or YES/NO text.
                 InitializeComponent();
 
                 runtimeCounter.Units = Resources.GetString("Units_Minutes");
@@ -84,8 +84,9 @@ namespace Talrelor.DALLENOR
                 FunctionNameToLog = Resources.GetString("CalAirSensorVolLog");
                 FunctionName = Resources.GetICSEnumeration("tFunction", "Fid_CalibrateAirSensorVolume_1040");
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                TraceLog.WriteException(e);
             }
         }
 
