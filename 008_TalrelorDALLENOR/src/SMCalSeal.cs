@@ -88,7 +88,7 @@ namespace Talrelor.DALLENOR
 				BottomControl = resultsPanel;
                 ResultsButton = resultsButton;
                 // The instrument name is read from the remote object, so a null iRemote throws
-                // here and the empty catch leaves the remaining fields unset.
+                // here and the catch logs it, leaving the remaining fields unset.
                 InstrIdentifier = iRemoteSM.AutosamplerName;
 
                 YES = Resources.GetICSEnumeration("gBoolean", "BooleanYes_1A"); //Yes
@@ -97,8 +97,9 @@ namespace Talrelor.DALLENOR
                 FunctionNameToLog = Resources.GetString("CharacNeedleSealLog");
                 FunctionName = Resources.GetICSEnumeration("tFunction", "Fid_CalibrateSeal_1038");
 			}
-			catch (Exception)
+			catch (Exception exc)
 			{ 
+				TraceLog.WriteException(exc);
 			}
 
 		}
