@@ -109,10 +109,12 @@ namespace Talrelor.DALLENOR
         //////////////////////////////////////////////////////////////////////////
         private void configureButton_Click(object sender, System.EventArgs e)
         {
-            SMConfigVolumes volumes = new SMConfigVolumes(this.iRemoteSM);
-            // ShowDialog blocks until the dialog closes, and the refresh below runs whatever the
-            // dialog result.
-            volumes.ShowDialog();
+            using (SMConfigVolumes volumes = new SMConfigVolumes(this.iRemoteSM))
+            {
+                // ShowDialog blocks until the dialog closes, and the refresh below runs whatever the
+                // dialog result.
+                volumes.ShowDialog();
+            }
             UpdateVolumes();
         }
 
