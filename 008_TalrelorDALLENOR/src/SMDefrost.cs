@@ -97,7 +97,7 @@ namespace Talrelor.DALLENOR
                 FunctionStateLabel = functionState;
                 RuntimeCounter = this.runtimeCounter;
                 // Everything from here on reads iRemoteSM, so a null interface throws at this
-                // line. The empty catch below then swallows it, leaving a partly set up dialog.
+                // line. The catch below then logs it, leaving a partly set up dialog.
                 InstrIdentifier = iRemoteSM.AutosamplerName;
                 FunctionNameToLog = DEFROST;
                 FunctionName = DEFROST;
@@ -107,11 +107,11 @@ namespace Talrelor.DALLENOR
                 hasElevator = iRemoteSM.HasElevator;
                 if (hasElevator)
                 {
-                    Name = Resources.GetString("SMDefrost_CaptionWithElevator");
+                    Text = Resources.GetString("SMDefrost_CaptionWithElevator");
                 }
                 else
                 {
-                    Name = Resources.GetString("SMDefrost_CaptionWithoutElevator");
+                    Text = Resources.GetString("SMDefrost_CaptionWithoutElevator");
                     // Without an elevator the organizer row is hidden, and the sample manager row
                     // moves onto the same line at y = 64 so no gap is left.
                     smDoorLabel.Location = new Point(104, 64);
@@ -120,8 +120,9 @@ namespace Talrelor.DALLENOR
                     soDoorVar.Visible = false;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                TraceLog.WriteException(e);
             }
 
         }
