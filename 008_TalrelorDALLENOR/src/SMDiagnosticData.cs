@@ -10,6 +10,7 @@
 using System.IO;
 using System.Xml;
 using System.Text;
+using System.Globalization;
 
 namespace Talrelor.DALLENOR
 {
@@ -217,8 +218,8 @@ namespace Talrelor.DALLENOR
 			AppendPropertyXml(writer, "Checksum", category, "checksum", checksum, "", "");
 
 			category = Resources.GetString("Category_Counters");
-			// Hours are written with one decimal and syringe volumes with two; these formats, like
-			// the float parsing in FloatValue, follow the current thread culture.
+			// Hours are written with one decimal and syringe volumes with two; these formats
+			// follow the current thread culture.
 			AppendPropertyXml(writer,"CountPowerOnHours",category, "float", countPowerOnHours.ToString("F1"), Resources.GetString("Units_Hours"), "");
 			AppendPropertyXml(writer,"CurrentPowerOnHours",category, "float", currentPowerOnHours.ToString("F1"), Resources.GetString("Units_Hours"), "");
 			AppendPropertyXml(writer, "CountPowerCycles", category, "int", countPowerCycles.ToString(), "", "");
@@ -371,7 +372,7 @@ namespace Talrelor.DALLENOR
 			string str = StringValue(segments);
 			float res;
 			// Text that cannot be parsed yields 0.
-			if (!float.TryParse(str, out res))
+			if (!float.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out res))
 				res = 0;
 			return res;
 		}
@@ -518,7 +519,10 @@ namespace Talrelor.DALLENOR
 					case "Is enabled":
 						// The value is recorded only under the Auto Defrost header.
 						if(section.StartsWith("Auto Defrost:"))
+						{
+							hasAutoDefrost = true;
 							autoDefrostEnabled = StringValue(splits)=="Yes";
+						}
 						break;
 				}
 			}
