@@ -143,10 +143,10 @@ namespace Talrelor.DALLENOR
         {
             set
             {
-                // A value that is not an IRemoteSM is stored as null; Establish then runs at once,
-                // so each assignment reloads the buttons.
+                // A value that is not an IRemoteSM is stored as null and leaves the buttons as they
+                // were; otherwise Establish runs at once, so each assignment reloads the buttons.
                 this.iRemoteSM = value as IRemoteSM;
-                Establish();
+                if (this.iRemoteSM != null) Establish();
             }
             get { return this.iRemoteSM; }
         }
