@@ -31,6 +31,7 @@ namespace Talrelor.DALLENOR
 
         private string _ConfigID = "";
         private IRemoteSM _RemoteInstance = null;
+        private volatile bool stopped = false;
 
         private static object syncObject = new object();
         private static Dictionary<string, SMGlobals> instances = new Dictionary<string, SMGlobals>();
@@ -39,8 +40,9 @@ namespace Talrelor.DALLENOR
         {
             _RemoteInstance = iremote;
 
-            // Each constructed instance starts its own polling thread that runs until the process
-            // exits; it is a background thread so it never keeps the process alive.
+            // Each constructed instance starts its own polling thread that runs until the instance
+            // is replaced or the process exits; it is a background thread so it never keeps the
+            // process alive.
             Thread thread = new Thread(update);
             thread.IsBackground = true;
             thread.Start();
@@ -55,7 +57,7 @@ namespace Talrelor.DALLENOR
             List<double> callTimes = new List<double>(11);
             int pollInterval = 1500;
 
-            while (true)
+            while (!stopped)
             {
                 // Reset before each pass so that a skipped or failed call records its partial or
                 // zero time rather than the previous pass's time.
@@ -121,8 +123,8 @@ namespace Talrelor.DALLENOR
                 {
                     try
                     {
-                        if (RemoteInstance != null)
-                            this._ConfigID = RemoteInstance.Name;
+                        if (_RemoteInstance != null)
+                            this._ConfigID = _RemoteInstance.Name;
                     }
                     catch (System.Exception e)
                     {
@@ -139,9 +141,8 @@ namespace Talrelor.DALLENOR
         {
             get
             {
-                // RemoteInstance and ConfigID call each other, but each only recurses when its own
-                // field is empty and the other is set, so the lookup from a config ID only runs
-                // when a name was cached without a remote.
+                // RemoteInstance reads ConfigID, which only reads the remote field, so the lookup
+                // from a config ID only runs when a name was cached without a remote.
                 if (_RemoteInstance == null && !String.IsNullOrEmpty(ConfigID))
                 {
                     try
@@ -219,8 +220,8 @@ namespace Talrelor.DALLENOR
                     // If we haven't made the instance we're after, make it and update the instance for this one
                     if ((instances[configID].GetType().Name != t.Name) && (t.Name != typeof(SMGlobals).Name))
                     {
-                        // The replaced instance is not stopped, so its thread keeps polling
-                        // alongside the new one.
+                        // The replaced instance is stopped, so its thread ends after its
+                        // current pass.
                         if (t.IsSubclassOf(typeof(SMGlobals)))
                         {
                             try
@@ -232,6 +233,7 @@ namespace Talrelor.DALLENOR
                                 // without one, GetConstructor returns null, Invoke throws, and the
                                 // error is logged while the existing instance is kept.
                                 object instance = info.Invoke(new object[] { instances[configID].RemoteInstance });
+                                instances[configID].stopped = true;
                                 instances[configID] = instance as SMGlobals;
                             }
                             catch (Exception e)
