@@ -80,17 +80,17 @@ namespace Talrelor.DALLENOR
 				RuntimeCounter        = this.runtimeCounter;								
 				BottomControl         = this.resultsPanel;
 				ResultsButton         = this.resultsButton;
-				// Reads iRemote, so a null argument throws here. The empty catch then leaves the
-				// remaining base-class bindings unset.
-				InstrIdentifier       = iRemoteSM.AutosamplerName;
 				FunctionNameToLog     = Resources.GetString("SMNeedleSealTest_DYNNEEDLESEALLOG");
                 // NEEDLESEAL and FunctionNameToLog both come from resource lookups. Changing
                 // either key changes what the dialog shows and what goes to the log.
                 FunctionName = NEEDLESEAL;
+				// Reads iRemote, so a null argument throws here. The catch logs the error; the
+				// other base-class bindings are already set.
+				InstrIdentifier       = iRemoteSM.AutosamplerName;
 			}
-			catch ( System.Exception )
+			catch ( System.Exception ex )
 			{
-
+				TraceLog.WriteException(ex);
 			}
 		}
 
