@@ -83,8 +83,8 @@ namespace Talrelor.DALLENOR
 
         /// <summary>
         /// Wires this dialog's controls into the base class, so the shared start, stop, run-time
-        /// and results handling works on them. The empty catch means a failure here leaves the
-        /// dialog partly set up, with no trace written.
+        /// and results handling works on them. A failure here is written to the trace log, and the
+        /// instrument identifier is read last so the rest of the wiring is already in place.
         /// </summary>
         public SMSampSyrDynTest(IRemoteSM iRemote)
         {
@@ -115,11 +115,14 @@ namespace Talrelor.DALLENOR
                 this.BottomControl = this.resultsPanel;
                 this.ResultsButton = resultsButton;
 
-                this.InstrIdentifier = iRemoteSM.AutosamplerName;
                 this.FunctionNameToLog = Resources.GetString("SMSampSyrDynLeakTest");
                 this.FunctionName = DYNSAMPSYR;
+                this.InstrIdentifier = iRemoteSM.AutosamplerName;
             }
-            catch (System.Exception) { }
+            catch (System.Exception exc)
+            {
+                TraceLog.WriteException(exc);
+            }
         }
 
         private void InitializeComponent()
