@@ -24,6 +24,7 @@ namespace Talrelor.DALLENOR
 		private static string helpFile = "";
 		private bool initialized = false;
 		private ComponentInfo info = null;
+		private int infoSize = 0;
 		private System.Xml.XmlNode autosamplerRoot;
 
 		private System.ComponentModel.IContainer components = null;
@@ -203,11 +204,14 @@ namespace Talrelor.DALLENOR
 			try
 			{
 				// Updates are disabled before unhooking so no status callback reaches disposed
-				// controls. Any exception, including a null realtimeThread when the constructor
-				// failed, is swallowed.
-				realtimeThread.EnableUpdates = false;
-				realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
-				realtimeThread.RealTimeThreadEvent -= new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+				// controls. realtimeThread is null when the constructor failed. Any exception is
+				// swallowed.
+				if (realtimeThread != null)
+				{
+					realtimeThread.EnableUpdates = false;
+					realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
+					realtimeThread.RealTimeThreadEvent -= new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
+				}
 				if( disposing )
 				{
 					if(components != null)
@@ -216,6 +220,12 @@ namespace Talrelor.DALLENOR
 					}
 				}
 				base.Dispose( disposing );
+				if( disposing )
+				{
+					foreach (Bitmap bm in new Bitmap[] { lightOnBm, lightOffBm, airFlowOnBm, airFlowOffBm, overTempOkBm, overTempErrorBm, bubbleDetectedBm, bubbleDetectOkBm, doorOpenBm, doorClosedBm })
+						if (bm != null)
+							bm.Dispose();
+				}
 			}
 			catch(Exception)
 			{
@@ -1818,8 +1828,8 @@ namespace Talrelor.DALLENOR
 					extendedPiercingLabel.Text					= autosamplerRoot["ExtendedPiercing"].InnerText;
 
 					// Reparses the configuration XML on every status update. The enabled flag
-					// keeps its previous value when the element is absent, and hasAutoDefrost is
-					// never set here, so the label shows Disabled unless it is set elsewhere.
+					// keeps its previous value when the element is absent, and hasAutoDefrost
+					// records whether the element is present.
 					CheckAutoDefrostEnabled();
 					if (hasAutoDefrost && autoDefrostEnabled)
 						this.autoDefrostLabel.Text = Resources.GetString("AutoDefrost_Enabled");
@@ -1828,7 +1838,7 @@ namespace Talrelor.DALLENOR
 
 					string columnTempState						= autosamplerRoot["ColumnTempState"].InnerText;
 					// When the heater is off, "Off" is shown instead of the stale set point; the
-					// click handlers then send this displayed text back.
+					// click handlers map it back to the off enumeration.
 					if (columnTempState == Resources.GetICSEnumeration("gBoolean","BooleanOff_0B"))
 						columnTempState = Resources.GetString("SM_MixedCase_Off");
 					else
@@ -1932,6 +1942,7 @@ namespace Talrelor.DALLENOR
 			XmlDocument configXmlDoc					= new XmlDocument();
 			configXmlDoc.LoadXml(autosamplerConfig);
 			XmlNode configRoot							= configXmlDoc.DocumentElement;
+			hasAutoDefrost = configRoot["EnableAutoDefrost"] != null;
 			if(configRoot["EnableAutoDefrost"]!=null)
 				autoDefrostEnabled						= configRoot["EnableAutoDefrost"].InnerText == "true" ? true : false;
 		}
@@ -2111,9 +2122,9 @@ namespace Talrelor.DALLENOR
 				// status XML uses for a heater that is off.
 				if( f.Setting.ToLower() == Resources.GetString("SM_LowerCase_off") ) f.Setting = fOff;
 				// The instrument takes both set points in one call, so the sample set point is
-				// resent as currently displayed. That text may be the localized "Off" rather than
-				// the enumeration value.
-				this.iRemoteSM.SetTemperature(f.Setting, sampleTempSetPoint.Text);
+				// resent as currently displayed, with the localized "Off" sent as the enumeration
+				// value.
+				this.iRemoteSM.SetTemperature(f.Setting, (sampleTempSetPoint.Text == Resources.GetString("SM_MixedCase_Off")) ? fOff : sampleTempSetPoint.Text);
 			}
 		}
 
@@ -2135,7 +2146,7 @@ namespace Talrelor.DALLENOR
 				if( f.Setting.ToLower() == Resources.GetString("SM_LowerCase_off") ) f.Setting = fOff;
 				// Resends the displayed column set point with the new sample value, since both are
 				// set together.
-				this.iRemoteSM.SetTemperature(columnTempSetPoint.Text, f.Setting);
+				this.iRemoteSM.SetTemperature((columnTempSetPoint.Text == Resources.GetString("SM_MixedCase_Off")) ? fOff : columnTempSetPoint.Text, f.Setting);
 			}
 		}
 
@@ -2268,7 +2279,9 @@ namespace Talrelor.DALLENOR
 		private void samplePressureDetail_Click(object sender, EventArgs e)
 		{
 			// Uses the last status document; autosamplerRoot is null until the first status
-			// arrives, and clicking before then throws.
+			// arrives, and clicking before then shows nothing.
+			if (autosamplerRoot == null)
+				return;
 			this.ShowDetail(true, 0, Resources.GetString("SM_SchematicForm_RawVoltage") + autosamplerRoot["SamplePressureV"].InnerText + 
 				Resources.GetString("SM_SchematicForm_Voltage") + Resources.GetString("SM_SchematicForm_ZeroOffset") +
 				autosamplerRoot["SamplePressureZeroOffsetV"].InnerText + Resources.GetString("SM_SchematicForm_Volts"));
@@ -2291,14 +2304,19 @@ namespace Talrelor.DALLENOR
 		}
 
 		/// <summary>
-		/// One ComponentInfo popup is reused. Its size argument only takes effect when the popup is
-		/// first created, so a later call with a different size keeps the first one. It is hidden
+		/// One ComponentInfo popup is reused, and it is created again when a call asks for a
+		/// different size. It is hidden
 		/// before it is shown again, centred on the mouse.
 		/// </summary>
 		private void ShowDetail(bool doShow, int size, string detail)
 		{
-			if (info == null)
+			if (info == null || infoSize != size)
+			{
+				if (info != null)
+					info.Dispose();
 				info = new ComponentInfo(true , size);
+				infoSize = size;
+			}
 			
 			if (info.Visible)
 				info.Hide();
@@ -2361,12 +2379,12 @@ namespace Talrelor.DALLENOR
 			f.Option2 = Resources.GetString("TrappingValve_Trapping");
 			f.Option3 = Resources.GetString("TrappingValve_Blocked");
 
-			// These flags compare the displayed text with the raw enumeration strings, but the
-			// label shows the localized TrappingValve_* texts; when no flag matches, the dialog
+			// These flags compare the displayed text with the localized TrappingValve_* texts
+			// the label shows; when no flag matches, the dialog
 			// opens on Analytical (0).
-			bool off = this.trappingValveState.Text == Resources.GetICSEnumeration("tTrapValveState","TrapValveOff_2");
-			bool on = this.trappingValveState.Text == Resources.GetICSEnumeration("tTrapValveState","TrapValveOn_1");
-			bool blocked = this.trappingValveState.Text == Resources.GetICSEnumeration("tTrapValveState","TrapValveBlocked_4");
+			bool off = this.trappingValveState.Text == Resources.GetString("TrappingValve_Analytical");
+			bool on = this.trappingValveState.Text == Resources.GetString("TrappingValve_Trapping");
+			bool blocked = this.trappingValveState.Text == Resources.GetString("TrappingValve_Blocked");
 
 			if (off)
 				f.Setting = 0;
@@ -2414,6 +2432,7 @@ namespace Talrelor.DALLENOR
 			attribs.SetRemapTable(mapTable);
 
 			e.Graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attribs);
+			attribs.Dispose();
 		}
 
 		/// <summary>
