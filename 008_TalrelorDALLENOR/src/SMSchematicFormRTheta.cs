@@ -126,9 +126,12 @@ namespace Talrelor.DALLENOR
             {
                 // Updates stop before the handlers are detached, so no status event reaches a form
                 // that is being disposed.
-                this.realtimeThread.EnableUpdates = false;
-                this.realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
-                this.realtimeThread.RealTimeThreadEvent -= new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+                if (this.realtimeThread != null)
+                {
+                    this.realtimeThread.EnableUpdates = false;
+                    this.realtimeThread.DisplayStatusDataEvent -= new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
+                    this.realtimeThread.RealTimeThreadEvent -= new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+                }
                 if (disposing && (this.components != null))
                 {
                     this.components.Dispose();
@@ -835,7 +838,6 @@ namespace Talrelor.DALLENOR
             listParameterForm.AddChoice(Resources.GetString("SM_V4"));
             listParameterForm.AddChoice(Resources.GetString("SM_FootSensor"));
             listParameterForm.AddChoice(Resources.GetString("SM_PierceVial"));
-            listParameterForm.Text = currentLocation;
             listParameterForm.Setting = currentLocation;
             if (listParameterForm.ShowDialog() == DialogResult.OK)
             {
@@ -1110,6 +1112,7 @@ namespace Talrelor.DALLENOR
             attribute.SetRemapTable(myMapColors);
             e.Graphics.DrawImage(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height),
                 0, 0, bmp.Width, bmp.Height, GraphicsUnit.Pixel, attribute);
+            attribute.Dispose();
         }
 
         private void tray_Click(object sender, EventArgs e)
@@ -1190,12 +1193,16 @@ namespace Talrelor.DALLENOR
 
         private void ZPStatusDetail_Click(object sender, EventArgs e)
         {
+            if (root == null)
+                return;
             ShowDetail(true, 0,
                     Resources.GetString("SM_LostSteps") + root["LastLostStepsZp"].InnerText);
         }
 
         private void ZStatusDetail_Click(object sender, EventArgs e)
         {
+            if (root == null)
+                return;
             ShowDetail(true, 0,
                     Resources.GetString("SM_LostSteps") + root["LastLostStepsZ"].InnerText);
         }
