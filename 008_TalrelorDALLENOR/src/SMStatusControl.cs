@@ -702,8 +702,8 @@ namespace Talrelor.DALLENOR
 			{
 				case "SMConfigVolumes":
 				{
-					SMConfigVolumes smConfigVolumes = new SMConfigVolumes(iRemoteSM);
-					smConfigVolumes.ShowDialog();
+					using (SMConfigVolumes smConfigVolumes = new SMConfigVolumes(iRemoteSM))
+						smConfigVolumes.ShowDialog();
 				}
 				break;
 				case "SMSampleTemperature":
