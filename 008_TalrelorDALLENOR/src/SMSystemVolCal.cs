@@ -118,8 +118,9 @@ namespace Talrelor.DALLENOR
                 FunctionNameToLog = CALSYSVOLLOG;
                 FunctionName = CALSYSVOL;
             }
-		    catch (Exception)
+		    catch (Exception e)
 		    {
+		        TraceLog.WriteException(e);
 		    }
 		}
         #endregion Constructor
