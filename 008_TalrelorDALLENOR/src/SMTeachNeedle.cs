@@ -1080,12 +1080,11 @@ namespace Talrelor.DALLENOR
 				EnableControlsForXYCalib(false);
 				// The jog controls stay disabled until timer1 has counted countDown down to zero;
 				// see timer1_Tick.
-				timer1.Enabled = true;
-				// The results are cleared and resetRequired is set only when the server accepts
-				// the start. A refused start still leaves the timer running, and the timer will
-				// enable the jog controls.
+				// The results are cleared, resetRequired is set and the timer is started only when
+				// the server accepts the start. A refused start leaves the jog controls disabled.
 				if (iRemoteSM.StartXYCalibration())
 				{
+					timer1.Enabled = true;
 					xResult.Text = "";
 					yResult.Text = "";
 					zpResult.Text = "";
@@ -1198,7 +1197,7 @@ namespace Talrelor.DALLENOR
 
 			// Keys are only intercepted while a calibration is in progress. Otherwise returning
 			// false lets the form handle them normally.
-			if (resetRequired)
+			if (resetRequired && XPlusButton.Enabled)
 			{
 				switch (keyData)
 				{
@@ -1215,11 +1214,13 @@ namespace Talrelor.DALLENOR
 						result = true;
 						break;
 					case Keys.Up:
+						if (!YMinusButton.Enabled) break;
 						CommandDebug.Text = Resources.GetString("SM_TeachNeedleYMinus");
 						XYMoveY(false);
 						result = true;
 						break;
 					case Keys.Down:
+						if (!YPlusButton.Enabled) break;
 						CommandDebug.Text = Resources.GetString("SM_TeachNeedleYPlus");
 						XYMoveY(true);
 						result = true;
