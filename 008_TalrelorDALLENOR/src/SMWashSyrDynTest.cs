@@ -95,15 +95,14 @@ namespace Talrelor.DALLENOR
 				BottomControl = this.resultsPanel;
 				ResultsButton = this.resultsButton;
 
-				// This dereferences iRemote. If it throws, the exception is swallowed and the
-				// properties after it are not set.
-				InstrIdentifier = iRemoteSM.AutosamplerName;
-				
 				FunctionNameToLog = Resources.GetString("SM_WashSyrDynamicLeakTest");
 
 				this.FunctionName = DYNWASHSYR;
+
+				// This dereferences iRemote. If it throws, the exception is logged.
+				InstrIdentifier = iRemoteSM.AutosamplerName;
 			}
-			catch(Exception) { }
+			catch(Exception ex) { TraceLog.WriteException(ex); }
 		}
 		#region Windows Form Designer generated code
 		/// <summary>
