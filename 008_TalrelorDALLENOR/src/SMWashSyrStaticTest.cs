@@ -138,15 +138,17 @@ namespace Talrelor.DALLENOR
                 BottomControl = this.resultsPanel;
                 ResultsButton = this.resultsButton;
 
-                // This dereferences iRemoteSM, so a null remote throws here. The empty catch then
-                // swallows it, leaving FunctionName and the labels that follow unset.
-                InstrIdentifier = iRemoteSM.AutosamplerName;
                 FunctionNameToLog = Resources.GetString("SM_WashSyrStaticLeakTest");
 
                 FunctionName = STATWASHSYR;
+
+                // This dereferences iRemoteSM, so a null remote throws here. The catch then
+                // logs it, leaving the instrument id unset.
+                InstrIdentifier = iRemoteSM.AutosamplerName;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                TraceLog.WriteException(e);
             }
         }
         
