@@ -867,7 +867,7 @@ namespace Talrelor.DALLENOR
                         // SettingInvariant, so a decimal comma typed as "10,5" still reaches the
                         // instrument as 10.5.
                         bool isOn = ((tempForm.Setting.ToLower() != offsetting.ToLower()) && (Convert.ToSingle(tempForm.Setting) != 0));
-                        iRemoteSM.SetSampleTemp(isOn, Convert.ToSingle(tempForm.SettingInvariant));
+                        iRemoteSM.SetSampleTemp(isOn, Convert.ToSingle(tempForm.SettingInvariant, System.Globalization.NumberFormatInfo.InvariantInfo));
                     }
                     success = true;
                 }
@@ -1142,7 +1142,7 @@ namespace Talrelor.DALLENOR
         {
             if (e.Button == MouseButtons.Right)
             {
-                popup.TrackPopup(PointToScreen(new Point(e.X, e.Y)));
+                popup.TrackPopup(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
             }
         }
 
