@@ -126,10 +126,23 @@ namespace Talrelor.DALLENOR.V140
 
         public override void Restore()
         {
-            // CreateSubKey opens or creates the key, so a first run gets the defaults.
-            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(this.smKeyName))
+            // OpenSubKey opens the key read-only and returns null when it does not exist yet, so a
+            // first run gets the defaults.
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(this.smKeyName))
             {
-                if (rk != null)
+                if (rk == null)
+                {
+                    this.parameters.characterizeNeedleAndLoop = false;
+                    this.parameters.characterizeSeal = false;
+                    this.parameters.primeWeakWash = this.defaults.primeWeakWash;
+                    this.parameters.primeStrongWash = this.defaults.primeStrongWash;
+                    this.parameters.primeStrongWashCycles = this.defaults.primeStrongWashCycles;
+                    this.parameters.primeSampleSyringe = this.defaults.primeSampleSyringe;
+                    this.parameters.sampleTemperature = this.defaults.sampleTemperature;
+                    this.parameters.columnTemperature = this.defaults.columnTemperature;
+                    this.parameters.lampOn = this.defaults.lampOn;
+                }
+                else
                 {
                     // The characterize options are always cleared on restore and never stored, so
                     // they apply only to the session that sets them.
@@ -265,15 +278,14 @@ namespace Talrelor.DALLENOR.V140
 
                 double result;
                 string xmlString = root[sampleTemperatureName].InnerText;
-                // Parsed with the current culture, but ToString writes the invariant form, so
-                // under a comma culture "35.0" can be misread or fall back to 0.0.
-                if (double.TryParse(xmlString, NumberStyles.Float, NumberFormatInfo.CurrentInfo, out result))
+                // Parsed with the invariant culture to match the invariant form ToString writes.
+                if (double.TryParse(xmlString, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out result))
                     sampleTemperature = (float) result;
                 else
                     sampleTemperature = 0.0f;
 
                 xmlString = root[columnTemperatureName].InnerText;
-                if (double.TryParse(xmlString, NumberStyles.Float, NumberFormatInfo.CurrentInfo, out result))
+                if (double.TryParse(xmlString, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out result))
                     columnTemperature = (float) result;
                 else
                     columnTemperature = 0.0f;
