@@ -2219,7 +2219,7 @@ namespace Talrelor.DALLENOR
             get
             {
                 // Every smart column call locks on this object so reads and writes to the column
-                // chip do not interleave. GetSmartColumnUserComment does not take the lock.
+                // chip do not interleave.
                 lock (this)
                 {
                     string data = string.Empty;
@@ -2364,6 +2364,8 @@ namespace Talrelor.DALLENOR
 
 		public void GetSmartColumnUserComment(out string comment)
 		{
+			lock (this)
+			{
 			comment = string.Empty;
 			try
 			{
@@ -2372,6 +2374,7 @@ namespace Talrelor.DALLENOR
 			catch (Exception ex)
 			{
 			    TraceLog.Write(TraceLevel.Error, "Exception :" + ex.Message, "RemoteSM.GetSmartColumnUserComment");
+			}
 			}
 		}
 
@@ -2829,9 +2832,11 @@ namespace Talrelor.DALLENOR
                             if (configNode != null)
                             {
                                 hasColumnHeater = Convert.ToBoolean(configNode.InnerText);
+                                if (minColHeatTempNode["MinColumnHeaterTemp"] != null)
+                                    minColumnHeaterTemp = Convert.ToSingle(minColHeatTempNode["MinColumnHeaterTemp"].InnerText, NumberFormatInfo.InvariantInfo);
+                                if (maxColHeatTempNode["MaxColumnHeaterTemp"] != null)
+                                    maxColumnHeaterTemp = Convert.ToSingle(maxColHeatTempNode["MaxColumnHeaterTemp"].InnerText, NumberFormatInfo.InvariantInfo);
                                 hasColumnHtrPresenceBeenDetermined = true;
-                                minColumnHeaterTemp = (float) Convert.ToDouble(minColHeatTempNode["MinColumnHeaterTemp"].InnerText);
-                                maxColumnHeaterTemp = (float) Convert.ToDouble(maxColHeatTempNode["MaxColumnHeaterTemp"].InnerText);
                             }
                             else
                                 hasColumnHeater = false;
