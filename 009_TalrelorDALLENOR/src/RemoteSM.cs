@@ -111,6 +111,8 @@ namespace Talrelor.DALLENOR
 			catch (Exception ex)
 			{
 				TraceLog.Write(TraceLevel.Error, "Exception :" + ex.Message, "RemoteSM.RunStartup");
+				InterruptStartup();
+				SetState(StState.Idle);
 			}
 
 			// Always reset, even after an exception or cancel, so a later startup can begin.
