@@ -145,12 +145,24 @@ namespace Talrelor.DALLENOR
 		
 		public override void Restore()
 		{
-			// CreateSubKey opens the key or creates it if absent, so even a restore leaves an
-			// empty key behind on first use. Each value missing from the key falls back to the
-			// matching field of defaults.
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(smKeyName))
+			// OpenSubKey opens the key read-only and returns null when it does not exist yet, so
+			// a restore needs no write access. A missing key, or each value missing from the key,
+			// falls back to the matching field of defaults.
+			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(smKeyName))
 			{
-				if (key != null)
+				if (key == null)
+				{
+					parameters.characterizeNeedleAndLoop = false;
+					parameters.characterizeSeal = false;
+					parameters.primeWeakWash            = defaults.primeWeakWash;
+					parameters.primeStrongWash          = defaults.primeStrongWash;
+					parameters.primeStrongWashCycles	= defaults.primeStrongWashCycles;
+					parameters.primeSampleSyringe       = defaults.primeSampleSyringe;
+					parameters.sampleTemperature        = defaults.sampleTemperature;
+					parameters.columnTemperature        = defaults.columnTemperature;
+					parameters.lampOn                   = defaults.lampOn;
+				}
+				else
 				{
 					// The characterize flags are never written to the registry, so a restore
 					// always turns them off.
