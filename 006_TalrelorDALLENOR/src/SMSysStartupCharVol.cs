@@ -94,9 +94,9 @@ namespace Talrelor.DALLENOR
                 // "CharacterizeSeal". If the box or the element is renamed, the lookup finds
                 // nothing and the XML stays unchanged.
                 string nodePrefix = theCheckBox.Name.Replace("ccb_", string.Empty);
-                // Stores lowercase text, and stores "false" whenever the box is hidden, even if it
-                // is checked, since both Checked and Visible must be true.
-                this.SettingXml.SelectSingleNode(this.startupNodePath)[String.Format("{0}", nodePrefix)].InnerText = (theCheckBox.Checked && theCheckBox.Visible).ToString().ToLower();
+                // Stores lowercase text, and stores "false" whenever the box is hidden on a shown
+                // page, even if it is checked, since both conditions must hold.
+                this.SettingXml.SelectSingleNode(this.startupNodePath)[String.Format("{0}", nodePrefix)].InnerText = (theCheckBox.Checked && (theCheckBox.Visible || !this.Visible)).ToString().ToLower();
             }
             catch
             {
