@@ -1120,7 +1120,7 @@ namespace Talrelor.DALLENOR
             // most of its labels.
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                popup.TrackPopup(PointToScreen(new Point(e.X, e.Y)));
+                popup.TrackPopup(((Control)sender).PointToScreen(new Point(e.X, e.Y)));
             }
         }
 
