@@ -2249,9 +2249,8 @@ namespace Talrelor.DALLENOR
 
         private void volumes_Click(object sender, System.EventArgs e)
         {
-            SMConfigVolumes vol = new SMConfigVolumes(iRemoteSM);
-
-            vol.ShowDialog();
+            using (SMConfigVolumes vol = new SMConfigVolumes(iRemoteSM))
+                vol.ShowDialog();
         }
 
         private void MenuItemConfig(object sender, System.EventArgs e)
