@@ -70,14 +70,18 @@ namespace Talrelor.DALLENOR
 			try
 			{
 				// Updates are stopped and the handlers detached before base disposal so the
-				// realtime thread raises no further events into a disposed form.
-				realtimeThread.EnableUpdates = false;
+				// realtime thread raises no further events into a disposed form. realtimeThread is
+				// null after the designer constructor or a failed setup.
+				if (realtimeThread != null)
+				{
+					realtimeThread.EnableUpdates = false;
 
-				// Remove the events 
-				realtimeThread.DisplayStatusDataEvent -=
-					new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
-				realtimeThread.RealTimeThreadEvent -=
-					new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+					// Remove the events 
+					realtimeThread.DisplayStatusDataEvent -=
+						new RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
+					realtimeThread.RealTimeThreadEvent -=
+						new RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+				}
 				
 				if( disposing )
 				{
