@@ -97,8 +97,8 @@ namespace Talrelor.DALLENOR
 				BottomControl = this.resultsPanel;
 				ResultsButton = this.resultsButton;
 
-				// iRemote must not be null. A null here throws, the empty catch swallows it, and
-				// the buttons, texts and stage messages are left unset.
+				// iRemote must not be null. A null here throws, the catch logs it, and the
+				// buttons, texts and stage messages are left unset.
 				InstrIdentifier = iRemoteSM.AutosamplerName;
 				StartText = Resources.GetString("CalTray_NextButtonText");
 				StopText = Resources.GetString("CalTray_CancelButtonText");
@@ -115,8 +115,9 @@ namespace Talrelor.DALLENOR
 				this.stageTextMessages[2] = Resources.GetString("CalTrayUserMsg_Stage3");
 				this.userMsgStage = 0;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                TraceLog.WriteException(ex);
             }            
         }
 
