@@ -123,18 +123,19 @@ namespace Talrelor.DALLENOR
 				RuntimeCounter = runtimeCounter;
 				BottomControl = resultsPanel;
 				ResultsButton = resultsButton;
-				// iRemote is used here without a null check. If it is null, the exception lands in
-				// the empty catch and FunctionNameToLog and FunctionName are never set.
+				// iRemote is used here without a null check. If it is null, the exception is
+				// logged in the catch and FunctionNameToLog and FunctionName are never set.
 				InstrIdentifier = iRemoteSM.AutosamplerName;
 			
 				FunctionNameToLog = Resources.GetString( "NeedleSealStatTestLog" );
 				FunctionName = Resources.GetICSEnumeration(
 					"tFunction", "Fid_StaticNeedleSealPressTest_1031" );
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				// ignore. Should never happen since we load the remote, Autosampler
+				// Should never happen since we load the remote, Autosampler
 				// and it contains the operation that we call.
+				TraceLog.WriteException(ex);
 			}
 		}
 
