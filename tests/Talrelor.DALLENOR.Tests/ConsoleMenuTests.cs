@@ -187,6 +187,8 @@ namespace Talrelor.DALLENOR.Tests
 		{
 			SMSchematicForm form = Show<SMSchematicForm>("Sample Manager 1|Interactive Display", Rotary);
 			Until(() => Ui(c => form.Exclusive));
+			// The instrument's configuration enables auto defrost.
+			Until(() => Ui(c => Get<Control>(form, "autoDefrostLabel").Text) == "Enabled");
 			Click(form, ConsoleToolBar.ToolButton.Bioactive);
 			Until(() => Ui(c => !form.Exclusive));
 			bool on = Status(Rotary, "SolValPressureAssist") == "true";

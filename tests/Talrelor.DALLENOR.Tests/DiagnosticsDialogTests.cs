@@ -309,6 +309,7 @@ namespace Talrelor.DALLENOR.Tests
 			{
 				using (SMDefrost d = new SMDefrost(sm))
 				{
+					Assert.Equal(S("SMDefrost_CaptionWithElevator"), d.Text);
 					d.Show();
 					Until(() => Text(d, "smDoorVar") == S("SMDefrost_DoorClosed"));
 					using (Answer(DialogResult.OK))

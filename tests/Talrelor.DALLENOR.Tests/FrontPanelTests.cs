@@ -233,11 +233,14 @@ namespace Talrelor.DALLENOR.Tests
                 f => Status("Function") == "Replace sample syringe" && Next(f),
                 f => Status("Function") == "Reset" && Next(f));
             Until(() => Status("State") == "Idle");
+            string restarting = null;
             Modal(replace.Concat(new[] { Keys.Down, Keys.Enter }).ToArray(),
                 f => Status("Function") == "Replace needle" && Next(f),
-                f => Status("Function") == "Reset" && Next(f),
+                f => Status("Function") == "Reset" && (restarting = Page(f).DefaultMessage) != null && Next(f),
                 f => Page(f).DefaultMessage.StartsWith("Before you run samples") && Next(f));
             Until(() => Status("State") == "Idle");
+            // The needle wizard's restart page has no syringe warning left from the syringe wizard.
+            Assert.Equal("The sample manager is restarting. Wait until it is idle before you go on. ", restarting);
         }
 
         [Fact]
