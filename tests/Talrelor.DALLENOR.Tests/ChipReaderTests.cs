@@ -11,7 +11,7 @@ using Xunit;
 namespace Talrelor.DALLENOR.Tests
 {
     // Part 001: the column-chip reader program, started as ECordReader.Main starts it, on a chip
-    // image of the test's own (J62-J67). Printing goes to the machine's default printer.
+    // image of the test's own. Printing goes to the machine's default printer.
     public class ChipReaderTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "talrelor-chip-" + Guid.NewGuid().ToString("N"));
@@ -42,7 +42,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J62_StartShowsTreeAndTakesPortAndUnit()
+        public void StartShowsTreeAndTakesPortAndUnit()
         {
             ECordTopForm top = Start(3, "bar");
             Assert.Equal("ACQUITY ECord Reader Port COM3: - [Column]", reader.Text);
@@ -54,7 +54,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J64_PreferencesChangeTheUnitsAndThePageFollows()
+        public void PreferencesChangeTheUnitsAndThePageFollows()
         {
             ECordTopForm top = Start(1, "psi");
             Answer<ColumnPreferences>(d => { Find<ComboBox>(d, null).SelectedItem = "bar"; d.AcceptButton.PerformClick(); });
@@ -64,7 +64,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J62_MenuWritesALogEntry()
+        public void MenuWritesALogEntry()
         {
             ECordTopForm top = Start(1, "psi");
             Answer<AddLogEntry>(d => { d.Controls.OfType<TextBox>().Single().Text = "Column flushed"; d.AcceptButton.PerformClick(); });
@@ -73,7 +73,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J63_ReadsAndShowsTheChip()
+        public void ReadsAndShowsTheChip()
         {
             ECordTopForm top = Start(1, "psi");
             Assert.Equal("BEH C18 1.7um 2.1 x 50 mm", top.ColumnName);
@@ -85,7 +85,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J64_ChangedPortAndUnitReadAgain()
+        public void ChangedPortAndUnitReadAgain()
         {
             ECordTopForm top = Start(1, "psi");
             Answer<SelectComPort>(d => Choose(d, 2, "kPa"));
@@ -105,14 +105,14 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J65_PrintsTheColumnReport()
+        public void PrintsTheColumnReport()
         {
             ECordTopForm top = Start(1, "psi");
             PrintedWith(() => Call(top, "print_Click"));
         }
 
         [Fact]
-        public void J66_WritesTheInjectionThresholdToTheChip()
+        public void WritesTheInjectionThresholdToTheChip()
         {
             ECordTopForm top = Start(1, "psi");
             Answer<SetMaintenanceLevelForm>(d => { d.Setting = 2500; d.AcceptButton.PerformClick(); });
@@ -122,7 +122,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J67_QCDocumentsShownAndPrintedAndCareAndUsePage()
+        public void QCDocumentsShownAndPrintedAndCareAndUsePage()
         {
             Start(1, "psi");
             TreeView tree = Find<TreeView>(reader, "navigatorTree");

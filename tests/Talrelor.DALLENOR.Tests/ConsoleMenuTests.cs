@@ -13,7 +13,7 @@ using static Talrelor.DALLENOR.Tests.TestConsole;
 
 namespace Talrelor.DALLENOR.Tests
 {
-	// Parts 007+008: the sample manager page's menus, schematics and compatibility layer (J23-J34),
+	// Parts 007+008: the sample manager page's menus, schematics and compatibility layer,
 	// driven from the console start against the instrument server stand-in. The console runs on a
 	// thread of its own; the tests act on it through that thread.
 	[Collection("Console")]
@@ -73,7 +73,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J23_MaintainMenuReplacesPartDisablesMotorsParksValveResetsCounter()
+		public void MaintainMenuReplacesPartDisablesMotorsParksValveResetsCounter()
 		{
 			SampleManagerTopForm page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
 			Menu(page, "Maintain|Replace|Sample syringe");
@@ -107,7 +107,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J24_ConfigureVolumesAndPreheater()
+		public void ConfigureVolumesAndPreheater()
 		{
 			float loop = float.Parse(Status(Rotary, "LoopSizeUl"), CultureInfo.InvariantCulture), needle = float.Parse(Status(Rotary, "NeedleSizeUl"), CultureInfo.InvariantCulture);
 			SampleManagerTopForm page = Show<SampleManagerTopForm>("Sample Manager 1", Rotary);
@@ -128,7 +128,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J25_TroubleshootRearPanelAndResetNVRam()
+		public void TroubleshootRearPanelAndResetNVRam()
 		{
 			SampleManagerTopForm page = Show<SampleManagerTopForm>("Sample Manager 2", XY);
 			Menu(page, "Troubleshoot|Rear panel...");
@@ -183,7 +183,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J26_InteractiveDisplayTakesControlAndSwitchesAValve()
+		public void InteractiveDisplayTakesControlAndSwitchesAValve()
 		{
 			SMSchematicForm form = Show<SMSchematicForm>("Sample Manager 1|Interactive Display", Rotary);
 			Until(() => Ui(c => form.Exclusive));
@@ -204,7 +204,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J27_XYSchematicWarnsThenMovesTheXAxis()
+		public void XYSchematicWarnsThenMovesTheXAxis()
 		{
 			SMSchematicFormXY form = Show<SMSchematicFormXY>("Sample Manager 2|XYZ' Schematic", XY);
 			Until(() => Ui(c => form.Exclusive));
@@ -222,7 +222,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J28_RThetaSchematicTurnsTheTray()
+		public void RThetaSchematicTurnsTheTray()
 		{
 			int tray = int.Parse(Status(Rotary, "TrayPositionDeg"));
 			SMSchematicFormRTheta form = Show<SMSchematicFormRTheta>("Sample Manager 1|R-Theta Schematic", Rotary);
@@ -251,7 +251,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J29_ControlPanelTileShowsStatusAndSwitchesLights()
+		public void ControlPanelTileShowsStatusAndSwitchesLights()
 		{
 			// The second sample manager's tile: it is of the same type as the first.
 			SM140ControlPanel tile = null;
@@ -264,7 +264,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J30_StatusTileShowsTemperaturesAndEditsAMethodsSampleTemperature()
+		public void StatusTileShowsTemperaturesAndEditsAMethodsSampleTemperature()
 		{
 			SMStatusControl tile = null;
 			Until(() => (tile = Ui(c => { foreach (Control t in Tab("Status")) if (t is SMStatusControl && ((IStatusControl)t).InstrumentID == Rotary) return (SMStatusControl)t; return null; })) != null);
@@ -295,7 +295,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J31_CountersTabShowsInjectionCounterAndLeakDetectors()
+		public void CountersTabShowsInjectionCounterAndLeakDetectors()
 		{
 			int injections = int.Parse(Status(Rotary, "RunCounter"));
 			Remote(Rotary).SetInjCnt(321);
@@ -308,7 +308,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J32_StartupTabRunsAndAdvancesStartup()
+		public void StartupTabRunsAndAdvancesStartup()
 		{
 			GroupBox box = null;
 			Until(() => (box = Ui(c => { foreach (Control t in Tab("Startup")) if (t.Text == "Sample Manager 1") return (GroupBox)t; return null; })) != null);
@@ -347,7 +347,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J33_NanoFlowButtonShowsTheTrapValvePath()
+		public void NanoFlowButtonShowsTheTrapValvePath()
 		{
 			// The console start asks the pump whether the system is nano; the test server's pump is not,
 			// so the parameter is set here as the start sets it, and the system toolbar built again.
@@ -373,7 +373,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J34_CompatAnswersVersionQueries()
+		public void CompatAnswersVersionQueries()
 		{
 			TestConsole.Form.ToString();
 			ISMFormManagerCompatibility compat = SMGlobals.Compat(XY);

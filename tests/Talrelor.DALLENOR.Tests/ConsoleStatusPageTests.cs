@@ -11,7 +11,7 @@ using static Talrelor.DALLENOR.Tests.TestConsole;
 
 namespace Talrelor.DALLENOR.Tests
 {
-	// Parts 007+008: the console start with the sample manager status page (J19-J22, J35),
+	// Parts 007+008: the console start with the sample manager status page,
 	// against the instrument server stand-in. The console runs on a thread of its own, as a
 	// program does; the tests act on it through that thread.
 	[Collection("Console")]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Talrelor.DALLENOR.Tests
 {
-	// Part 008: the diagnostics dialogs (J36-J46), each run through its own code against the
+	// Part 008: the diagnostics dialogs, each run through its own code against the
 	// instrument server stand-in, as the status page's menu handlers open them.
 	public class DiagnosticsDialogTests
 	{
@@ -120,7 +120,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J36_CharacterizeVolumesShowsConfiguredAndMeasuredVolumes()
+		public void CharacterizeVolumesShowsConfiguredAndMeasuredVolumes()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			using (SMSystemVolCal d = new SMSystemVolCal(sm))
@@ -143,7 +143,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J37_NeedleSealCharacterizationShowsSealPressureAndDistance()
+		public void NeedleSealCharacterizationShowsSealPressureAndDistance()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			using (SMCalSeal d = new SMCalSeal(sm))
@@ -159,7 +159,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J38_TrayCalibrationStepsThroughThreeStagesAndFinishes()
+		public void TrayCalibrationStepsThroughThreeStagesAndFinishes()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			// The tray steps go through the instrument's form manager (SMGlobals.Compat), which
@@ -182,7 +182,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J39_ZCalibrationJogsAndSavesTheOffset()
+		public void ZCalibrationJogsAndSavesTheOffset()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			using (SMCalNeedleZ d = new SMCalNeedleZ(sm))
@@ -205,7 +205,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J40_TeachNeedleJogsFindsTheFootAndSaves()
+		public void TeachNeedleJogsFindsTheFootAndSaves()
 		{
 			IRemoteSM sm = Sm(XY);
 			using (SMTeachNeedle d = new SMTeachNeedle(sm))
@@ -231,7 +231,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J41_StaticLeakTestsFillTheirResultLists()
+		public void StaticLeakTestsFillTheirResultLists()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			using (SMSampSyrStaticTest d = new SMSampSyrStaticTest(sm))
@@ -261,7 +261,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J42_DynamicTestsShowPressuresAndLeakRates()
+		public void DynamicTestsShowPressuresAndLeakRates()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			string xml;
@@ -286,7 +286,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J43_BackPressureRegulatorTestShowsItsPressures()
+		public void BackPressureRegulatorTestShowsItsPressures()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			using (SMBackPressRegTest d = new SMBackPressRegTest(sm))
@@ -300,7 +300,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J44_DefrostNeedsTheDoorsOpenThenCompletes()
+		public void DefrostNeedsTheDoorsOpenThenCompletes()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			string inputs = Path.Combine(TestServer.SettingsDirectory, "SimulatedInstruments.xml");
@@ -330,7 +330,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J45_AirSensorVolumeCalibrationShowsTheVolume()
+		public void AirSensorVolumeCalibrationShowsTheVolume()
 		{
 			IRemoteSM sm = Sm(Rotary);
 			using (SMCalAirSensVol d = new SMCalAirSensVol(sm))
@@ -344,7 +344,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J46_ResultsReportGoesToThePrinter()
+		public void ResultsReportGoesToThePrinter()
 		{
 			// The machine's printer is the PDF printer of cups-pdf, which writes to ~/PDF.
 			string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");

@@ -13,7 +13,7 @@ using Xunit;
 namespace Talrelor.DALLENOR.Tests
 {
     // Part 006: the front panel as its start shows it (FrontPanelForm around SMInterface), keyed as
-    // its keypad is, against the web service and the instrument server stand-in (J53-J61).
+    // its keypad is, against the web service and the instrument server stand-in.
     public class FrontPanelTests : IClassFixture<WebServiceFixture>, IDisposable
     {
         private const string SM = "ACQ-SM#1";
@@ -142,7 +142,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J53_StartsOnTheMainPageWithTheMenuTreeAndStatus()
+        public void StartsOnTheMainPageWithTheMenuTreeAndStatus()
         {
             Assert.Same(sm.PageControlInstance, panel.CurrentPage);
             Assert.Equal(new[] { "Parameter Entry", "Prime Syringes", "Wash Needle", "Maintenance", "Reset Instrument", "System Status", "System Startup" }, sm.MainMenuItem.MenuItems.Select(i => i.Text));
@@ -168,7 +168,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J54_ParameterEntrySetsTheTemperatures()
+        public void ParameterEntrySetsTheTemperatures()
         {
             UpdatingPageControl main = sm.PageControlInstance;
             Press(Keys.F1, Keys.Enter);
@@ -184,7 +184,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J55_PrimesTheSyringesAndWashesTheNeedle()
+        public void PrimesTheSyringesAndWashesTheNeedle()
         {
             int strong = Counter("Strong fill");
             Press(Keys.F1, Keys.Down, Keys.Enter);
@@ -207,7 +207,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J56_CharacterizesTheNeedleSeal()
+        public void CharacterizesTheNeedleSeal()
         {
             string passed = null, constant = null;
             Modal(new[] { Keys.F1, Keys.Down, Keys.Down, Keys.Down, Keys.Enter, Keys.Enter, Keys.Enter },
@@ -226,7 +226,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J57_ReplacesTheSampleSyringeAndTheNeedle()
+        public void ReplacesTheSampleSyringeAndTheNeedle()
         {
             Keys[] replace = { Keys.F1, Keys.Down, Keys.Down, Keys.Down, Keys.Enter, Keys.Down, Keys.Enter };
             Modal(replace.Concat(new[] { Keys.Enter }).ToArray(),
@@ -244,7 +244,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J58_CalibratesZWithTheKeypad()
+        public void CalibratesZWithTheKeypad()
         {
             Func<float> offset = () => float.Parse(Xml(web.Call("GetCalibrateZResults", "systemname", SM))["ZOffset"].InnerText, CultureInfo.InvariantCulture);
             float before = offset();
@@ -263,7 +263,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J59_ParksTheInjectionValveAndResets()
+        public void ParksTheInjectionValveAndResets()
         {
             Modal(new[] { Keys.F1, Keys.Down, Keys.Down, Keys.Down, Keys.Enter, Keys.Down, Keys.Down, Keys.Down, Keys.Enter },
                 f =>
@@ -281,7 +281,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J60_SystemTileShowsAndSetsTheTemperatures()
+        public void SystemTileShowsAndSetsTheTemperatures()
         {
             Press(Keys.F1, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Enter);
             Assert.True(tile.Visible);
@@ -298,7 +298,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void J61_StartupPagesEditTheStartupSettings()
+        public void StartupPagesEditTheStartupSettings()
         {
             Modal(new[] { Keys.F1, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Enter },
                 f => Page(f) is SMSysStartupEqu && Text(f, "cwl_ColumnTempSetPoint") == "30.0" && Keypad(Page(f), Keys.D4, Keys.D5, Keys.Enter) && Next(f),

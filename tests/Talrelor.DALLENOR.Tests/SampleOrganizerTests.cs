@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Talrelor.DALLENOR.Tests
 {
-	// Part 004: the sample organizer plug-in (J47-J52), loaded by the console start (its parent
+	// Part 004: the sample organizer plug-in, loaded by the console start (its parent
 	// form, built from the components file against the instrument server stand-in) and driven
 	// through its screens as a user would.
 	public class SampleOrganizerTests
@@ -183,7 +183,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J47_ConsoleLoadsTheOrganizerFormManagerUnderItsSampleManager()
+		public void ConsoleLoadsTheOrganizerFormManagerUnderItsSampleManager()
 		{
 			ConsoleParentForm p = Console();
 			Assert.Equal(Sm, ((IFormManager)Globals.GetFormManager("ACQ-SAMPLEORGANIZER@" + Sm)).InstrumentId);
@@ -199,7 +199,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J48_StatusScreenShowsShelvesPlatesAndTemperaturesLive()
+		public void StatusScreenShowsShelvesPlatesAndTemperaturesLive()
 		{
 			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			ConsoleLabel[] shelves = Get<ConsoleLabel[]>(top, "shelves");
@@ -213,7 +213,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J49_TemperatureSetPointIsSentFromTheStatusScreen()
+		public void TemperatureSetPointIsSentFromTheStatusScreen()
 		{
 			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			using (Answer(f => { ((ParameterForm)f).Setting = "20"; f.DialogResult = DialogResult.OK; }))
@@ -222,7 +222,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J50_ScanAndScanAndStoreLayoutAreWatchedToTheEnd()
+		public void ScanAndScanAndStoreLayoutAreWatchedToTheEnd()
 		{
 			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			bool seen = false;
@@ -239,7 +239,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J51_MaintenanceAndTroubleshootingMenus()
+		public void MaintenanceAndTroubleshootingMenus()
 		{
 			SampleOrganizerTopForm top = Open<SampleOrganizerTopForm>("Sample Organizer 1");
 			Until(() => !Get<bool>(top, "isBusy"));
@@ -271,7 +271,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
-		public void J52_InteractiveDisplayMovesPlatesAxesLatchAndValve()
+		public void InteractiveDisplayMovesPlatesAxesLatchAndValve()
 		{
 			SOSchematicForm s = Open<SOSchematicForm>("Sample Organizer 1|Interactive Display");
 			Until(() => !Get<bool>(s, "isInitializing") && Status("ElevPlateNumInAS1") == "0");

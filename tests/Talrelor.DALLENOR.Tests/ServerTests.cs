@@ -9,7 +9,7 @@ using Xunit;
 namespace Talrelor.DALLENOR.Tests
 {
     // Part 009 through the instrument server stand-in, reached from this process through
-    // Connection and IRemote (J4-J13).
+    // Connection and IRemote.
     public class ServerTests
     {
         private readonly IRemote remote = TestServer.Connect();

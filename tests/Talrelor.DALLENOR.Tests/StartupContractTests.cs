@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Talrelor.DALLENOR.Tests
 {
-    // Part 002: startup parameters, startup settings in the settings file, identity (J1-J3).
+    // Part 002: startup parameters, startup settings in the settings file, identity.
     public class StartupContractTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "talrelor-settings-" + Guid.NewGuid().ToString("N"));

@@ -70,7 +70,7 @@ namespace Talrelor.DALLENOR.Tests
     }
 
     // Parts 005/003: the web service, through 005's SMCom and 009's RemoteSM to the simulated
-    // instrument (J14-J18).
+    // instrument.
     public class WebServiceTests : IClassFixture<WebServiceFixture>
     {
         private const string SM = "ACQ-SM#1";
