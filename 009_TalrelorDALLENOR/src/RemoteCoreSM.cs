@@ -1679,7 +1679,7 @@ namespace Talrelor.DALLENOR
             }
             catch (Exception ex)
             {
-                TraceLog.Write(TraceLevel.Error, "Exception :" + ex.Message, "RemoteSM.StartZCaJogForCalibrateZlibration");
+                TraceLog.Write(TraceLevel.Error, "Exception :" + ex.Message, "RemoteSM.JogForCalibrateZ");
             }
         }
 
@@ -3347,7 +3347,6 @@ namespace Talrelor.DALLENOR
                     // cache this until the next ParseConfigurationDetail, because it's the only way to get here
                     GetAutoSamplerConfigurationDetailAndLoadXml();
                 
-                    // d1540
                     serverLib.iElevatorDiagnostics.GetSampleOrganizerConfiguration(out theConfig);
                 }
                 catch (Exception ex)
@@ -3375,7 +3374,6 @@ namespace Talrelor.DALLENOR
             }
         }
 
-        // d1345
         public void ScanSampleOrganizer(bool validate)
         {
             try
@@ -3392,7 +3390,7 @@ namespace Talrelor.DALLENOR
         {
             try
             {
-                // d1351 - new interface to do the job; also, update our cache so we know it.
+                // new interface to do the job; also, update our cache so we know it.
                 serverLib.iElevatorDiagnostics.SetSampleOrganizerSerialNumber(sn);
                 GetAutoSamplerConfigurationDetailAndLoadXml();
             }
@@ -3628,7 +3626,7 @@ namespace Talrelor.DALLENOR
             get { return iSMInstr as IInstrument2; }
         }
 
-        // d1414 - add plate position and name info to the sm object for non-talrelor data systems
+        // add plate position and name info to the sm object for non-talrelor data systems
         public void ReadPlateSetup()
         {
             string currentPlateSetup = string.Empty;
@@ -3636,7 +3634,7 @@ namespace Talrelor.DALLENOR
             {
                 currentPlateSetup = settings.GetSetting("/Settings/Plates/CurrentPlateSetup", Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", "Current Plate Setup.xml"));
             }
-            string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID)); // d1422
+            string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID));
 
             // nothing found, leave
             if (!File.Exists(currentPlateSetup))
@@ -3678,7 +3676,7 @@ namespace Talrelor.DALLENOR
                 // "(No Plate)" entries are skipped. Two plates at the same position make
                 // Dictionary.Add throw, which aborts the method.
                 if (curNode.Attributes["Name"].InnerText != "(No Plate)")
-                  posToName.Add(Convert.ToInt32(curNode.Attributes["Position"].InnerText), Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0}.Plate", curNode.Attributes["Name"].InnerText)));  // d2417
+                  posToName.Add(Convert.ToInt32(curNode.Attributes["Position"].InnerText), Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0}.Plate", curNode.Attributes["Name"].InnerText)));
             }
 
             // construct a new BedLayout string to give to non talrelor info system; this method gets called anytime a plate setup is changed.
@@ -3722,7 +3720,6 @@ namespace Talrelor.DALLENOR
             this.BedLayout = sw.ToString();
         }
         
-        // d2401
         public string[] GetPlateNames()
         {
             string[] retVal = new string[0];
@@ -3752,7 +3749,6 @@ namespace Talrelor.DALLENOR
             return retVal;
         }
 
-        // d2417
         public void SetPlateNames(Dictionary<int, string> plates)
         {
             try
@@ -3806,7 +3802,7 @@ namespace Talrelor.DALLENOR
                 {
                     currentPlateSetup = settings.GetSetting("/Settings/Plates/CurrentPlateSetup", Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", "Current Plate Setup.xml"));
                 }
-                string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID)); // d1422
+                string plateSetupPath = Path.Combine(AcquitySettings.InstrumentsDirectory, "Plates", string.Format("{0} Plate Setup.xml",smID));
 
                 // Load the appropriate plate setup file
                 if (!File.Exists(plateSetupPath))
@@ -3952,7 +3948,6 @@ namespace Talrelor.DALLENOR
             serverLib.IDiag.SetLeakDetectConfig(Convert.ToSByte(enable), index);
         }
 
-        // d2403, d2404
         public virtual string RoleID
         {
             get
