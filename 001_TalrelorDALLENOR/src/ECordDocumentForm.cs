@@ -229,20 +229,20 @@ namespace Talrelor.DALLENOR
 
         private void print_Click(object sender, System.EventArgs e)
         {
-            // fo, he and ot, ol, or, oo start as the values written back when a setting did not
-            // exist before printing. UpdateRegistry replaces each one with the stored value when
-            // there is one.
-            string fo = "&w&b&d";
-            string he = "&w&bPage &p of &P";
+            // oldFooter, oldHeader and the four old margins start as the values written back when
+            // a setting did not exist before printing. UpdateRegistry replaces each one with the
+            // stored value when there is one.
+            string oldFooter = "&w&b&d";
+            string oldHeader = "&w&bPage &p of &P";
 
-            // Example: if margin_left is stored as "1.00000", ol becomes "1.00000", printing uses
-            // "0.50000", and "1.00000" is restored afterwards. If margin_left did not exist,
+            // Example: if margin_left is stored as "1.00000", oldLeft becomes "1.00000", printing
+            // uses "0.50000", and "1.00000" is restored afterwards. If margin_left did not exist,
             // "0.75000" is written back.
-            string ot = "0.75000";
-            string ol = "0.75000";
-            string or = "0.75000";
-            string oo = "0.75000";
-            string oh = "0.50000";
+            string oldBottom = "0.75000";
+            string oldLeft = "0.75000";
+            string oldRight = "0.75000";
+            string oldTop = "0.75000";
+            string printMargin = "0.50000";
 
             string path = "Software\\Microsoft\\Internet Explorer\\PageSetup";
             RegistryKey key = null;
@@ -257,14 +257,14 @@ namespace Talrelor.DALLENOR
 
                 if (key != null)
                 {
-                    // All four margins are written as oh (0.5). The ref argument saves each old
-                    // value into its own variable for the restore step.
-                    UpdateRegistry(key, "margin_bottom", oh, ref ot);
-                    UpdateRegistry(key, "margin_left", oh, ref ol);
-                    UpdateRegistry(key, "margin_right", oh, ref or);
-                    UpdateRegistry(key, "margin_top", oh, ref oo);
-                    UpdateRegistry(key, "footer", "&b&d &t&b&bPage: &p of &P", ref fo);
-                    UpdateRegistry(key, "header", "&b&w&b", ref he);
+                    // All four margins are written as printMargin (0.5). The ref argument saves
+                    // each old value into its own variable for the restore step.
+                    UpdateRegistry(key, "margin_bottom", printMargin, ref oldBottom);
+                    UpdateRegistry(key, "margin_left", printMargin, ref oldLeft);
+                    UpdateRegistry(key, "margin_right", printMargin, ref oldRight);
+                    UpdateRegistry(key, "margin_top", printMargin, ref oldTop);
+                    UpdateRegistry(key, "footer", "&b&d &t&b&bPage: &p of &P", ref oldFooter);
+                    UpdateRegistry(key, "header", "&b&w&b", ref oldHeader);
                 }
             }
             catch (Exception ex)
@@ -290,12 +290,12 @@ namespace Talrelor.DALLENOR
                 {
                     // val only receives the read-back values, which are not needed when restoring.
                     string val = string.Empty;
-                    UpdateRegistry(key, "margin_bottom", ot, ref val);
-                    UpdateRegistry(key, "margin_left", ol, ref val);
-                    UpdateRegistry(key, "margin_right", or, ref val);
-                    UpdateRegistry(key, "margin_top", oo, ref val);
-                    UpdateRegistry(key, "footer", fo, ref val);
-                    UpdateRegistry(key, "header", he, ref val);
+                    UpdateRegistry(key, "margin_bottom", oldBottom, ref val);
+                    UpdateRegistry(key, "margin_left", oldLeft, ref val);
+                    UpdateRegistry(key, "margin_right", oldRight, ref val);
+                    UpdateRegistry(key, "margin_top", oldTop, ref val);
+                    UpdateRegistry(key, "footer", oldFooter, ref val);
+                    UpdateRegistry(key, "header", oldHeader, ref val);
                 }
             }
             catch (Exception ex)
