@@ -1705,10 +1705,10 @@ namespace Talrelor.DALLENOR
 		{
 			try
 			{
-				bool isOnline = !((IInstrumentBase)iRemoteSM).IsOnLine;
+				bool isOffline = !((IInstrumentBase)iRemoteSM).IsOnLine;
 				bool ECord = false;
 				bool busy = false;
-				if (!isOnline && statusObject != null)
+				if (!isOffline && statusObject != null)
 				{
 					// FLI Status
 					string autosamplerStatusXml = (string)((Hashtable)statusObject)["Autosampler"];
@@ -1784,15 +1784,15 @@ namespace Talrelor.DALLENOR
 		{
 			get
 			{
-				string snsn = serialNumber.Text;
-				int index = snsn.IndexOf(',');
+				string partAndSerial = serialNumber.Text;
+				int index = partAndSerial.IndexOf(',');
 				if (index < 0)
 				{
 					return "";
 				}
 				else
 				{
-					return snsn.Substring(0, index);
+					return partAndSerial.Substring(0, index);
 				}
 			}
 		}
@@ -1805,15 +1805,15 @@ namespace Talrelor.DALLENOR
 		{
 			get
 			{
-				string snsn = serialNumber.Text;
-				int index = snsn.IndexOf(',');
+				string partAndSerial = serialNumber.Text;
+				int index = partAndSerial.IndexOf(',');
 				if (index < 0)
 				{
 					return "";
 				}
 				else
 				{
-					return snsn.Substring(index + 2);
+					return partAndSerial.Substring(index + 2);
 				}
 			}
 		}
