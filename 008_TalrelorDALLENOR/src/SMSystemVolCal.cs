@@ -70,8 +70,8 @@ namespace Talrelor.DALLENOR
 
         private string CALSYSVOL = Resources.GetString("SM_SampleManagerCharacterization");
         private string CALSYSVOLLOG = Resources.GetString("SM_CharacterizeNeedleAndLoopVolumes");
-        private string YES = Resources.GetString("SM_Pass");
-        private string NO = Resources.GetString("SM_Fail");
+        private string PASS = Resources.GetString("SM_Pass");
+        private string FAIL = Resources.GetString("SM_Fail");
 
         private System.ComponentModel.Container components = null;
         private IRemoteSM iRemoteSM = null;
@@ -1020,14 +1020,14 @@ namespace Talrelor.DALLENOR
             // The match is exact and case-sensitive, so any text other than "true" (such as "True"
             // or "1") shows as a fail. A missing element makes the indexer return null and throws.
             if (resultsRoot["PassLoop"].InnerText == "true")
-                loopPassed.Text = YES;
+                loopPassed.Text = PASS;
             else
-                loopPassed.Text = NO;
+                loopPassed.Text = FAIL;
             loopMeasVol.Text = resultsRoot["MeasuredLoopVolMicroL"].InnerText;
             if (resultsRoot["PassNeedle"].InnerText == "true")
-                needlePassed.Text = YES;
+                needlePassed.Text = PASS;
             else
-                needlePassed.Text = NO;
+                needlePassed.Text = FAIL;
             needleMeasVol.Text = resultsRoot["MeasuredNeedleVolMicroL"].InnerText;
             printButton.Enabled = true;
         }
