@@ -2884,22 +2884,22 @@ namespace Talrelor.DALLENOR
                                     // LEDIndex is mapped to the logical index. Rows that map
                                     // outside 1 to 21 hide their rectangle and clear their
                                     // assignment.
-                                    int lndex = SampleOrganizerTopForm.ToLogicalIndex(ledLocation);
-                                    if (lndex >= 1 && lndex <= 21)
+                                    int logicalIndex = SampleOrganizerTopForm.ToLogicalIndex(ledLocation);
+                                    if (logicalIndex >= 1 && logicalIndex <= 21)
                                     {
                                         int plateId = Convert.ToInt32(plateRow["PlatePosition"].InnerText);
 
-                                        shelfData[lndex].m_ID = plateId;
-                                        shelfData[lndex].m_LedLoc = ledLocation;
-                                        shelfData[lndex].m_plateSize = Convert.ToSingle(plateRow["PlateHeight"].InnerText, NumberFormatInfo.InvariantInfo);
-                                        shelfData[lndex].m_location = Convert.ToSingle(plateRow["ShelfDistance"].InnerText, NumberFormatInfo.InvariantInfo);
-                                        shelfData[lndex].m_platetop = Convert.ToSingle(plateRow["PlateTopDistance"].InnerText, NumberFormatInfo.InvariantInfo);
-                                        shelfData[lndex].m_shelftop = Convert.ToSingle(plateRow["ShelfTopDistance"].InnerText, NumberFormatInfo.InvariantInfo);
+                                        shelfData[logicalIndex].m_ID = plateId;
+                                        shelfData[logicalIndex].m_LedLoc = ledLocation;
+                                        shelfData[logicalIndex].m_plateSize = Convert.ToSingle(plateRow["PlateHeight"].InnerText, NumberFormatInfo.InvariantInfo);
+                                        shelfData[logicalIndex].m_location = Convert.ToSingle(plateRow["ShelfDistance"].InnerText, NumberFormatInfo.InvariantInfo);
+                                        shelfData[logicalIndex].m_platetop = Convert.ToSingle(plateRow["PlateTopDistance"].InnerText, NumberFormatInfo.InvariantInfo);
+                                        shelfData[logicalIndex].m_shelftop = Convert.ToSingle(plateRow["ShelfTopDistance"].InnerText, NumberFormatInfo.InvariantInfo);
                                         // The displayed shelf number is PlatePosition plus 2:
                                         // PlatePosition 3 shows "5" and assigns shelf 5 to that
                                         // position.
-                                        shelfData[lndex].m_reference = Convert.ToString(plateId + 2);
-                                        labels[i - 1].Text = shelfData[lndex].m_reference;
+                                        shelfData[logicalIndex].m_reference = Convert.ToString(plateId + 2);
+                                        labels[i - 1].Text = shelfData[logicalIndex].m_reference;
                                         shelves[i - 1].Visible = true;
                                         int shelf = Convert.ToInt32(labels[i - 1].Text);
                                         shelfAssignments[i - 1] = shelf;  // Plate health screen assignment
@@ -2933,8 +2933,8 @@ namespace Talrelor.DALLENOR
                         {
                             XmlNode plateRow = plateRows[i];
                             int ledLocation = Convert.ToInt32(plateRow["LEDIndex"].InnerText);
-                            int lndex = SampleOrganizerTopForm.ToLogicalIndex(ledLocation);
-                            if (lndex >= 1 && lndex <= 21)
+                            int logicalIndex = SampleOrganizerTopForm.ToLogicalIndex(ledLocation);
+                            if (logicalIndex >= 1 && logicalIndex <= 21)
                             {
                                 // The row's label number is compared with shuttlePlate; an empty
                                 // label keeps -1.
@@ -2942,53 +2942,53 @@ namespace Talrelor.DALLENOR
                                 if (labels[i - 1].Text.Length > 0)
                                     shelf = Convert.ToInt32(labels[i - 1].Text);
                                 shelves[i - 1].Visible = true;
-                                // Row i supplies the y position and the click flag, while lndex
+                                // Row i supplies the y position and the click flag, while logicalIndex
                                 // picks which rectangle and shelfData entry are styled. The two
                                 // agree when ToLogicalIndex maps row i's LEDIndex to i.
                                 if (shuttlePlate == shelf)    // the plate in the shuttle
                                 {
-                                    shelves[lndex - 1].Location = new System.Drawing.Point(location, yLabel[i - 1] + 1);
-                                    shelves[lndex - 1].Size = new System.Drawing.Size(defaultPlateSize.Width, defaultPlateSize.Height);
-                                    shelves[lndex - 1].Text = Resources.GetString("SO_InSampleManager");
-                                    shelves[lndex - 1].BorderStyle = System.Windows.Forms.BorderStyle.None;
-                                    shelves[lndex - 1].BackColor = System.Drawing.Color.Yellow;
-                                    shelves[lndex - 1].ForeColor = System.Drawing.Color.Navy;
-                                    shelves[lndex - 1].Cursor = System.Windows.Forms.Cursors.Default;
+                                    shelves[logicalIndex - 1].Location = new System.Drawing.Point(location, yLabel[i - 1] + 1);
+                                    shelves[logicalIndex - 1].Size = new System.Drawing.Size(defaultPlateSize.Width, defaultPlateSize.Height);
+                                    shelves[logicalIndex - 1].Text = Resources.GetString("SO_InSampleManager");
+                                    shelves[logicalIndex - 1].BorderStyle = System.Windows.Forms.BorderStyle.None;
+                                    shelves[logicalIndex - 1].BackColor = System.Drawing.Color.Yellow;
+                                    shelves[logicalIndex - 1].ForeColor = System.Drawing.Color.Navy;
+                                    shelves[logicalIndex - 1].Cursor = System.Windows.Forms.Cursors.Default;
                                 }
                                 else
                                 {
-                                    shelfData[lndex].m_plateSize = Convert.ToSingle(plateRow["PlateHeight"].InnerText, NumberFormatInfo.InvariantInfo);
+                                    shelfData[logicalIndex].m_plateSize = Convert.ToSingle(plateRow["PlateHeight"].InnerText, NumberFormatInfo.InvariantInfo);
                                     // A height above MinPlateHeight means a plate is present: the
                                     // rectangle turns grey with a hand cursor, and it is clickable
                                     // only when Exclusive is false.
-                                    if (shelfData[lndex].m_plateSize > MinPlateHeight)
+                                    if (shelfData[logicalIndex].m_plateSize > MinPlateHeight)
                                     {
-                                        shelves[lndex - 1].BorderStyle = System.Windows.Forms.BorderStyle.None;
-                                        shelves[lndex - 1].BackColor = System.Drawing.Color.LightSlateGray;
-                                        shelves[lndex - 1].Cursor = System.Windows.Forms.Cursors.Hand;
-                                        labels[lndex - 1].Cursor = System.Windows.Forms.Cursors.Hand;
-                                        labels[lndex - 1].ConsoleFontStyle = FontStyleType.TextFieldReadOnly;
+                                        shelves[logicalIndex - 1].BorderStyle = System.Windows.Forms.BorderStyle.None;
+                                        shelves[logicalIndex - 1].BackColor = System.Drawing.Color.LightSlateGray;
+                                        shelves[logicalIndex - 1].Cursor = System.Windows.Forms.Cursors.Hand;
+                                        labels[logicalIndex - 1].Cursor = System.Windows.Forms.Cursors.Hand;
+                                        labels[logicalIndex - 1].ConsoleFontStyle = FontStyleType.TextFieldReadOnly;
                                         SetPlateClick(i, !Exclusive);
-                                        shelves[lndex - 1].Location = new System.Drawing.Point(location, yLabel[i - 1] + 1);
-                                        shelves[lndex - 1].Size = new System.Drawing.Size(defaultPlateSize.Width, defaultPlateSize.Height);
-                                        shelves[lndex - 1].Text = "";
+                                        shelves[logicalIndex - 1].Location = new System.Drawing.Point(location, yLabel[i - 1] + 1);
+                                        shelves[logicalIndex - 1].Size = new System.Drawing.Size(defaultPlateSize.Width, defaultPlateSize.Height);
+                                        shelves[logicalIndex - 1].Text = "";
                                     }
                                     else
                                     {
                                         // An empty shelf is drawn bordered in OldLace and is never
                                         // clickable.
-                                        shelves[lndex - 1].BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-                                        shelves[lndex - 1].BackColor = System.Drawing.Color.OldLace;
-                                        shelves[lndex - 1].Cursor = System.Windows.Forms.Cursors.Default;
-                                        labels[lndex - 1].Cursor = System.Windows.Forms.Cursors.Default;
-                                        labels[lndex - 1].ConsoleFontStyle = FontStyleType.TextFieldReadOnlyLeftBorderBottomLightBorder;
+                                        shelves[logicalIndex - 1].BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+                                        shelves[logicalIndex - 1].BackColor = System.Drawing.Color.OldLace;
+                                        shelves[logicalIndex - 1].Cursor = System.Windows.Forms.Cursors.Default;
+                                        labels[logicalIndex - 1].Cursor = System.Windows.Forms.Cursors.Default;
+                                        labels[logicalIndex - 1].ConsoleFontStyle = FontStyleType.TextFieldReadOnlyLeftBorderBottomLightBorder;
                                         SetPlateClick(i, false);
-                                        shelves[lndex - 1].Location = new System.Drawing.Point(location, yLabel[i - 1] + 1);
-                                        shelves[lndex - 1].Size = new System.Drawing.Size(defaultPlateSize.Width, defaultPlateSize.Height);
-                                        shelves[lndex - 1].Text = "";
+                                        shelves[logicalIndex - 1].Location = new System.Drawing.Point(location, yLabel[i - 1] + 1);
+                                        shelves[logicalIndex - 1].Size = new System.Drawing.Size(defaultPlateSize.Width, defaultPlateSize.Height);
+                                        shelves[logicalIndex - 1].Text = "";
                                     }
                                 }
-                                labels[lndex - 1].ForeColor = System.Drawing.Color.Navy;
+                                labels[logicalIndex - 1].ForeColor = System.Drawing.Color.Navy;
                             }
                             else
                             {
@@ -3026,8 +3026,8 @@ namespace Talrelor.DALLENOR
             if (l != null && l.Tag != null)
             {
                 int index = Convert.ToInt32(l.Tag);
-                string th = shelfData[index].m_reference;
-                if (index >= 1 && index < 22 && th != null && th.Length > 0)
+                string reference = shelfData[index].m_reference;
+                if (index >= 1 && index < 22 && reference != null && reference.Length > 0)
                 {
                     info = new ComponentInfo (false, 0);
                     info.Location = System.Windows.Forms.Cursor.Position;
