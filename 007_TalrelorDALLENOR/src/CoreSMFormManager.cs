@@ -350,14 +350,13 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
             if (!string.IsNullOrEmpty(transClass))
             {
                 // append the namespace 'Talrelor.DALLENOR.'
-                string proName = "Talrelor.DALLENOR.";
-                transClass = proName+transClass;
+                transClass = "Talrelor.DALLENOR." + transClass;
 
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 Type myType = assembly.GetType(transClass);
 
-                MethodInfo prit = myType.GetMethod("XmlToText", new Type[] { typeof(string) });
-                object o = prit.Invoke(null, new object[] { xmlIn });
+                MethodInfo xmlToText = myType.GetMethod("XmlToText", new Type[] { typeof(string) });
+                object o = xmlToText.Invoke(null, new object[] { xmlIn });
                 textOut = o as string;
                 
                 // A result that is empty or still starts with '<' counts as untranslated, and this
