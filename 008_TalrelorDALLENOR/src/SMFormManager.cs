@@ -33,7 +33,7 @@ namespace Talrelor.DALLENOR
     /// </summary>
     public override void LoadForms()
     {
-      iParentForm = (IParentForm)(object)this.parentForm;
+      iParentForm = (IParentForm)this.parentForm;
 
       // Lock in case SM CommandQuery tries to access forms while initializing.
       lock (syncObject)
@@ -45,9 +45,9 @@ namespace Talrelor.DALLENOR
           // Each form is created only while its field is still null, so a repeated LoadForms call
           // keeps the existing windows and attaches no second set of handlers.
           sampleManagerTopForm = new SampleManagerTopForm(this.iRemoteSM);
-          SampleManagerTopForm instance = (SampleManagerTopForm)(object)sampleManagerTopForm;
-          ((Form)instance).MdiParent = this.parentForm;
-          ((Control)instance).Dock = DockStyle.Fill;
+          SampleManagerTopForm instance = (SampleManagerTopForm)sampleManagerTopForm;
+          instance.MdiParent = this.parentForm;
+          instance.Dock = DockStyle.Fill;
           // Toolbar clicks on every form go to showSystem, so all views share one navigation
           // handler.
           instance.toolbar.ToolButtonClick += showSystem;
@@ -59,10 +59,10 @@ namespace Talrelor.DALLENOR
         {
           // The schematic takes the status form as a constructor argument, which is why the status
           // form is created above.
-          smSchematicForm = new SMSchematicForm((SampleManagerTopForm)(object)sampleManagerTopForm, this.iRemoteSM);
-          SMSchematicForm instance = (SMSchematicForm)(object)smSchematicForm;
-          ((Form)instance).MdiParent = this.parentForm;
-          ((Control)instance).Dock = DockStyle.Fill;
+          smSchematicForm = new SMSchematicForm((SampleManagerTopForm)sampleManagerTopForm, this.iRemoteSM);
+          SMSchematicForm instance = (SMSchematicForm)smSchematicForm;
+          instance.MdiParent = this.parentForm;
+          instance.Dock = DockStyle.Fill;
           instance.toolbar.ToolButtonClick += showSystem;
           // Clicking the pump picture goes to showPage instead of the shared toolbar handler.
           instance.VistaPump.Click += showPage;
@@ -76,7 +76,7 @@ namespace Talrelor.DALLENOR
           {
             // Only a product id equal to RMT_SM_XY_PID selects the XY schematic; any other id
             // selects the R-theta one. If the lookup throws, the XY layout is used.
-            isXY = (SMGlobals.Compat(((IInstrumentBase)iRemoteSM).Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID);
+            isXY = (SMGlobals.Compat(iRemoteSM.Name).ProductID == ServerLibEnum.ProductId.RMT_SM_XY_PID);
           }
           catch
           {
@@ -85,18 +85,18 @@ namespace Talrelor.DALLENOR
           }
           if (isXY)
           {
-            smSchematicForm2 = new SMSchematicFormXY((ConsoleForm)(SampleManagerTopForm)(object)sampleManagerTopForm, this.iRemoteSM);
-            SMSchematicFormXY instance = (SMSchematicFormXY)(object)smSchematicForm2;
-            ((Form)instance).MdiParent = this.parentForm;
-            ((Control)instance).Dock = DockStyle.Fill;
+            smSchematicForm2 = new SMSchematicFormXY(sampleManagerTopForm, this.iRemoteSM);
+            SMSchematicFormXY instance = (SMSchematicFormXY)smSchematicForm2;
+            instance.MdiParent = this.parentForm;
+            instance.Dock = DockStyle.Fill;
             instance.toolbar.ToolButtonClick += showSystem;
           }
           else
           {
-            smSchematicForm2 = new SMSchematicFormRTheta((ConsoleForm)(SampleManagerTopForm)(object)sampleManagerTopForm, this.iRemoteSM);
-            SMSchematicFormRTheta instance = (SMSchematicFormRTheta)(object)smSchematicForm2;
-            ((Form)instance).MdiParent = this.parentForm;
-            ((Control)instance).Dock = DockStyle.Fill;
+            smSchematicForm2 = new SMSchematicFormRTheta(sampleManagerTopForm, this.iRemoteSM);
+            SMSchematicFormRTheta instance = (SMSchematicFormRTheta)smSchematicForm2;
+            instance.MdiParent = this.parentForm;
+            instance.Dock = DockStyle.Fill;
             instance.toolbar.ToolButtonClick += showSystem;
           }
         }
@@ -114,7 +114,7 @@ namespace Talrelor.DALLENOR
         // fixed short name is returned.
         if (useLongName)
         {
-          return string.Format(Resources.GetString("Navigator_SampleManagerLongName"), (object)this.serialNumber);
+          return string.Format(Resources.GetString("Navigator_SampleManagerLongName"), this.serialNumber);
         }
         return Resources.GetString("SM_SAMPMAN");
       }
@@ -129,7 +129,7 @@ namespace Talrelor.DALLENOR
       {
         // The image is built on first access from the remote instrument's name and then reused.
         if (instrumentImage == null)
-          instrumentImage = new SmInstrumentImage(((IInstrumentBase)this.iRemoteSM).Name);
+          instrumentImage = new SmInstrumentImage(this.iRemoteSM.Name);
         return instrumentImage;
       }
     }
@@ -196,7 +196,7 @@ namespace Talrelor.DALLENOR
 
       // A null or empty name falls back to the remote instrument's name.
       if (instrumentName == null || instrumentName.Length == 0)
-        instrumentName = ((IInstrumentBase)iRemoteSM).Name;
+        instrumentName = iRemoteSM.Name;
 
       string qualifier = "";
       // The qualifier is the text before the first comma, so "Seal,Check" gives "Seal". If there
