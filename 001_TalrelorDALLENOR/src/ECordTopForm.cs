@@ -1068,7 +1068,7 @@ namespace Talrelor.DALLENOR
 			Graphics g = Graphics.FromHwnd(history.Handle);
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 
-			float maxwidth = g.MeasureString(historyData.Tables["ColumnHistory"].Columns[columnName].Caption.ToString(), history.Font, 500, stringFormat).Width;
+			float maxwidth = g.MeasureString(historyData.Tables["ColumnHistory"].Columns[columnName].Caption, history.Font, 500, stringFormat).Width;
 			SizeF s;
 
 			int column = historyData.Tables["ColumnHistory"].Columns[columnName].Ordinal;

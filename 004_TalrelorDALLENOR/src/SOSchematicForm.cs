@@ -353,7 +353,7 @@ namespace Talrelor.DALLENOR
 
             // AddMenu forwards to parent, which is assigned above; calling it before that
             // assignment would dereference null.
-            topMenu = AddMenu((Form)this);
+            topMenu = AddMenu(this);
 			toolbar = new ConsoleToolBar(
 				this.Size,
 				new ConsoleToolBar.ToolButton[]{

@@ -45,7 +45,7 @@ namespace Talrelor.DALLENOR
 
         public override System.Windows.Forms.Control.ControlCollection SubControls
         {
-            get { return ((Control)this).Controls; }
+            get { return Controls; }
         }
 
         /// <summary>

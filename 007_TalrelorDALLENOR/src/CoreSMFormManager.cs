@@ -437,7 +437,7 @@ public class CoreSMFormManager : IStartupShutdownFormManager, IStartupFormManage
 		    try
 		    {
 		        // Get the docket status from Build Block
-		        string xml = (iRemoteSM as IInstrumentBase).StatusXml;
+		        string xml = iRemoteSM.StatusXml;
 		        XmlDocument doc = new XmlDocument();
 
 		        doc.LoadXml(xml);

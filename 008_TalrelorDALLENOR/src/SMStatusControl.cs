@@ -709,8 +709,8 @@ namespace Talrelor.DALLENOR
 				case "SMSampleTemperature":
 				{
 					ParameterForm parameterForm = CoreSMFormManager.GetSampleTemperatureForm(SMGlobals.HelpFile);
-					parameterForm.Minimum = (float)SMGlobals.Compat(iRemoteSM.Name).MinSampleTemp;
-					parameterForm.Maximum = (float)SMGlobals.Compat(iRemoteSM.Name).MaxSampleTemp;
+					parameterForm.Minimum = SMGlobals.Compat(iRemoteSM.Name).MinSampleTemp;
+					parameterForm.Maximum = SMGlobals.Compat(iRemoteSM.Name).MaxSampleTemp;
 					parameterForm.Prompt = SampleTemperatureLabel;
 
 					s = root["SampleTemperature"].InnerText;

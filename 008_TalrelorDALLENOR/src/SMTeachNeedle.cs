@@ -899,7 +899,7 @@ namespace Talrelor.DALLENOR
 					// with its own remote replaces it for every open form.
 					if (iRemoteSM == null)
 						iRemoteSM = Globals.Remote.RemoteSystem.Autosampler(0) as IRemoteSM;
-					ServerLibEnum.ProductId productId = SMGlobals.Compat((iRemoteSM as IInstrumentBase).Name).ProductID;
+					ServerLibEnum.ProductId productId = SMGlobals.Compat(iRemoteSM.Name).ProductID;
 					switch (productId)
 					{
 						case ServerLibEnum.ProductId.RMT_CPSM_FL_PID:

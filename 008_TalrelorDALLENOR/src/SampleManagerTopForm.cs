@@ -233,7 +233,7 @@ namespace Talrelor.DALLENOR
             InitializeComponent();
 
             // Plot Initialization - set the X Axis Label.
-            ((SedoniaPlot)sampleManagerPlot).XAxisLabel = Resources.GetString("Units_XAxisMinutes");
+            sampleManagerPlot.XAxisLabel = Resources.GetString("Units_XAxisMinutes");
 
             // injectionCount queries the module itself when the status handler calls
             // UpdateControl, so it needs the same remote handle as the form.
@@ -258,7 +258,7 @@ namespace Talrelor.DALLENOR
 
             // The two handlers below form the polling path: one fetches the status object and the
             // other displays it.
-            realtimeThread = new RealtimeThread((Control)this);
+            realtimeThread = new RealtimeThread(this);
             realtimeThread.DisplayStatusDataEvent += new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
             realtimeThread.RealTimeThreadEvent += new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
         } // SampleManagerTopForm()

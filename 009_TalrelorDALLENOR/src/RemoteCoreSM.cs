@@ -2281,9 +2281,8 @@ namespace Talrelor.DALLENOR
                         using (FileStream fs = new FileStream(tmpChipfilePath, FileMode.Open, FileAccess.Read))
                         {
                             chipData = new byte[fs.Length];
-                            // The cast limits the read to 2 GB. A single Read call is assumed to
-                            // fill the buffer.
-                            fs.Read(chipData, 0, (int)chipData.Length);
+                            // A single Read call is assumed to fill the buffer.
+                            fs.Read(chipData, 0, chipData.Length);
                         }
 
                         return chipData;
