@@ -2771,8 +2771,7 @@ namespace Talrelor.DALLENOR
 					string s = iRemoteSM.AutosamplerIcsStatus;
 					if (!iRemoteSM.IsOnLine)
 					{
-						Exception e = new Exception("Autosampler Error");
-						throw e;
+						throw new Exception("Autosampler Error");
 					}
 					Hashtable ht   = new Hashtable(1);
 					ht["Autosampler"] = iRemoteSM.AutosamplerStatusXml;

@@ -1574,8 +1574,7 @@ namespace Talrelor.DALLENOR
 				// here.
 				string icsStatus = iRemoteSM.AutosamplerIcsStatus;
 				if ( !iRemoteSM.IsOnLine ){
-					Exception e = new Exception("Autosampler Error");
-					throw e;
+					throw new Exception("Autosampler Error");
 				}
 				// Keys must match what realtimeThread_DisplayStatusDataEvent reads: "Autosampler"
 				// for unit status XML and "Plates" for plate rows.

@@ -342,8 +342,7 @@ namespace Talrelor.DALLENOR
 		{
 			// Returns the trimmed text after the first colon; ParseLine calls it only with arrays
 			// of exactly two elements.
-			string res = segments[1].Trim();
-			return res;
+			return segments[1].Trim();
 		}
 
 

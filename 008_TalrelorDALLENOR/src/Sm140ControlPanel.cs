@@ -1152,8 +1152,7 @@ namespace Talrelor.DALLENOR
         {
             if (iRemoteSM != null)
             {
-                bool b = !iRemoteSM.IsExclusive;
-                ((MenuCommand)sender).Enabled = b;
+                ((MenuCommand)sender).Enabled = !iRemoteSM.IsExclusive;
             }
             else
                 ((MenuCommand)sender).Enabled = false;

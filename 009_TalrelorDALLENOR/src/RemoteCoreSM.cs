@@ -3316,8 +3316,7 @@ namespace Talrelor.DALLENOR
         public int[] GetSampleOrganizerWork()
         {
             // Returns an all-zero array, one slot per shelf, 21 in all.
-            int[] theList = new int[NUM_SHELVES];
-            return theList;
+            return new int[NUM_SHELVES];
         }
 
         public void SetSampleOrganizerWork(int[] list)
