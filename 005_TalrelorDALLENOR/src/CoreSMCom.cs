@@ -699,9 +699,9 @@ namespace Talrelor.DALLENOR
                 IRemoteSM instr = (IRemoteSM)GetInstrumentInterface(systemname);
                 if (!instr.IsExclusive)
                 {
-                    // Sends one fixed negative Z jog of 101 to bring the axis down to the foot
-                    // position.
-                    instr.JogForCalibrateXY(Axes.ZAxis, (float)(-101.0));
+                    // Sends one fixed negative Z jog of ZFOOT (101) to bring the axis down to the
+                    // foot position.
+                    instr.JogForCalibrateXY(Axes.ZAxis, -ZFOOT);
                 }
                 else
                     LCC.LogMessage("Failed to CalibrateXYZFoot because IsExclusive=true", "CoreSMCom");
