@@ -1249,24 +1249,24 @@ namespace Talrelor.DALLENOR
 						}
 						//assign plate data from configuration string
 						for (int j = 0; j < MaxPlate; j++) {
-							XmlNode i = n[j];
+							XmlNode plateRow = n[j];
 							// Rows are placed by their LED index, not their row order; rows that
 							// map to 0 are skipped.
-							int k = Convert.ToInt32(i["LEDIndex"].InnerText);
+							int ledIndex = Convert.ToInt32(plateRow["LEDIndex"].InnerText);
 							// For example, a row with LEDIndex 12 and PlatePosition 9 lands in
 							// shelfData[9] with reference "11".
-							int logicalIndex = ToLogicalIndex(k);
+							int logicalIndex = ToLogicalIndex(ledIndex);
 							if (logicalIndex >= 1 && logicalIndex <= MaxShelf) {
-								int val = Convert.ToInt32(i["PlatePosition"].InnerText);
+								int val = Convert.ToInt32(plateRow["PlatePosition"].InnerText);
 								shelfData[logicalIndex].m_ID = val;
-								shelfData[logicalIndex].m_LedLoc = k;
-								shelfData[logicalIndex].m_plateSize = Convert.ToSingle(i["PlateHeight"].InnerText, 
+								shelfData[logicalIndex].m_LedLoc = ledIndex;
+								shelfData[logicalIndex].m_plateSize = Convert.ToSingle(plateRow["PlateHeight"].InnerText, 
 									System.Globalization.NumberFormatInfo.InvariantInfo);
-								shelfData[logicalIndex].m_location = Convert.ToSingle(i["ShelfDistance"].InnerText, 
+								shelfData[logicalIndex].m_location = Convert.ToSingle(plateRow["ShelfDistance"].InnerText, 
 									System.Globalization.NumberFormatInfo.InvariantInfo);
-								shelfData[logicalIndex].m_platetop = Convert.ToSingle(i["PlateTopDistance"].InnerText, 
+								shelfData[logicalIndex].m_platetop = Convert.ToSingle(plateRow["PlateTopDistance"].InnerText, 
 									System.Globalization.NumberFormatInfo.InvariantInfo);
-								shelfData[logicalIndex].m_shelftop = Convert.ToSingle(i["ShelfTopDistance"].InnerText, 
+								shelfData[logicalIndex].m_shelftop = Convert.ToSingle(plateRow["ShelfTopDistance"].InnerText, 
 									System.Globalization.NumberFormatInfo.InvariantInfo);
 								// The reference is the plate position plus 2, the same offset the
 								// position labels use, and it is what the drawing loop parses.
@@ -1434,12 +1434,12 @@ namespace Talrelor.DALLENOR
 						// which places rows by LED index. A row that fails to parse keeps its
 						// previous values.
 						for (int j = 0; j < MaxPlate; j++) {
-							XmlNode i = n[j];
+							XmlNode plateRow = n[j];
 							try{
-								shelfData[j].m_plateSize = Convert.ToSingle(i["PlateHeight"].InnerText, 
+								shelfData[j].m_plateSize = Convert.ToSingle(plateRow["PlateHeight"].InnerText, 
 									System.Globalization.NumberFormatInfo.InvariantInfo);
-								shelfData[j].m_plateType = i["PlateType"].InnerText;
-								shelfData[j].m_samplesRemaining = Convert.ToInt32(i["SamplesRemaining"].InnerText);
+								shelfData[j].m_plateType = plateRow["PlateType"].InnerText;
+								shelfData[j].m_samplesRemaining = Convert.ToInt32(plateRow["SamplesRemaining"].InnerText);
 							} catch(Exception){}
 						}
 						// The configuration is reread only until one read has stored plates; after
