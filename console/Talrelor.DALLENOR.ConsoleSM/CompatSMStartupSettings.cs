@@ -150,33 +150,18 @@ namespace Talrelor.DALLENOR
 			// falls back to the matching field of defaults.
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(smKeyName))
 			{
-				if (key == null)
-				{
-					parameters.characterizeNeedleAndLoop = false;
-					parameters.characterizeSeal = false;
-					parameters.primeWeakWash            = defaults.primeWeakWash;
-					parameters.primeStrongWash          = defaults.primeStrongWash;
-					parameters.primeStrongWashCycles	= defaults.primeStrongWashCycles;
-					parameters.primeSampleSyringe       = defaults.primeSampleSyringe;
-					parameters.sampleTemperature        = defaults.sampleTemperature;
-					parameters.columnTemperature        = defaults.columnTemperature;
-					parameters.lampOn                   = defaults.lampOn;
-				}
-				else
-				{
-					// The characterize flags are never written to the registry, so a restore
-					// always turns them off.
-					parameters.characterizeNeedleAndLoop = false;
-					parameters.characterizeSeal = false;
+				// The characterize flags are never written to the registry, so a restore
+				// always turns them off.
+				parameters.characterizeNeedleAndLoop = false;
+				parameters.characterizeSeal = false;
 
-					parameters.primeWeakWash            = SysStartupSettings.GetBoolean (key, primeWeakWashName,            defaults.primeWeakWash);
-					parameters.primeStrongWash          = SysStartupSettings.GetBoolean (key, primeStrongWashName,          defaults.primeStrongWash);
-					parameters.primeStrongWashCycles	= SysStartupSettings.GetInt     (key, primeStrongWashCyclesName,    defaults.primeStrongWashCycles);
-					parameters.primeSampleSyringe       = SysStartupSettings.GetBoolean (key, primeSampleSyringeName,       defaults.primeSampleSyringe);
-					parameters.sampleTemperature        = SysStartupSettings.GetFloat   (key, sampleTemperatureName,        defaults.sampleTemperature);
-					parameters.columnTemperature        = SysStartupSettings.GetFloat   (key, columnTemperatureName,        defaults.columnTemperature);
-					parameters.lampOn                   = SysStartupSettings.GetBoolean (key, lampOnName,                   defaults.lampOn);
-				}
+				parameters.primeWeakWash            = SysStartupSettings.GetBoolean (key, primeWeakWashName,            defaults.primeWeakWash);
+				parameters.primeStrongWash          = SysStartupSettings.GetBoolean (key, primeStrongWashName,          defaults.primeStrongWash);
+				parameters.primeStrongWashCycles	= SysStartupSettings.GetInt     (key, primeStrongWashCyclesName,    defaults.primeStrongWashCycles);
+				parameters.primeSampleSyringe       = SysStartupSettings.GetBoolean (key, primeSampleSyringeName,       defaults.primeSampleSyringe);
+				parameters.sampleTemperature        = SysStartupSettings.GetFloat   (key, sampleTemperatureName,        defaults.sampleTemperature);
+				parameters.columnTemperature        = SysStartupSettings.GetFloat   (key, columnTemperatureName,        defaults.columnTemperature);
+				parameters.lampOn                   = SysStartupSettings.GetBoolean (key, lampOnName,                   defaults.lampOn);
 			}
 		}
 		

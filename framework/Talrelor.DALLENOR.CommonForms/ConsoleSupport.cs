@@ -143,21 +143,23 @@ namespace Talrelor.DALLENOR
         public abstract void Store();
         public abstract string ConfigName { get; }
 
+        // The readers give the default for a value that is not stored, and for every value when
+        // the key itself does not exist yet (a null key).
         public static bool GetBoolean(RegistryKey key, string name, bool def)
         {
-            object value = key.GetValue(name);
+            object value = key == null ? null : key.GetValue(name);
             return value == null ? def : Convert.ToInt32(value, CultureInfo.InvariantCulture) != 0;
         }
 
         public static int GetInt(RegistryKey key, string name, int def)
         {
-            object value = key.GetValue(name);
+            object value = key == null ? null : key.GetValue(name);
             return value == null ? def : Convert.ToInt32(value, CultureInfo.InvariantCulture);
         }
 
         public static float GetFloat(RegistryKey key, string name, float def)
         {
-            object value = key.GetValue(name);
+            object value = key == null ? null : key.GetValue(name);
             return value == null ? def : Convert.ToSingle(value, CultureInfo.InvariantCulture);
         }
 

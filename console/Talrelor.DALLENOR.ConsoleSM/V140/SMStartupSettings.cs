@@ -158,33 +158,18 @@ namespace Talrelor.DALLENOR.V140
             // first Restore on a new configuration takes every value from the defaults.
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(smKeyName))
             {
-                if (key == null)
-                {
-                    parameters.characterizeNeedleAndLoop = false;
-                    parameters.characterizeSeal = false;
-                    parameters.primeWeakWash = defaults.primeWeakWash;
-                    parameters.primeStrongWash = defaults.primeStrongWash;
-                    parameters.primeStrongWashCycles = defaults.primeStrongWashCycles;
-                    parameters.primeSampleSyringe = defaults.primeSampleSyringe;
-                    parameters.sampleTemperature = defaults.sampleTemperature;
-                    parameters.columnTemperature = defaults.columnTemperature;
-                    parameters.lampOn = defaults.lampOn;
-                }
-                else
-                {
-                    // The characterize options are reset on every Restore and are never written by
-                    // Store, so they last only for the current session.
-                    parameters.characterizeNeedleAndLoop = false;
-                    parameters.characterizeSeal = false;
+                // The characterize options are reset on every Restore and are never written by
+                // Store, so they last only for the current session.
+                parameters.characterizeNeedleAndLoop = false;
+                parameters.characterizeSeal = false;
 
-                    parameters.primeWeakWash = SysStartupSettings.GetBoolean(key, SMStartupSettings.primeWeakWashName, defaults.primeWeakWash);
-                    parameters.primeStrongWash = SysStartupSettings.GetBoolean(key, SMStartupSettings.primeStrongWashName, defaults.primeStrongWash);
-                    parameters.primeStrongWashCycles = SysStartupSettings.GetInt(key, SMStartupSettings.primeStrongWashCyclesName, defaults.primeStrongWashCycles);
-                    parameters.primeSampleSyringe = SysStartupSettings.GetBoolean(key, SMStartupSettings.primeSampleSyringeName, defaults.primeSampleSyringe);
-                    parameters.sampleTemperature = SysStartupSettings.GetFloat(key, SMStartupSettings.sampleTemperatureName, defaults.sampleTemperature);
-                    parameters.columnTemperature = SysStartupSettings.GetFloat(key, SMStartupSettings.columnTemperatureName, defaults.columnTemperature);
-                    parameters.lampOn = SysStartupSettings.GetBoolean(key, SMStartupSettings.lampOnName, defaults.lampOn);
-                }
+                parameters.primeWeakWash = SysStartupSettings.GetBoolean(key, SMStartupSettings.primeWeakWashName, defaults.primeWeakWash);
+                parameters.primeStrongWash = SysStartupSettings.GetBoolean(key, SMStartupSettings.primeStrongWashName, defaults.primeStrongWash);
+                parameters.primeStrongWashCycles = SysStartupSettings.GetInt(key, SMStartupSettings.primeStrongWashCyclesName, defaults.primeStrongWashCycles);
+                parameters.primeSampleSyringe = SysStartupSettings.GetBoolean(key, SMStartupSettings.primeSampleSyringeName, defaults.primeSampleSyringe);
+                parameters.sampleTemperature = SysStartupSettings.GetFloat(key, SMStartupSettings.sampleTemperatureName, defaults.sampleTemperature);
+                parameters.columnTemperature = SysStartupSettings.GetFloat(key, SMStartupSettings.columnTemperatureName, defaults.columnTemperature);
+                parameters.lampOn = SysStartupSettings.GetBoolean(key, SMStartupSettings.lampOnName, defaults.lampOn);
             }
         }
 

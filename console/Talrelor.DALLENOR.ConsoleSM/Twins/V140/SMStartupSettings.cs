@@ -130,32 +130,17 @@ namespace Talrelor.DALLENOR.V140
             // first run gets the defaults.
             using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(this.smKeyName))
             {
-                if (rk == null)
-                {
-                    this.parameters.characterizeNeedleAndLoop = false;
-                    this.parameters.characterizeSeal = false;
-                    this.parameters.primeWeakWash = this.defaults.primeWeakWash;
-                    this.parameters.primeStrongWash = this.defaults.primeStrongWash;
-                    this.parameters.primeStrongWashCycles = this.defaults.primeStrongWashCycles;
-                    this.parameters.primeSampleSyringe = this.defaults.primeSampleSyringe;
-                    this.parameters.sampleTemperature = this.defaults.sampleTemperature;
-                    this.parameters.columnTemperature = this.defaults.columnTemperature;
-                    this.parameters.lampOn = this.defaults.lampOn;
-                }
-                else
-                {
-                    // The characterize options are always cleared on restore and never stored, so
-                    // they apply only to the session that sets them.
-                    this.parameters.characterizeNeedleAndLoop = false;
-                    this.parameters.characterizeSeal = false;
-                    this.parameters.primeWeakWash = GetBoolean(rk, primeWeakWashName, this.defaults.primeWeakWash);
-                    this.parameters.primeStrongWash = GetBoolean(rk, primeStrongWashName, this.defaults.primeStrongWash);
-                    this.parameters.primeStrongWashCycles = GetInt(rk, primeStrongWashCyclesName, this.defaults.primeStrongWashCycles);
-                    this.parameters.primeSampleSyringe = GetBoolean(rk, primeSampleSyringeName, this.defaults.primeSampleSyringe);
-                    this.parameters.sampleTemperature = GetFloat(rk, sampleTemperatureName, this.defaults.sampleTemperature);
-                    this.parameters.columnTemperature = GetFloat(rk, columnTemperatureName, this.defaults.columnTemperature);
-                    this.parameters.lampOn = GetBoolean(rk, lampOnName, this.defaults.lampOn);
-                }
+                // The characterize options are always cleared on restore and never stored, so
+                // they apply only to the session that sets them.
+                this.parameters.characterizeNeedleAndLoop = false;
+                this.parameters.characterizeSeal = false;
+                this.parameters.primeWeakWash = GetBoolean(rk, primeWeakWashName, this.defaults.primeWeakWash);
+                this.parameters.primeStrongWash = GetBoolean(rk, primeStrongWashName, this.defaults.primeStrongWash);
+                this.parameters.primeStrongWashCycles = GetInt(rk, primeStrongWashCyclesName, this.defaults.primeStrongWashCycles);
+                this.parameters.primeSampleSyringe = GetBoolean(rk, primeSampleSyringeName, this.defaults.primeSampleSyringe);
+                this.parameters.sampleTemperature = GetFloat(rk, sampleTemperatureName, this.defaults.sampleTemperature);
+                this.parameters.columnTemperature = GetFloat(rk, columnTemperatureName, this.defaults.columnTemperature);
+                this.parameters.lampOn = GetBoolean(rk, lampOnName, this.defaults.lampOn);
             }
         }
 
