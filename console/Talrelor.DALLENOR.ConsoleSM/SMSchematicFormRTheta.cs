@@ -1131,9 +1131,8 @@ namespace Talrelor.DALLENOR
 
         private void sealDetails_Click(object sender, EventArgs e)
         {
-            // SealForce is scaled by 100 before display, so 0.25 shows as 25. It is parsed with
-            // the current culture, not AcquityResources.NumericFormat.
-            double force = Convert.ToDouble(root["SealForce"].InnerText) * 100;
+            // SealForce is scaled by 100 before display, so 0.25 shows as 25.
+            double force = Convert.ToDouble(root["SealForce"].InnerText, AcquityResources.NumericFormat) * 100;
 
             ShowDetail(true, 0,
                 Resources.GetString("SMSchematicForm_Force") + force.ToString()

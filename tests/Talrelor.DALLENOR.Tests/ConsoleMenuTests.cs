@@ -225,6 +225,9 @@ namespace Talrelor.DALLENOR.Tests
 		public void RThetaSchematicTurnsTheTray()
 		{
 			int tray = int.Parse(Status(Rotary, "TrayPositionDeg"));
+			// A seal calibration sets the seal force.
+			Remote(Rotary).CalibrateSeal();
+			Until(() => Status(Rotary, "SealForce") != "0.0" && Status(Rotary, "State") == "Idle");
 			SMSchematicFormRTheta form = Show<SMSchematicFormRTheta>("Sample Manager 1|R-Theta Schematic", Rotary);
 			Until(() => Ui(c => form.Exclusive));
 			Click(form, ConsoleToolBar.ToolButton.MakeSchematicActiveButton);
@@ -233,6 +236,29 @@ namespace Talrelor.DALLENOR.Tests
 			Answer(f => { ((ParameterForm)f).Setting = "90"; f.DialogResult = DialogResult.OK; });
 			Until(() => Status(Rotary, "TrayPositionDeg") == "90");
 			SMGlobals.Compat(Rotary).SetTrayPosition(tray);
+
+			// Seal details on a machine whose culture writes a decimal comma: the seal force is read
+			// as the instrument writes it.
+			CultureInfo german = new CultureInfo("de-DE");
+			string force = (double.Parse(Status(Rotary, "SealForce"), CultureInfo.InvariantCulture) * 100).ToString(german);
+			// The culture flows from this thread to the console's thread with each call.
+			CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = german;
+			try
+			{
+				Click(form, "sealDetails");
+				Until(() => Ui(delegate(ConsoleParentForm c)
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f is ComponentInfo && f.Visible && f.Controls[0].Text.StartsWith("Force: " + force + " N"))
+							return true;
+					return false;
+				}));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = previous;
+			}
 			// Leaving the page gives interactive control back.
 			Ui(delegate(ConsoleParentForm c) { c.BeginInvoke(new MethodInvoker(delegate { c.ShowSystem(c, EventArgs.Empty); })); return 0; });
 			Answer(Reply(DialogResult.OK));
