@@ -54,9 +54,9 @@ namespace Talrelor.DALLENOR
         {
             set
             {
-                // Values 1 through 8 give "COM1" through "COM8". Any other value, such as 0 or 9,
-                // gives "COM1".
-                if ((value > 0 && value < 9))
+                // Values 1 and above give "COM1", "COM2" and so on, so a port typed past the list,
+                // such as 12, shows again. Any other value, such as 0, gives "COM1".
+                if (value > 0)
                 {
                     portComboBox.Text = "COM" + value.ToString();
                 }
@@ -67,10 +67,11 @@ namespace Talrelor.DALLENOR
             }
             get
             {
-                // Reads only the single character after "COM", so "COM3" gives 3. The text must
-                // hold at least four characters with a digit in the fourth place, or Substring or
-                // Convert throws.
-                return Convert.ToInt32(portComboBox.Text.Substring(3, 1));
+                // The number after "COM" gives the port, so "COM3" gives 3 and "COM12" gives 12.
+                // Text that holds no such number gives 1, as the setter does for a value out of
+                // its range.
+                int port;
+                return Int32.TryParse(portComboBox.Text.ToUpper().Replace("COM", String.Empty), out port) ? port : 1;
             }
         }
 

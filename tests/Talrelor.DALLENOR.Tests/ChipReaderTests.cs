@@ -94,6 +94,17 @@ namespace Talrelor.DALLENOR.Tests
             Assert.Equal("COM2:", ((RemoteECord)Globals.Remote).ComPort);
             Assert.Equal("ACQUITY ECord Reader Port COM2: - [Column]", reader.Text);
             ShowsPressuresIn(top, "kPa");
+
+            // A port typed past the list is taken whole and shown again; text that names none
+            // gives the first port.
+            Answer<SelectComPort>(d => { Find<ComboBox>(d, "portComboBox").Text = "COM12"; d.AcceptButton.PerformClick(); });
+            Call(top, "tool_Click");
+            Assert.Equal("COM12:", ((RemoteECord)Globals.Remote).ComPort);
+            string shown = null;
+            Answer<SelectComPort>(d => { shown = Find<ComboBox>(d, "portComboBox").Text; Find<ComboBox>(d, "portComboBox").Text = "USB"; d.AcceptButton.PerformClick(); });
+            Call(top, "tool_Click");
+            Assert.Equal("COM12", shown);
+            Assert.Equal("COM1:", ((RemoteECord)Globals.Remote).ComPort);
         }
 
         /// <summary>The page shows the chip's pressures, and the history's header, in the units.</summary>
