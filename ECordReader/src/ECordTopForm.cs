@@ -1173,24 +1173,35 @@ namespace Talrelor.DALLENOR
 
 		/// <summary>
 		/// Runs on refreshThread. Each State assignment is marshalled to the UI thread to show
-		/// progress. The three XML properties go into fields for DisplayData. The document zip is
-		/// only processed when it is non-empty, and any failure while unpacking is logged without
-		/// affecting the XML display. DisplayData is always invoked at the end when the form has a
-		/// handle, so the buttons are re-enabled even after a failed read.
+		/// progress. The three XML properties go into fields for DisplayData. A read that fails, as
+		/// when the link drops, is logged and leaves its field and the later ones empty, so no data
+		/// of an earlier read is shown. The document zip is only processed when it is non-empty,
+		/// and any failure while unpacking is logged without affecting the XML display. DisplayData
+		/// is always invoked at the end when the form has a handle, so the buttons are re-enabled
+		/// even after a failed read.
 		/// </summary>
 		private void ReadDataProc()
 		{
 			if (iRemoteSM != null)
 			{
 				IRemoteSmartColumn columnInterface = (IRemoteSmartColumn)iRemoteSM;
-				State = "Reading Manufacturing Data";
-				mxml = columnInterface.SmartColumnManufacturingData;
-				State = "Reading Column Summary Data";
-				sxml = columnInterface.SmartColumnSummaryData;
-				State = "Reading Column SampleSet Data";
-				ssxml = columnInterface.SmartColumnSampleSetAndCommentData;
-				State = "Reading Manufacturing Documents ";
-				byte[] file = columnInterface.ReadSmartColumnManufacturingDataFile();
+				byte[] file = new byte[0];
+				mxml = sxml = ssxml = null;
+				try
+				{
+					State = "Reading Manufacturing Data";
+					mxml = columnInterface.SmartColumnManufacturingData;
+					State = "Reading Column Summary Data";
+					sxml = columnInterface.SmartColumnSummaryData;
+					State = "Reading Column SampleSet Data";
+					ssxml = columnInterface.SmartColumnSampleSetAndCommentData;
+					State = "Reading Manufacturing Documents ";
+					file = columnInterface.ReadSmartColumnManufacturingDataFile();
+				}
+				catch (Exception ex)
+				{
+					TraceLog.WriteException(ex, "ECordTopForm.ReadDataProc");
+				}
 				if (file.Length > 0)
 				{
 					try 

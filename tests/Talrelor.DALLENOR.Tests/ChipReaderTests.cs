@@ -3,6 +3,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using Talrelor.DALLENOR.Remote;
@@ -82,6 +85,26 @@ namespace Talrelor.DALLENOR.Tests
             Assert.Equal("10150", Find<Control>(top, "maxPressure").Text);
             Assert.Equal(412, (int)Find<MaintenanceCounterControl>(top, "injectionCounter").Value);
             Assert.Equal(4, ((DataView)Find<DataGrid>(top, "history").DataSource).Count);
+
+            // The link drops while the chip is read again: the page says so, shows no data of the
+            // earlier read, and gives the buttons back.
+            typeof(ECordTopForm).GetField("iRemoteSM", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(top, new DroppedLink().GetTransparentProxy());
+            Answer<Form>(d => Find<Button>(d, null, "OK").PerformClick());
+            top.RefreshColumnInfo();
+            WaitUntil(() => Find<Control>(top, "eCordStateText").Text == "Error: The eCord was not found.");
+            Assert.Equal("", top.ColumnName);
+            Assert.Equal(0, ((DataView)Find<DataGrid>(top, "history").DataSource).Count);
+        }
+
+        /// <summary>A link to the reader that has dropped: every call fails as remoting does.</summary>
+        private class DroppedLink : RealProxy
+        {
+            public DroppedLink() : base(typeof(IRemoteSmartColumn)) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                return new ReturnMessage(new RemotingException("The link to the reader dropped."), (IMethodCallMessage)message);
+            }
         }
 
         [Fact]
