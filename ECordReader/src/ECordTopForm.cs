@@ -1437,6 +1437,8 @@ namespace Talrelor.DALLENOR
 					{
 						XmlNode n = ssl[i];
 						string xmlPressureValue = n["MaxPressure"].InnerText;
+						// LocalizePressure writes the value in the current culture, and it is read
+						// back so below.
 						string pressureValue = Globals.LocalizePressure(xmlPressureValue);
 						DateTime dt = DateTime.Parse(n["Date"].InnerText, CultureInfo.InvariantCulture.DateTimeFormat );
 						string ds = String.Format("{0} {1}", dt.ToShortDateString(), dt.ToShortTimeString());
@@ -1447,7 +1449,7 @@ namespace Talrelor.DALLENOR
 							n["SystemName"].InnerText,
 							(int)Convert.ToSingle(n["TotalInjections"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo), 
 							(int)Convert.ToSingle(n["TotalSamples"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo),  
-							Convert.ToSingle(pressureValue, System.Globalization.NumberFormatInfo.InvariantInfo),  
+							Convert.ToSingle(pressureValue),  
 							Convert.ToSingle(n["MaxTemperature"].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo));
 							
 					}

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -59,11 +60,23 @@ namespace Talrelor.DALLENOR.Tests
         [Fact]
         public void PreferencesChangeTheUnitsAndThePageFollows()
         {
-            ECordTopForm top = Start(1, "psi");
-            Answer<ColumnPreferences>(d => { Find<ComboBox>(d, null).SelectedItem = "bar"; d.AcceptButton.PerformClick(); });
-            ClickMenu(top, 1, 0);
-            WaitUntil(() => top.ColumnName.Length > 0);
-            ShowsPressuresIn(top, "bar");
+            // On a machine whose culture writes a decimal comma.
+            CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ECordTopForm top = Start(1, "psi");
+                Answer<ColumnPreferences>(d => { Find<ComboBox>(d, null).SelectedItem = "bar"; d.AcceptButton.PerformClick(); });
+                ClickMenu(top, 1, 0);
+                WaitUntil(() => top.ColumnName.Length > 0);
+                ShowsPressuresIn(top, "bar");
+                // The history's highest pressure, 10150 psi, in bar.
+                Assert.Equal(699.82, ((DataView)Find<DataGrid>(top, "history").DataSource).Cast<DataRowView>().Max(r => (float)r["MaxPressure"]), 2);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previous;
+            }
         }
 
         [Fact]
