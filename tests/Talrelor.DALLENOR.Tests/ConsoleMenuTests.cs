@@ -240,20 +240,15 @@ namespace Talrelor.DALLENOR.Tests
 			// Seal details on a machine whose culture writes a decimal comma: the seal force is read
 			// as the instrument writes it.
 			CultureInfo german = new CultureInfo("de-DE");
-			string force = (double.Parse(Status(Rotary, "SealForce"), CultureInfo.InvariantCulture) * 100).ToString(german);
+			string detail = "Force: " + (double.Parse(Status(Rotary, "SealForce"), CultureInfo.InvariantCulture) * 100).ToString(german)
+				+ " NCompression: " + Status(Rotary, "SealCompression") + " mm";
 			// The culture flows from this thread to the console's thread with each call.
 			CultureInfo previous = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = german;
 			try
 			{
 				Click(form, "sealDetails");
-				Until(() => Ui(delegate(ConsoleParentForm c)
-				{
-					foreach (Form f in Application.OpenForms)
-						if (f is ComponentInfo && f.Visible && f.Controls[0].Text.StartsWith("Force: " + force + " N"))
-							return true;
-					return false;
-				}));
+				Until(() => Ui(c => Popup(detail)));
 			}
 			finally
 			{

@@ -171,17 +171,6 @@ namespace Talrelor.DALLENOR.Tests
 			return f => { ((RadioParameterForm)f).Setting = option; f.DialogResult = DialogResult.OK; };
 		}
 
-		/// <summary>True when a detail popup shows the text.</summary>
-		static bool Popup(string text)
-		{
-			foreach (Form f in Application.OpenForms)
-				if (f is ComponentInfo)
-					foreach (Control c in f.Controls)
-						if (c.Text == text)
-							return true;
-			return false;
-		}
-
 		[Fact]
 		public void ConsoleLoadsTheOrganizerFormManagerUnderItsSampleManager()
 		{
@@ -309,7 +298,7 @@ namespace Talrelor.DALLENOR.Tests
 				Click(valve);
 			Until(() => Status("DumpValveActivated") == "true" && valve.Text == "Closed");
 			Click(Get<PictureBox>(s, "ledPanelDetail"));
-			Until(() => Popup("+24V: 24.1 V"));
+			Until(() => TestConsole.Popup("+24V: 24.1 V"));
 			ToolButton(s, ConsoleToolBar.ToolButton.InitializeSampleOrganizer);
 			Until(() => Status("Function") == AcquityResources.GetICSEnumeration("SampleManager", "tFunction", "Fid_Reset_1005"));
 			Until(() => Status("State") == "Idle");

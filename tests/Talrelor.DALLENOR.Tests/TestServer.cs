@@ -174,6 +174,17 @@ namespace Talrelor.DALLENOR.Tests
             return form;
         }
 
+        /// <summary>True when a detail popup of this thread's windows shows the text.</summary>
+        public static bool Popup(string text)
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is ComponentInfo)
+                    foreach (Control c in f.Controls)
+                        if (c.Text == text)
+                            return true;
+            return false;
+        }
+
         /// <summary>The modal window open now, if any.</summary>
         public static Form Modal()
         {
